@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace JMControls
+{
+    public class JMButton : Button
+    {
+    }
+}
