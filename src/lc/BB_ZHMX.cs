@@ -115,9 +115,9 @@ namespace lc
             string zhz = "";
             // The box holds comma-separated names. Each name is quoted, and embedded single quotes
             // are doubled so a name cannot end the literal early.
-            foreach (string zh in this.jmtxt_zh.Text.Split(','))
+            foreach (string zhm in this.jmtxt_zh.Text.Split(','))
             {
-                zhz += "'" + zh.Replace("'", "''") + "',";
+                zhz += "'" + zhm.Replace("'", "''") + "',";
             }
             zhz = zhz.TrimEnd(',');
             useing += " and accountname in (" + zhz + ")";
@@ -128,9 +128,9 @@ namespace lc
                 return;
             }
             zhz = "";
-            foreach (string zh in this.jmtxtbox_szlb.Text.Split(','))
+            foreach (string zhm in this.jmtxtbox_szlb.Text.Split(','))
             {
-                zhz += "'" + zh.Replace("'", "''") + "',";
+                zhz += "'" + zhm.Replace("'", "''") + "',";
             }
             zhz = zhz.TrimEnd(',');
             // A chosen category matches either the type name or the DataZDMX_1 name, so the whole
@@ -279,7 +279,7 @@ namespace lc
 
         private void jmbtn_sfasz_Click(object sender, EventArgs e)
         {
-            Frm_BB_CXFA xzcxfa = new Frm_BB_CXFA(true);
+            QuerySchemeForm xzcxfa = new QuerySchemeForm(true);
             xzcxfa.ShowDialog();
             if (xzcxfa.cxid != "")
             {

@@ -725,7 +725,7 @@ namespace lc
                         {
                             if (st[i].ToString() != "")
                             {
-                                string[] sts = st[i].Split('\\');
+                                string[] sts = st[i].Split('\\', '/');
                                 string _fujian = Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
                                 if (_fujian.Substring(6) + _Shicikuozhanming == sts[sts.Length - 1])
                                 {
@@ -756,7 +756,7 @@ namespace lc
 
                                 if (st[i].ToString() != "")
                                 {
-                                    string[] sts = st[i].Split('\\');
+                                    string[] sts = st[i].Split('\\', '/');
                                     string _fujian = Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
                                     if (_fujian.Substring(6) + _Shicikuozhanming == sts[sts.Length - 1])
                                     {
@@ -797,7 +797,7 @@ namespace lc
                         {
                             if (st[i].ToString() != "")
                             {
-                                string[] sts = st[i].Split('\\');
+                                string[] sts = st[i].Split('\\', '/');
                                 string _fujian = Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
                                 if (_fujian.Substring(6) + _Shicikuozhanming == sts[sts.Length - 1])
                                 {
@@ -820,7 +820,7 @@ namespace lc
 
                                 if (st[i].ToString() != "")
                                 {
-                                    string[] sts = st[i].Split('\\');
+                                    string[] sts = st[i].Split('\\', '/');
                                     string _fujian = Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
                                     if (_fujian.Substring(6) + _Shicikuozhanming == sts[sts.Length - 1])
                                     {

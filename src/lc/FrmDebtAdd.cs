@@ -2127,7 +2127,7 @@ namespace lc
                 // selection, so the user picks again and the checks below run for the new pick.
                 if (jm_cbox_fashengaccount.Text == "新增账户")
                 {
-                    FrmAccount f = new FrmAccount();
+                    FrmCashAdd f = new FrmCashAdd("AccountADD", "", "");
                     f.ShowDialog();
                     AccoutFill();
                     return;
@@ -2409,7 +2409,7 @@ namespace lc
                         {
                             if (yz[i].ToString() != "")
                             {
-                                string[] aa = yz[i].Split('\\');
+                                string[] aa = yz[i].Split('\\', '/');
                                 string bb = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
                                 if (bb.Substring(14) + jieguo == aa[aa.Length - 1])
                                 {
@@ -2440,7 +2440,7 @@ namespace lc
                             {
                                 if (yz[i].ToString() != "")
                                 {
-                                    string[] aa = yz[i].Split('\\');
+                                    string[] aa = yz[i].Split('\\', '/');
                                     string bb = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
                                     if (bb.Substring(14) + jieguo == aa[aa.Length - 1])
                                     {
@@ -2481,7 +2481,7 @@ namespace lc
                         {
                             if (yz[i].ToString() != "")
                             {
-                                string[] aa = yz[i].Split('\\');
+                                string[] aa = yz[i].Split('\\', '/');
                                 string bb = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
                                 if (bb.Substring(14) + jieguo == aa[aa.Length - 1])
                                 {
@@ -2504,7 +2504,7 @@ namespace lc
                             {
                                 if (yz[i].ToString() != "")
                                 {
-                                    string[] aa = yz[i].Split('\\');
+                                    string[] aa = yz[i].Split('\\', '/');
                                     string bb = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
                                     if (bb.Substring(14) + jieguo == aa[aa.Length - 1])
                                     {

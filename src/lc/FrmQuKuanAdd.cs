@@ -901,7 +901,7 @@ namespace lc
                 {
                     ((JMControls.JMComboBox)sender).SelectedIndex = -1;
                     jm_txt_bankname.Text = "";
-                    FrmAccount fa = new FrmAccount();
+                    FrmCashAdd fa = new FrmCashAdd("AccountADD", "", "");
                     fa.ShowDialog();
                     this.AccountFill();
                 }
@@ -1623,7 +1623,7 @@ namespace lc
                         {
                             if (ss1[i].ToString() != "")
                             {
-                                string[] ss2 = ss1[i].Split('\\');
+                                string[] ss2 = ss1[i].Split('\\', '/');
                                 string withoutname = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
                                 if (withoutname.Substring(14) + name == ss2[ss2.Length - 1])
                                 {
@@ -1653,7 +1653,7 @@ namespace lc
                             {
                                 if (ss1[i].ToString() != "")
                                 {
-                                    string[] ss2 = ss1[i].Split('\\');
+                                    string[] ss2 = ss1[i].Split('\\', '/');
                                     string withoutname = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
                                     if (withoutname.Substring(14) + name == ss2[ss2.Length - 1])
                                     {
@@ -1690,7 +1690,7 @@ namespace lc
                         {
                             if (ss1[i].ToString() != "")
                             {
-                                string[] ss2 = ss1[i].Split('\\');
+                                string[] ss2 = ss1[i].Split('\\', '/');
                                 string withoutname = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
                                 if (withoutname.Substring(14) + name == ss2[ss2.Length - 1])
                                 {
@@ -1710,7 +1710,7 @@ namespace lc
                             {
                                 if (ss1[i].ToString() != "")
                                 {
-                                    string[] ss2 = ss1[i].Split('\\');
+                                    string[] ss2 = ss1[i].Split('\\', '/');
                                     string withoutname = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
                                     if (withoutname.Substring(14) + name == ss2[ss2.Length - 1])
                                     {

@@ -518,7 +518,7 @@ namespace lc
                                             ass = new dal.assets();
                                             Hashtable ht = new Hashtable();
                                             string xmlinm = "update assetsdengji set zczp=@zczp  where assetsID='" + AssID + "'";
-                                            OleDbParameter[] spam11 = { new OleDbParameter("@zczp", OleDbType.LongVarBinary, image11.Length) };
+                                            Mono.Data.Sqlite.SqliteParameter[] spam11 = { new Mono.Data.Sqlite.SqliteParameter("@zczp", DbType.Binary, image11.Length) };
                                             spam11[0].Value = image11;
                                             ht.Add(xmlinm, spam11);
                                             ass.ExTran(ht);

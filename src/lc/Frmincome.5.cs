@@ -163,7 +163,7 @@ namespace lc
 							if (strArrays[i].ToString() != "")
 							{
 								string[] strArrays1 =
-									strArrays[i].Split(new char[] {'\\'});
+									strArrays[i].Split(new char[] {'\\', '/'});
 								string fileNameWithoutExtension =
 									Path.GetFileNameWithoutExtension(this.jm_cbox_FuJian.Text);
 								// Match by original file name: the item name without the
@@ -199,7 +199,7 @@ namespace lc
 								if (strArrays2[j].ToString() != "")
 								{
 									string[] strArrays3 =
-										strArrays2[j].Split(new char[] {'\\'});
+										strArrays2[j].Split(new char[] {'\\', '/'});
 									string str2 =
 										Path.GetFileNameWithoutExtension(this.jm_cbox_FuJian.Text);
 									if (str2.Substring(14) + str == strArrays3[(int) strArrays3.Length - 1])
@@ -237,7 +237,7 @@ namespace lc
 					{
 						if (strArrays4[k].ToString() != "")
 						{
-							string[] strArrays5 = strArrays4[k].Split(new char[] {'\\'});
+							string[] strArrays5 = strArrays4[k].Split(new char[] {'\\', '/'});
 							string fileNameWithoutExtension1 =
 								Path.GetFileNameWithoutExtension(this.jm_cbox_FuJian.Text);
 							if (fileNameWithoutExtension1.Substring(14) + str == strArrays5[(int) strArrays5.Length - 1])
@@ -258,7 +258,7 @@ namespace lc
 						{
 							if (strArrays6[l].ToString() != "")
 							{
-								string[] strArrays7 = strArrays6[l].Split(new char[] {'\\'});
+								string[] strArrays7 = strArrays6[l].Split(new char[] {'\\', '/'});
 								string str3 = Path.GetFileNameWithoutExtension(this.jm_cbox_FuJian.Text);
 								if (str3.Substring(14) + str == strArrays7[(int) strArrays7.Length - 1])
 								{

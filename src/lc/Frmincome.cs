@@ -8,10 +8,6 @@ namespace lc
 {
     public partial class Frmincome : FormFather
     {
-        public Frmincome()
-        {
-            InitializeComponent();
-        }
         //保存是否存在账户下拉框数据
         DataTable dtbcunzai;
         /// <summary>
@@ -30,53 +26,8 @@ namespace lc
         licaitaskDAL lctask = new licaitaskDAL();
 
         assets ass = new assets();
-        public delegate void ClikeEventHandel();
+        public event ClikeEventHandel ReturnSQLListValues;
         ClikeEventHandel j;
-
-        private JMTextBox jm_dtp_date;
-        private JMButton jm_btn_Cancel;
-        private JMButton jm_btn_OK;
-        private JMTextBox jm_txt_beizhu;
-        private Label label9;
-        private JMButton jm_btn_TQtask;
-        private JMButton jm_btn_TQlinkman;
-        private JMButton jm_btn_TQWLDW;
-        private JMTextBox jm_txt_linkman;
-        private JMTextBox jm_txt_task;
-        private JMTextBox jm_txt_WLDW;
-        private Label label15;
-        private Label label13;
-        private Label label14;
-        private Label label12;
-        private JMComboBox jm_cbox_handler;
-        private Label label8;
-        private Label label6;
-        private Label label11;
-        private Label label10;
-        private Label label5;
-        private Label label4;
-        private Label label3;
-        private JMComboBox jm_cbox_account;
-        private Label label2;
-        private JMTextBox jm_txt_ID;
-        private JMRadioButton jm_rbtn_shouru;
-        private JMRadioButton jm_rbtn_zhichu;
-        private JMTreeComboBox jm_cbox_type;
-        private JMTreeComboBox jm_cbox_LCXM;
-        private JMCheckBox jm_ckbox_daizhi;
-        private JMCheckBox jm_ckbox_daishou;
-        private JMCheckBox jm_ckbox_LianXu;
-        private GroupBox groupBox1;
-        private JMTextNumCalc jm_otxt_money;
-        private JMComboBoxAdd jm_cbox_jsfs;
-        private JMTextNumCalc jm_otxt_yue;
-        private GroupBox groupBox2;
-        private JMCheckBox jm_ck_XiangXi;
-        private Label label1;
-        private OpenFileDialog ofd;
-        private JMComboBox jm_cbox_FuJian;
-        private PictureBox jm_pb_QingChu;
-        private PictureBox jm_pb_LiuLan;
 
         /// <summary>
         /// components stays null when the designer added none, so the check prevents a null
