@@ -127,7 +127,45 @@ namespace lc
         /// </summary>
         private DataTable chaxun(DateTime start, DateTime stop, List<string> zh, List<string> szlb)
         {
-            throw new NotImplementedException();
+            DataTable hz = new DataTable();
+            hz.Columns.Add("typeID", typeof(string));
+            hz.Columns.Add("TypeName", typeof(string));
+            hz.Columns.Add("sr", typeof(decimal));
+            hz.Columns.Add("zc", typeof(decimal));
+            // Only income and expense records count (not transfers, deposits, withdrawals or the
+            // debt rows of 代收/代支). The sums come by category, account and day; the period,
+            // account and category choices are applied here, so no chosen value enters the SQL.
+            dal.income income = new dal.income();
+            DataTable dt = income.Income_BWB_Fill("income.typeID as typeID,shouzhitype.typeName as TypeName,account.accountname as zh,incomedate as rq,sum(SR) as sr,sum(ZC) as zc", "where DataZDMX_1.name in ('收入','支出','资产支出','资产处置收入') group by income.typeID,shouzhitype.typeName,account.accountname,incomedate order by income.typeID");
+            if (dt == null)
+            {
+                return hz;
+            }
+            Dictionary<string, DataRow> lb = new Dictionary<string, DataRow>();
+            for (int i = 0; i < dt.Rows.Count; i++)
+            {
+                DateTime rq = Convert.ToDateTime(dt.Rows[i]["rq"].ToString()).Date;
+                if (rq < start || rq > stop)
+                {
+                    continue;
+                }
+                if (zh.Count > 0 && !zh.Contains(dt.Rows[i]["zh"].ToString()))
+                {
+                    continue;
+                }
+                if (szlb.Count > 0 && !szlb.Contains(dt.Rows[i]["TypeName"].ToString()))
+                {
+                    continue;
+                }
+                string typeID = dt.Rows[i]["typeID"].ToString();
+                if (!lb.ContainsKey(typeID))
+                {
+                    lb[typeID] = hz.Rows.Add(typeID, dt.Rows[i]["TypeName"].ToString(), 0.00m, 0.00m);
+                }
+                lb[typeID]["sr"] = (decimal)lb[typeID]["sr"] + jine(dt.Rows[i]["sr"]);
+                lb[typeID]["zc"] = (decimal)lb[typeID]["zc"] + jine(dt.Rows[i]["zc"]);
+            }
+            return hz;
         }
 
         /// <summary>

@@ -82,8 +82,8 @@ namespace lc
             string zq = income.IncomeQiuHebwb("ZC-SR", "where DataZDMX_1.name='债权'");
             string zw = income.IncomeQiuHebwb("SR-ZC", "where DataZDMX_1.name='债务'");
             tianchong("债权债务", (Convert.ToInt32(zqsl) + Convert.ToInt32(zwsl)).ToString(), "", "", "");
-            tianchong("    债权", zqsl, "", "", Convert.ToDecimal(zq).ToString("N2"));
-            tianchong("    债务", zwsl, "", "", Convert.ToDecimal(zw).ToString("N2"));
+            tianchong("    债权余额", zqsl, "", "", Convert.ToDecimal(zq).ToString("N2"));
+            tianchong("    债务余额", zwsl, "", "", Convert.ToDecimal(zw).ToString("N2"));
             #endregion
 
             #region 资产

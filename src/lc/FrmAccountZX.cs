@@ -192,7 +192,7 @@ namespace lc
             label2.Text = "账户余额：" + _QZ + _Money;
             if (_DingQi)
             {
-                label3.Text = "该定期账户余额不为零，注销即提前支取，须将余额清零，请选择处理方式：";
+                label3.Text = "该定期账户余额不为零，须将余额清零后注销；定期账户记账只能选“余额调整”或“盘盈/盘亏”类别：";
             }
             if (_GuanLian)
             {

@@ -1,0 +1,98 @@
+// Helpers of the lc job tests: a temporary database per test class, and an answerer that acts on
+// the dialogs the forms open (message boxes and modal forms) while the code under test waits.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace lc.Tests
+{
+    public abstract class JobBase : IDisposable
+    {
+        protected readonly string DbFile;
+        /// <summary>Texts of the message boxes shown, in order.</summary>
+        protected readonly List<string> Messages = new List<string>();
+        /// <summary>The answer given to a Yes/No or OK/Cancel message box.</summary>
+        protected DialogResult Answer = DialogResult.Yes;
+        private readonly Queue<Action<Form>> steps = new Queue<Action<Form>>();
+        private readonly HashSet<Form> seen = new HashSet<Form>();
+        private readonly Timer timer = new Timer { Interval = 50 };
+
+        protected JobBase()
+        {
+            DbFile = Path.Combine(Path.GetTempPath(), "lctest_" + Guid.NewGuid().ToString("N") + ".db");
+            dal.DbHelper.DbPath = DbFile;
+            timer.Tick += delegate { Tick(); };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+            try { File.Delete(DbFile); }
+            catch (IOException) { }
+        }
+
+        /// <summary>The next modal form that opens is handed to this step (then closed if still open).</summary>
+        protected void OnDialog(Action<Form> step)
+        {
+            steps.Enqueue(step);
+        }
+
+        private void Tick()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!f.Visible || seen.Contains(f))
+                {
+                    continue;
+                }
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    seen.Add(f);
+                    Messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    f.DialogResult = Answer;
+                }
+                else if (f.Modal)
+                {
+                    seen.Add(f);
+                    Action<Form> step = steps.Count > 0 ? steps.Dequeue() : null;
+                    if (step != null)
+                    {
+                        step(f);
+                    }
+                    if (!f.IsDisposed && f.Visible)
+                    {
+                        f.Close();
+                    }
+                }
+            }
+        }
+
+        /// <summary>Calls a non-public method, as the form's own event would.</summary>
+        protected static object Call(object target, string method, params object[] args)
+        {
+            MethodInfo m = target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            Assert.NotNull(m);
+            return m.Invoke(target, args);
+        }
+
+        /// <summary>A non-public field of a form (its controls).</summary>
+        protected static T Get<T>(object target, string field)
+        {
+            FieldInfo f = target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            Assert.NotNull(f);
+            return (T)f.GetValue(target);
+        }
+
+        protected static string Scalar(string sql)
+        {
+            return dal.DbHelper.Scalar(sql);
+        }
+    }
+}
