@@ -156,7 +156,8 @@ namespace gy
         {
             // 先让派生窗体的 FormClosing 处理，它取消了就不再提示
             base.OnFormClosing(e);
-            if (e.Cancel || _isSaveData)
+            // 以 Yes/OK 结束的对话框已完成保存（Mono 在设 DialogResult 时即关闭，先于 _isSaveData 赋值）
+            if (e.Cancel || _isSaveData || DialogResult == DialogResult.Yes || DialogResult == DialogResult.OK)
             {
                 return;
             }
