@@ -125,7 +125,7 @@ namespace dal
         /// <summary>
         /// Runs each statement with its parameters in one transaction (assets.ExTran).
         /// </summary>
-        internal static bool ExecuteTran(IList<KeyValuePair<string, SqliteParameter[]>> sqls)
+        public static bool ExecuteTran(IList<KeyValuePair<string, SqliteParameter[]>> sqls)
         {
             using (SqliteConnection conn = Open())
             using (SqliteTransaction tran = conn.BeginTransaction())

@@ -21,7 +21,7 @@ namespace gy
         private Button jm_btn_Cancel;
 
         //要删除记录的查询（金额按文本读：列中可能存有 N2 文本如 '1,900.00'）
-        private const string XuanZe = "select income.ID,income.incomedate,account.accountname,income.account,cast(income.expensemoney as text) as expensemoney,cast(income.incomemoney as text) as incomemoney from income left join account on income.account=account.accountID where ";
+        private const string XuanZe = "select income.ID,income.incomedate,account.accountname,income.account,income.typeID,income.zqzwlb,cast(income.expensemoney as text) as expensemoney,cast(income.incomemoney as text) as incomemoney from income left join account on income.account=account.accountID where ";
 
         private DRType _type;
         //要删除的 income 记录：ID、account、expensemoney、incomemoney
@@ -163,11 +163,12 @@ namespace gy
         {
             //每个账户的余额：先读当前值，再按每条记录退回（支出加回，收入减去）
             Dictionary<string, decimal> yuE = new Dictionary<string, decimal>();
-            List<string> sqls = new List<string>();
+            List<KeyValuePair<string, SqliteParameter[]>> sqls = new List<KeyValuePair<string, SqliteParameter[]>>();
             foreach (DataRow dr in _jiLu.Rows)
             {
                 string acc = dr["account"].ToString();
-                if (acc != "")
+                //代收/代支生成的债务/债权记录（有收支类别）没有改动余额
+                if (acc != "" && (dr["zqzwlb"].ToString() == "" || dr["typeID"].ToString() == ""))
                 {
                     if (!yuE.ContainsKey(acc))
                     {
@@ -175,11 +176,11 @@ namespace gy
                     }
                     yuE[acc] += JinE(dr["expensemoney"]) - JinE(dr["incomemoney"]);
                 }
-                sqls.Add("delete from income where ID='" + Zi(dr["ID"].ToString()) + "'");
+                sqls.Add(new KeyValuePair<string, SqliteParameter[]>("delete from income where ID=@id", new SqliteParameter[] { new SqliteParameter("@id", dr["ID"].ToString()) }));
             }
             foreach (KeyValuePair<string, decimal> kv in yuE)
             {
-                sqls.Add("update account set Vurrentbalance1='" + kv.Value.ToString("0.00", CultureInfo.InvariantCulture) + "' where accountID='" + Zi(kv.Key) + "'");
+                sqls.Add(new KeyValuePair<string, SqliteParameter[]>("update account set Vurrentbalance1=@ye where accountID=@a", new SqliteParameter[] { new SqliteParameter("@ye", kv.Value), new SqliteParameter("@a", kv.Key) }));
             }
             return dal.DbHelper.ExecuteTran(sqls);
         }
@@ -220,12 +221,6 @@ namespace gy
             DateTime d;
             string s = Convert.ToString(o);
             return DateTime.TryParse(s, out d) ? d.ToString("yyyy-MM-dd") : s;
-        }
-
-        //SQL 文本值
-        private static string Zi(string s)
-        {
-            return s.Replace("'", "''");
         }
     }
 }

@@ -190,19 +190,18 @@ namespace lc
         /// </summary>
         private void anyuetixing(decimal _bfbz, string _He, string _neirong, string _yueyusuan)
         {
-            // No warning is shown when the monthly budget is zero or negative. When it is
-            // positive, _bfbz must not be zero, or the division below throws.
+            // No warning is shown when the monthly budget is zero or negative.
             if (Convert.ToDecimal(_yueyusuan) > 0)
             {
-                // The same ratio is worked out in both branches. An equal result shows the
-                // "reached" message and a larger result shows the "exceeded" message. A smaller
-                // result shows nothing.
-                if (_bfbz == (Convert.ToDecimal(_He) + Convert.ToDecimal(jm_otxt_money.Text)) / (_bfbz / Convert.ToDecimal(_yueyusuan)))
+                // The ratio (spent + amount) / budget × 100 is compared with the percent. An equal
+                // result shows the "reached" message and a larger result shows the "exceeded"
+                // message. A smaller result shows nothing.
+                if (_bfbz == (Convert.ToDecimal(_He) + Convert.ToDecimal(jm_otxt_money.Text)) / Convert.ToDecimal(_yueyusuan) * 100)
                 {
                     MessageBox.Show(_neirong + "的实际金额已达到预算金额的" + _bfbz + "%!", "系统提示",
                                MessageBoxButtons.OK);
                 }
-                else if (_bfbz < (Convert.ToDecimal(_He) + Convert.ToDecimal(jm_otxt_money.Text)) / (_bfbz / Convert.ToDecimal(_yueyusuan)))
+                else if (_bfbz < (Convert.ToDecimal(_He) + Convert.ToDecimal(jm_otxt_money.Text)) / Convert.ToDecimal(_yueyusuan) * 100)
                 {
                     MessageBox.Show(_neirong + "的实际金额已超过预算金额的" + _bfbz + "%!", "系统提示",
                                 MessageBoxButtons.OK);

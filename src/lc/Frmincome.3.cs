@@ -544,8 +544,11 @@ namespace lc
                                             jm_cbox_jsfs.SelectedIndex = -1;//结算方式
                                             jm_cbox_handler.SelectedIndex = -1;//经办人
                                             jm_txt_WLDW.Text = "";//往来单位
+                                            KeHuID = "";
                                             jm_txt_linkman.Text = "";//客户联系人
+                                            LinkManID = "";
                                             jm_txt_task.Text = "";//任务
+                                            TaskID = "";
                                             jm_cbox_LCXM.Text = "";//流程项目
                                             jm_cbox_LCXM.Tag = null;//流程赋值为空
                                             jm_txt_beizhu.Text = "";//备注赋值为空

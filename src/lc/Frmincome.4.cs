@@ -293,7 +293,9 @@ namespace lc
                 jm_txt_linkman.Text = reInCome.Rows[0]["linkmanName"].ToString(); //联系人
                 LinkManID = reInCome.Rows[0]["linkman"].ToString();//联系人编号
                 jm_txt_task.Text = reInCome.Rows[0]["taskName"].ToString(); //日程/任务
+                TaskID = reInCome.Rows[0]["taskID"].ToString();//任务编号
                 jm_cbox_LCXM.Text = reInCome.Rows[0]["licainame"].ToString();//理财项目
+                jm_cbox_LCXM.Tag = reInCome.Rows[0]["lcjhxm"].ToString();//理财项目编号
                 jm_cbox_handler.Text = reInCome.Rows[0]["zsname"].ToString();//主笔人
                 // beizhutwo holds attachment file names separated by '#'. Names found under Image
                 // in the startup folder go into the attachment list; missing ones are collected

@@ -676,7 +676,7 @@ namespace lc
                                 biaohaoID = ince.selectsz("glID", "where ID='" + jm_txt_ID.Text + "'");
                                 if (biaohaoID == "")
                                 {
-                                    if (DialogResult.OK == MessageBox.Show("您选择了代收将会自动生成一条债权记录，编号为：" + ince.IncomeBianHao(Convert.ToDateTime(System.DateTime.Now.ToShortDateString()).ToString("yyyyMMdd")) + "，债务类别为他人向我借款，发生账户为" + jm_cbox_account.Text + "，金额为" + jm_otxt_money.Text + "元", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information))
+                                    if (DialogResult.OK == MessageBox.Show("您选择了代支将会自动生成一条债权记录，编号为：" + ince.IncomeBianHao(Convert.ToDateTime(System.DateTime.Now.ToShortDateString()).ToString("yyyyMMdd")) + "，债务类别为他人向我借款，发生账户为" + jm_cbox_account.Text + "，金额为" + jm_otxt_money.Text + "元", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information))
                                     {
                                         bianhao = ince.IncomeAutoID();
                                         string jiejianbz = zdzb.GetName("DataZDMX.mxID", "where DataZDMX.name='他人向我借款'");
@@ -744,7 +744,7 @@ namespace lc
                                 biaohaoID = ince.selectsz("glID", "where ID='" + jm_txt_ID.Text + "'");
                                 if (biaohaoID == "")
                                 {
-                                    if (DialogResult.OK == MessageBox.Show("您选择了代收将会自动生成一条债权记录，编号为：" + ince.IncomeBianHao(Convert.ToDateTime(System.DateTime.Now.ToShortDateString()).ToString("yyyyMMdd")) + "，债务类别为他人向我借款，发生账户为" + jm_cbox_account.Text + "，金额为" + jm_otxt_money.Text + "元", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information))
+                                    if (DialogResult.OK == MessageBox.Show("您选择了代支将会自动生成一条债权记录，编号为：" + ince.IncomeBianHao(Convert.ToDateTime(System.DateTime.Now.ToShortDateString()).ToString("yyyyMMdd")) + "，债务类别为他人向我借款，发生账户为" + jm_cbox_account.Text + "，金额为" + jm_otxt_money.Text + "元", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information))
                                     {
                                         bianhao = ince.IncomeAutoID();
                                         string jiejianbz = zdzb.GetName("DataZDMX.mxID", "where DataZDMX.name='他人向我借款'");
@@ -817,7 +817,7 @@ namespace lc
                             biaohaoID = ince.selectsz("glID", "where ID='" + jm_txt_ID.Text + "'");
                             if (biaohaoID == "")
                             {
-                                if (DialogResult.OK == MessageBox.Show("您选择了代收将会自动生成一条债权记录，编号为：" + ince.IncomeBianHao(Convert.ToDateTime(System.DateTime.Now.ToShortDateString()).ToString("yyyyMMdd")) + "，债务类别为他人向我借款，发生账户为" + jm_cbox_account.Text + "，金额为" + jm_otxt_money.Text + "元", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information))
+                                if (DialogResult.OK == MessageBox.Show("您选择了代支将会自动生成一条债权记录，编号为：" + ince.IncomeBianHao(Convert.ToDateTime(System.DateTime.Now.ToShortDateString()).ToString("yyyyMMdd")) + "，债务类别为他人向我借款，发生账户为" + jm_cbox_account.Text + "，金额为" + jm_otxt_money.Text + "元", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information))
                                 {
                                     bianhao = ince.IncomeAutoID();
                                     string jiejianbz = zdzb.GetName("DataZDMX.mxID", "where DataZDMX.name='他人向我借款'");

@@ -31,5 +31,25 @@ namespace gy.Tests
             Assert.Equal(2000M, decimal.Parse(dal.DbHelper.Scalar("select Vurrentbalance1 from account where accountID='A1'")));
             Assert.Equal(0M, decimal.Parse(dal.DbHelper.Scalar("select Vurrentbalance1 from account where accountID='A2'")));
         }
+
+        [Fact]
+        public void DeletingADaiZhiExpenseGivesItsAmountBackOnce()
+        {
+            // A 代支 expense of 50 and the claim row it creates (same glID, category 116, zqzwlb set):
+            // only the expense moved the balance.
+            dal.DbHelper.Execute("insert into account(accountID,accountname,Vurrentbalance1) values('A1','现金','50.00')");
+            dal.DbHelper.Execute("insert into income(ID,glID,incomedate,account,typeID,zqzwlb,expensemoney,incomemoney) values" +
+                "('201201010004','G3','2012-01-01','A1','116','','50.00','0.00')," +
+                "('201201010005','G3','2012-01-01','A1','116','0031','0.00','50.00')");
+            DataGridView dgv = new JMControls.JMDataGridView();
+            dgv.Columns.Add("Column1", "Column1");
+            dgv.Rows.Add("201201010004");
+            using (Frm_TiShi f = new Frm_TiShi(dgv, DRType.自定义查询))
+            {
+                Assert.True(f.ShanChu());
+            }
+            Assert.Equal("0", dal.DbHelper.Scalar("select count(*) from income"));
+            Assert.Equal(100M, decimal.Parse(dal.DbHelper.Scalar("select Vurrentbalance1 from account where accountID='A1'")));
+        }
     }
 }

@@ -62,14 +62,19 @@ namespace lc.Tests
                 {
                     seen.Add(f);
                     Action<Form> step = steps.Count > 0 ? steps.Dequeue() : null;
-                    if (step != null)
+                    Form form = f;
+                    // run outside Tick, so that dialogs the step opens are answered too
+                    f.BeginInvoke(new MethodInvoker(delegate
                     {
-                        step(f);
-                    }
-                    if (!f.IsDisposed && f.Visible)
-                    {
-                        f.Close();
-                    }
+                        if (step != null)
+                        {
+                            step(form);
+                        }
+                        if (!form.IsDisposed && form.Visible)
+                        {
+                            form.Close();
+                        }
+                    }));
                 }
             }
         }
