@@ -382,7 +382,8 @@ namespace lc
                 return;
             }
             dal.BBSelectFA bbsf = new dal.BBSelectFA();
-            DataTable dt = bbsf.selectdtsz("where BSFid=" + jmdgv_falb.SelectedRows[0].Cells["BSFid"].Value.ToString());
+            // The clicked row, not SelectedRows: Mono raises CellClick on mouse down, before the row is selected.
+            DataTable dt = bbsf.selectdtsz("where BSFid=" + jmdgv_falb.Rows[e.RowIndex].Cells["BSFid"].Value.ToString());
             jmtxt_BSFname.Text = dt.Rows[0]["BSFname"].ToString();
             jmdttm_BSFstartdate.Value = Convert.ToDateTime(dt.Rows[0]["BSFstartdate"].ToString());
             jmdttm_BSFstopdate.Value = Convert.ToDateTime(dt.Rows[0]["BSFstopdate"].ToString());

@@ -22,6 +22,7 @@ namespace lc.Tests
         private readonly Queue<Action<Form>> steps = new Queue<Action<Form>>();
         private readonly HashSet<Form> seen = new HashSet<Form>();
         private readonly Timer timer = new Timer { Interval = 50 };
+        private Exception stepFailure;
 
         protected JobBase()
         {
@@ -36,6 +37,10 @@ namespace lc.Tests
             timer.Dispose();
             try { File.Delete(DbFile); }
             catch (IOException) { }
+            if (stepFailure != null)
+            {
+                throw stepFailure;
+            }
         }
 
         /// <summary>The next modal form that opens is handed to this step (then closed if still open).</summary>
@@ -66,9 +71,17 @@ namespace lc.Tests
                     // run outside Tick, so that dialogs the step opens are answered too
                     f.BeginInvoke(new MethodInvoker(delegate
                     {
-                        if (step != null)
+                        try
                         {
-                            step(form);
+                            if (step != null)
+                            {
+                                step(form);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            // a failed assert in a step fails the test once the dialog is closed
+                            stepFailure = stepFailure ?? ex;
                         }
                         if (!form.IsDisposed && form.Visible)
                         {
