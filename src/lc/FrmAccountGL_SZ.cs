@@ -288,7 +288,7 @@ namespace lc
                     }
                     else
                     {
-                        this.jm_dgv_AccountGL.RefreshEdit();
+                        this.jm_dgv_AccountGL.CancelEdit();
                     }
                 }
                 else if (e.ColumnIndex == 6)  //注销
@@ -296,6 +296,7 @@ namespace lc
                     this.acc = new dal.account();
                     if (this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column7"].EditedFormattedValue.ToString().ToLower() == "true")
                     {
+                        SFCG = ""; //取消本次注销时只撤销本次已注销的账户
                         string glid = this.acc.AccountZD("glID", "where accountID='" + this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column1"].EditedFormattedValue.ToString() + "'");
                         if ((this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column2"].EditedFormattedValue.ToString() == "信用卡") && (glid != ""))
                         {
@@ -312,7 +313,7 @@ namespace lc
                                             if (SFXH == "取消")
                                             {
                                                 SFXH = "";
-                                                return;
+                                                break;
                                             }
                                             if (Convert.ToDecimal(dt.Rows[i]["Vurrentbalance1"].ToString()) == 0)
                                             {
@@ -419,7 +420,7 @@ namespace lc
             {
                 if (_val1 == "true" && _val3 == "false")
                 {
-                    this.acc.AccountUpdate("update account set zhsyzt='1' where accountID='" + this.jm_dgv_AccountGL.SelectedRows[0].Cells["Column1"].Value.ToString() + "'");
+                    this.acc.AccountUpdate("update account set zhsyzt='1' where accountID='" + _val6 + "'");
                     if (_val4 == "直接注销")
                     {
                         this.acc.AccountUpdate(_val2[0]);
@@ -498,8 +499,8 @@ namespace lc
                         }
                     }
                 }
+                this.jm_dgv_AccountGL.CancelEdit();
                 this.jm_dgv_AccountGL.Rows[Hang].Cells["Column7"].Value = _val1;
-                this.jm_dgv_AccountGL.RefreshEdit();
             }
         }
 
@@ -510,8 +511,8 @@ namespace lc
         {
             if (_val1 != "")
             {
-                this.jm_dgv_AccountGL.Rows[Hang].Cells["Column6"].Value = _val1;
-                this.jm_dgv_AccountGL.RefreshEdit();
+                this.jm_dgv_AccountGL.CancelEdit();
+                this.jm_dgv_AccountGL.Rows[Hang].Cells["Column6"].Value = _val1 == "true";
             }
         }
         #endregion

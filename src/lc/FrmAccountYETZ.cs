@@ -135,10 +135,10 @@ namespace lc
             {
                 if (XYK)
                 {
-                    // For a credit account, the actual amount is refused when it is above the
+                    // For a credit account, the actual amount is refused when it is below the
                     // negated stored limit. With a stored Overdraftlinit1 of 5000, any actual
-                    // amount above -5000 is rejected, and nothing is written.
-                    if (Convert.ToDecimal(jm_otxt_SJMoney.Text.Trim()) > -Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()))
+                    // amount below -5000 is rejected, and nothing is written.
+                    if (Convert.ToDecimal(jm_otxt_SJMoney.Text.Trim()) < -Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()))
                     {
                         MessageBox.Show("实际金额大于当前账户的透支限额，无法进行余额调整！\n\n当前账户透支限额为"
                             + Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()).ToString("N2")

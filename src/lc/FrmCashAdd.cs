@@ -1189,7 +1189,6 @@ namespace lc
             this.ZIsdrawIcon = true;
             this.ZIsdrawText = true;
             this.Load += new System.EventHandler(FrmCashAdd_Load);
-            this.Click += new System.EventHandler(FrmCashAdd_Load);
             panel1.ResumeLayout(false);
             panel1.PerformLayout();
             panel2.ResumeLayout(false);

@@ -4,6 +4,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using gy;
+using Mono.Data.Sqlite;
 
 namespace lc
 {
@@ -62,7 +63,7 @@ namespace lc
                 }
                 else
                 {
-                    FileStream Stream = new FileStream(ofd.SelectedPath + "\\附件丢失.txt", FileMode.Open, FileAccess.Write);
+                    FileStream Stream = new FileStream(ofd.SelectedPath + "\\附件丢失.txt", FileMode.Truncate, FileAccess.Write);
                     StreamWriter wr = new StreamWriter(Stream);
                     for (int i = 0; i < lis.Count; i++)
                     {
@@ -83,8 +84,10 @@ namespace lc
             ince = new dal.income();
             List<string> HaveFJ = new List<string>();
             List<string> lsi = new List<string>();
-            //根据ID查找当前表的附件
-            string FJ = ince.selectsz("beizhutwo", "where ID='" + SqlText(BianHao) + "'");
+            //根据ID查找当前表的附件（账户的附件在 account.beizhuone）
+            bool zhanghu = dal.DbHelper.Scalar("select count(*) from account where accountID=@id", new SqliteParameter("@id", BianHao)) != "0";
+            string FJ = zhanghu ? dal.DbHelper.Scalar("select beizhuone from account where accountID=@id", new SqliteParameter("@id", BianHao))
+                : ince.selectsz("beizhutwo", "where ID='" + SqlText(BianHao) + "'");
             // An empty stored value splits into one empty entry, so the rebuilt string is also
             // empty.
             foreach (string zi in FJ.Split('#'))
@@ -127,6 +130,10 @@ namespace lc
                 liurs = liurs.TrimEnd('#');
             }
             //执行语句
+            if (zhanghu)
+            {
+                return dal.DbHelper.Execute("update account set beizhuone=@fj where accountID=@id", new SqliteParameter("@fj", liurs), new SqliteParameter("@id", BianHao)) > 0;
+            }
             HaveFJ.Add("update income set beizhutwo='" + SqlText(liurs) + "' where ID='" + SqlText(BianHao) + "'");
             if (ince.IncomeAdd(HaveFJ))
             {

@@ -63,6 +63,8 @@ namespace lc
             int n = 0;
             int m = 0;
             bool w = false;
+            //填充时不进入编辑（Mono 加行即开始编辑，结束编辑时把空的编辑值写回类别名）
+            jm_dgv_AccountType.EditMode = DataGridViewEditMode.EditProgrammatically;
             jm_dgv_AccountType.Rows.Clear();
             for (int i = 0; i < dt.Rows.Count; i++)
             {
@@ -89,7 +91,7 @@ namespace lc
                                 w = true;
                             }
                         }
-                        jm_dgv_AccountType.Rows[n].Cells[2].Value = dt.Rows[i]["beizhuone"].ToString();
+                        jm_dgv_AccountType.Rows[n].Cells[2].Value = dt.Rows[i]["beizhuone"].ToString() == "True";
                         m++;
                     }
                     else
@@ -103,6 +105,7 @@ namespace lc
                 }
             }
             jm_dgv_AccountType.EndEdit();
+            jm_dgv_AccountType.EditMode = DataGridViewEditMode.EditOnEnter;
         }
 
         /// <summary>
@@ -126,6 +129,7 @@ namespace lc
             // gives ["A","B"].
             _meizhi = _meizhi.TrimEnd(',');
             vs = _meizhi.Split(',');
+            jm_dgv_XSLei.EditMode = DataGridViewEditMode.EditProgrammatically;
             jm_dgv_XSLei.Rows.Clear();
             jm_dgv_XSLei.Rows.Add(vs.Length);
             for (int i = 0; i < vs.Length; i++)
@@ -138,13 +142,14 @@ namespace lc
                 // while the visible label can be renamed.
                 jm_dgv_XSLei.Rows[i].Cells[0].Tag = vs[i];
                 jm_dgv_XSLei.Rows[i].Cells[1].Value = _Col2;
-                jm_dgv_XSLei.Rows[i].Cells[2].Value = _Col3;
+                jm_dgv_XSLei.Rows[i].Cells[2].Value = _Col3 == "True";
                 // The first seven fields cannot be edited or hidden.
                 if (i < 7)
                 {
                     jm_dgv_XSLei.Rows[i].ReadOnly = true;
                 }
             }
+            jm_dgv_XSLei.EditMode = DataGridViewEditMode.EditOnEnter;
         }
 
         /// <summary>
@@ -162,6 +167,7 @@ namespace lc
                     s1 = s1.Split('\\')[1];
                     s1 = s1.Split('.')[0];
                     ReadXml(path + XML[i], "/" + s1);
+                    XMLCount = i;
                     isOK = true;
                     break;
                 }
