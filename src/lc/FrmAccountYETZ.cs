@@ -84,6 +84,7 @@ namespace lc
         private void FrmAccountYETZ_Load(object sender, EventArgs e)
         {
             AutoID();
+            jm_dtp_Date.Text = System.DateTime.Now.ToString("yyyy-MM-dd");
             jm_txt_Name.Text = AccountName;
             jm_otxt_Money.Text = AccountMoney;
 

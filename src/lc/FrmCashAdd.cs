@@ -349,6 +349,7 @@ namespace lc
             AccountID();
             UserFill();
             bizhong();
+            jm_dtp_Date.Text = System.DateTime.Now.ToString("yyyy-MM-dd");
 
             // Copy mode keeps the new ID from AccountID() and takes the opening amount, not the
             // current balance, from the source account. Attachments and bank details are not

@@ -1966,6 +1966,8 @@ namespace lc
             AccoutFill();
             ZQZWType();
             UserFill();
+            jm_dtp_fashengdate.Text = DateTime.Now.ToString("yyyy-MM-dd");
+            jm_dtp_kuankuandate.Text = DateTime.Now.ToString("yyyy-MM-dd");
             if (MoShi == "ADD")
             {
                 ince = new dal.income();

@@ -262,7 +262,7 @@ namespace lc
                 }
                 if (jm_cbox_lCXM.Text != "")
                 {
-                    lcid = jm_cbox_lCXM.SelectedNode.Tag.ToString();
+                    lcid = jm_cbox_lCXM.Tag.ToString();
                 }
                 if (jm_cbox_handler.Text != "")
                 {
@@ -394,7 +394,7 @@ namespace lc
             {
                 if (jm_cbox_lCXM.Text != "")
                 {
-                    lcid = jm_cbox_lCXM.SelectedNode.Tag.ToString();
+                    lcid = jm_cbox_lCXM.Tag.ToString();
                 }
                 if (jm_cbox_handler.Text != "")
                 {
@@ -414,7 +414,7 @@ namespace lc
                 // Checks that both accounts can absorb the edit before any statement is built. The
                 // destination must still hold at least the old deposit (QXcunfangmoney), because
                 // reversing the entry takes that amount back out.
-                if (jm_cbox_QKaccount.Items.Count > 0 && jm_cbox_QKaccount.Items.Count > 0)
+                if (jm_cbox_QKaccount.Items.Count > 0 && jm_cbox_ZJQuXiang.Items.Count > 0)
                 {
                     if (this.QKcunfang == jm_cbox_QKaccount.SelectedValue.ToString() && this.QXcunfang == jm_cbox_ZJQuXiang.SelectedValue.ToString())
                     {
@@ -788,6 +788,7 @@ namespace lc
             this.AccountFill();
             this.UserFill();
             this.LiCaiXiangMu();
+            jm_dtp_qukuandate.Text = DateTime.Now.ToString("yyyy-MM-dd");
             if (MoShi == "Update")
             {
                 ince = new dal.income();

@@ -312,9 +312,9 @@ namespace lc
             // 
             // panel1
             // 
-            this.panel1.Controls.Add(this.jm_lb_BiShu);
             this.panel1.Controls.Add(this.jm_rb_BenWeiBi);
             this.panel1.Controls.Add(this.jm_rb_YuanShi);
+            this.panel1.Controls.Add(this.jm_lb_BiShu);
             this.panel1.Controls.Add(this.label1);
             this.panel1.Controls.Add(this.jm_otxt_HeJi);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
@@ -386,7 +386,7 @@ namespace lc
             // 
             // toolStrip2
             // 
-            this.toolStrip2.BackColor = System.Drawing.Color.Transparent;
+            this.toolStrip2.BackColor = System.Drawing.Color.White;
             this.toolStrip2.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.toolStrip2.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.toolStrip2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {

@@ -22,6 +22,8 @@ namespace lc.Tests
             Assert.Equal(1, grid.Rows.Count);
             Assert.Equal("钱包", grid.Rows[0].Cells["Column3"].Value);
             Assert.Equal("1,500.00", grid.Rows[0].Cells["Column6"].Value);
+            // opened today unless the user types another date
+            Assert.Equal(System.DateTime.Now.ToString("yyyy-MM-dd"), Scalar("select kaihudate from account"));
         }
     }
 }
