@@ -218,6 +218,17 @@ namespace lc
         {
             if (sender == jm_tsbtn_Debt)
                 new FrmDebtAdd("ADD", "", "", false).ShowDialog();
+            else if (sender == jm_tsbtn_HuanKuan)
+            {
+                //为选中的债权/债务记录还款（关联增加）
+                string ywlx = jm_dgv_Income.SelectedRows.Count > 0 ? jm_dgv_Income.SelectedRows[0].Cells["Column3"].Value.ToString() : "";
+                if (ywlx != "债权" && ywlx != "债务")
+                {
+                    MessageBox.Show("请在收支记录中选择债权或债务记录！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+                new FrmDebtAdd("ADD", jm_dgv_Income.SelectedRows[0].Cells["Column1"].Value.ToString(), ywlx == "债务" ? "我向他人还款" : "他人向我还款", false).ShowDialog();
+            }
             else if (sender == jm_tsbtn_SZType)
                 new FrmSZTypeWeiHu().ShowDialog();
             else
@@ -228,6 +239,7 @@ namespace lc
 
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton jm_tsbtn_Debt;
+        private System.Windows.Forms.ToolStripButton jm_tsbtn_HuanKuan;
         private System.Windows.Forms.ToolStripButton jm_tsbtn_SZType;
         private System.Windows.Forms.ToolStripButton jm_tsbtn_BaoBiao;
         private System.Windows.Forms.TabControl tabControl1;
@@ -244,6 +256,7 @@ namespace lc
         {
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.jm_tsbtn_Debt = new System.Windows.Forms.ToolStripButton();
+            this.jm_tsbtn_HuanKuan = new System.Windows.Forms.ToolStripButton();
             this.jm_tsbtn_SZType = new System.Windows.Forms.ToolStripButton();
             this.jm_tsbtn_BaoBiao = new System.Windows.Forms.ToolStripButton();
             this.tabControl1 = new System.Windows.Forms.TabControl();
@@ -265,6 +278,7 @@ namespace lc
             // 
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.jm_tsbtn_Debt,
+            this.jm_tsbtn_HuanKuan,
             this.jm_tsbtn_SZType,
             this.jm_tsbtn_BaoBiao});
             this.toolStrip1.Name = "toolStrip1";
@@ -272,6 +286,10 @@ namespace lc
             this.jm_tsbtn_Debt.Name = "jm_tsbtn_Debt";
             this.jm_tsbtn_Debt.Text = "债权债务";
             this.jm_tsbtn_Debt.Click += new System.EventHandler(this.jm_tsbtn_Click);
+            this.jm_tsbtn_HuanKuan.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.jm_tsbtn_HuanKuan.Name = "jm_tsbtn_HuanKuan";
+            this.jm_tsbtn_HuanKuan.Text = "还款";
+            this.jm_tsbtn_HuanKuan.Click += new System.EventHandler(this.jm_tsbtn_Click);
             this.jm_tsbtn_SZType.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.jm_tsbtn_SZType.Name = "jm_tsbtn_SZType";
             this.jm_tsbtn_SZType.Text = "收支类别";
@@ -289,6 +307,7 @@ namespace lc
             this.tabControl1.Controls.Add(this.tabPage4);
             this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControl1.Name = "tabControl1";
+            this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.FrmMain_Load);
             this.tabPage1.Controls.Add(this.jm_dgv_Account);
             this.tabPage1.Name = "tabPage1";
             this.tabPage1.Text = "账户";

@@ -59,7 +59,8 @@ namespace lc.Tests
         {
             AddDebt("我向他人借款", "1000", "张三", "0001");
             string jie = Scalar("select ID from income");
-            // The main window has no entry for the linked add; the form is opened as its callers would.
+            DataGridView rec = Get<DataGridView>(main, "jm_dgv_Income");
+            rec.Rows[0].Selected = true;
             OnDialog(f =>
             {
                 Assert.Equal("我向他人还款", Get<Control>(f, "jm_cbox_debttype").Text);
@@ -68,7 +69,7 @@ namespace lc.Tests
                 Get<Control>(f, "jm_otxt_JKMoney").Text = "400";
                 Call(f, "jm_btn_Save_Click", null, EventArgs.Empty);
             });
-            new FrmDebtAdd("ADD", jie, "我向他人还款", false).ShowDialog();
+            Call(main, "jm_tsbtn_Click", Get<object>(main, "jm_tsbtn_HuanKuan"), EventArgs.Empty);
 
             string glID = Scalar("select glID from income where ID='" + jie + "'");
             Assert.NotEqual("", glID);
