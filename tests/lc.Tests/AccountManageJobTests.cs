@@ -305,6 +305,7 @@ namespace lc.Tests
             });
             Assert.Equal("0|1", Scalar("select Vurrentbalance1||'|'||zhsyzt from account"));
             Assert.Equal("300", Scalar("select expensemoney from income where account='0001'"));
+            Assert.Equal(Scalar("select accounttype from account"), Scalar("select accounttypeID from income where account='0001'"));
 
             GuanLi(f => Cell(f, 0, 6, false));
             Assert.Equal("0", Scalar("select zhsyzt from account"));
