@@ -97,29 +97,12 @@ namespace dal
         /// </summary>
         public static bool ExecuteTran(IList<string> sqls)
         {
-            using (SqliteConnection conn = Open())
-            using (SqliteTransaction tran = conn.BeginTransaction())
+            List<KeyValuePair<string, SqliteParameter[]>> list = new List<KeyValuePair<string, SqliteParameter[]>>();
+            foreach (string s in sqls)
             {
-                try
-                {
-                    foreach (string s in sqls)
-                    {
-                        using (SqliteCommand cmd = MakeCommand(conn, s, null))
-                        {
-                            cmd.Transaction = tran;
-                            cmd.ExecuteNonQuery();
-                        }
-                    }
-                    tran.Commit();
-                    return true;
-                }
-                catch (Exception ex)
-                {
-                    Console.Error.WriteLine("dal: " + ex.Message);
-                    tran.Rollback();
-                    return false;
-                }
+                list.Add(new KeyValuePair<string, SqliteParameter[]>(s, null));
             }
+            return ExecuteTran(list);
         }
 
         /// <summary>
