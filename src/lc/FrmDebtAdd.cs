@@ -2129,7 +2129,7 @@ namespace lc
                 // selection, so the user picks again and the checks below run for the new pick.
                 if (jm_cbox_fashengaccount.Text == "新增账户")
                 {
-                    FrmCashAdd f = new FrmCashAdd("AccountADD", "", "");
+                    FrmAccount f = new FrmAccount();
                     f.ShowDialog();
                     AccoutFill();
                     return;

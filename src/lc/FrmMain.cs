@@ -83,7 +83,7 @@ namespace lc
                     }
                     else
                     {
-                        new FrmCashAdd("AccountADD", "", "").ShowDialog();
+                        new FrmAccount().ShowDialog();
                     }
                     break;
                 case ClikeType.toopPrint:

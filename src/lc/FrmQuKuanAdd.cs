@@ -902,7 +902,7 @@ namespace lc
                 {
                     ((JMControls.JMComboBox)sender).SelectedIndex = -1;
                     jm_txt_bankname.Text = "";
-                    FrmCashAdd fa = new FrmCashAdd("AccountADD", "", "");
+                    FrmAccount fa = new FrmAccount();
                     fa.ShowDialog();
                     this.AccountFill();
                 }

@@ -32,7 +32,7 @@ namespace lc
                 if (jm_cbox_account.Text == "新增账户")
                 {
                     jm_cbox_account.SelectedIndex = -1;
-                    FrmCashAdd frm = new FrmCashAdd("AccountADD", "", "");
+                    FrmAccount frm = new FrmAccount();
                     frm.ShowDialog();
                     // The list is reloaded after the dialog so a newly created account can be
                     // picked.

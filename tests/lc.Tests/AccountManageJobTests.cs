@@ -28,8 +28,10 @@ namespace lc.Tests
         #region 账户页
 
         [Fact]
-        public void NewAccount_WithBankCardDetails_SavesTheCardWithTheAccount()
+        public void CopiedAccount_WithBankCardDetails_SavesTheCardWithTheAccount()
         {
+            ZhangHu("0001", "钱包", "0070", 500m);
+            Select("0001");
             OnDialog(f =>
             {
                 Get<Control>(f, "jm_txt_AccountName").Text = "工资卡";
@@ -45,7 +47,7 @@ namespace lc.Tests
                 Get<JMComboBoxAdd>(b, "jm_combox_khjb").Text = "金卡";
                 Call(b, "jm_btn_OK_Click", null, EventArgs.Empty);
             });
-            Menu(ClikeType.toopAdd, "");
+            Menu(ClikeType.toopCopy, "");
             string id = Scalar("select accountID from account where accountname='工资卡'");
             Assert.Equal("张三", Scalar("select bankaccountName from bankaccount where accountID='" + id + "'"));
             Assert.Equal("123456", new Encryptor().jiemi(Scalar("select bankaccountPwd from bankaccount")));

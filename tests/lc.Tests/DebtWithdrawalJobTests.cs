@@ -10,7 +10,8 @@ namespace lc.Tests
     /// <summary>
     /// Debts (toolbar 债权债务 → FrmDebtAdd, edit from the records popup, linked repayment) and
     /// withdrawals (the 取款 page QuKuanLV and its popup → FrmQuKuanAdd), on three accounts:
-    /// 0001 钱包 (现金 500), 0002 工行卡 (银行卡活期 2000), 0003 美元卡 (银行卡活期 1000 USD, rate 6.8).
+    /// 0001 钱包 (现金 500), 0002 工行卡 (银行卡活期 2000), 0003 美元卡 (银行卡活期 1000 USD, rate 6.8);
+    /// the bank cards are made from the account menu (FrmAccount).
     /// </summary>
     public class DebtWithdrawalJobTests : JobBase
     {
@@ -20,10 +21,10 @@ namespace lc.Tests
         public DebtWithdrawalJobTests()
         {
             dal.DbHelper.Execute("insert into account(accountID,accounttype,accountname,kaihudate,chiyourenID,bizhongoneID,cunrunmoney,Vurrentbalance1) values" +
-                "('0001','0070','钱包','2024-01-01','0001','0030',500,500)," +
-                "('0002','0071','工行卡','2024-01-01','0001','0030',2000,2000)," +
-                "('0003','0071','美元卡','2024-01-01','0001','0031',1000,1000)");
+                "('0001','0070','钱包','2024-01-01','0001','0030',500,500)");
             main = new FrmMain();
+            XinZhangHu(main, "银行卡活期", "工行卡", "2000");
+            XinZhangHu(main, "银行卡活期", "美元卡", "1000", "美元");
             lv = Get<QuKuanLV>(main, "quKuanLV1");
         }
 
@@ -156,6 +157,20 @@ namespace lc.Tests
                 Call(lv, "jm_tsbtn_Ri_Click", Get<ToolStripButton>(lv, "jm_tsbtn_Quan"), EventArgs.Empty);
             }
             Assert.Equal(4, dgv.Rows.Count);
+        }
+
+        [Fact]
+        public void Withdrawal_FromABankCardAndACreditCard_TheCreditLimitIsHonoured()
+        {
+            XinZhangHu(main, "信用卡", "信用卡", "100", "人民币", "1000");
+            Assert.Equal("0075|1000|1", Scalar("select accounttype||'|'||Overdraftlinit1||'|'||Linmitremind from account where accountID='0004'"));
+            AddWithdrawal("0004", "0001", "1200", null, null);
+            Assert.Equal("取款金额大于当前取款账户金额！", Messages[0]);
+            AddWithdrawal("0004", "0001", "1000", null, null);
+            AddWithdrawal("0002", "0001", "500", null, null);
+            Assert.Equal(-900m, Balance("0004"));
+            Assert.Equal(1500m, Balance("0002"));
+            Assert.Equal(2000m, Balance("0001"));
         }
 
         [Fact]

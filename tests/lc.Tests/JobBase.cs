@@ -108,6 +108,27 @@ namespace lc.Tests
             return (T)f.GetValue(target);
         }
 
+        /// <summary>账户菜单“增加” → FrmAccount：类别、名称、金额、币种；信用卡再填透支额度并勾选超出提醒</summary>
+        protected void XinZhangHu(FrmMain main, string type, string name, string money, string bizhong = "人民币", string touzhi = null)
+        {
+            OnDialog(f =>
+            {
+                Assert.IsType<FrmAccount>(f);
+                ComboBox lb = Get<ComboBox>(f, "jm_cbox_leibie");
+                lb.SelectedIndex = lb.FindStringExact(type);
+                Get<ComboBox>(f, "jm_cbox_bizhong").Text = bizhong;
+                Get<Control>(f, "jm_txt_AccountName").Text = name;
+                Get<Control>(f, "jm_otxt_money").Text = money;
+                if (touzhi != null)
+                {
+                    Get<Control>(f, "jm_otxt_touzhi").Text = touzhi;
+                    Get<CheckBox>(f, "jm_chk_tixing").Checked = true;
+                }
+                Call(f, "jm_btn_OK_Click", null, EventArgs.Empty);
+            });
+            Call(main, "Account_MenueClike", gy.ClikeType.toopAdd, "", "", "");
+        }
+
         protected static string Scalar(string sql)
         {
             return dal.DbHelper.Scalar(sql);
