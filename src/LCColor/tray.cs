@@ -33,7 +33,7 @@ namespace LCColor
             _menu.ForeColor = Color.FromArgb(234, 246, 255);
             // The menu is rebuilt each time it opens, so checks and the profile list always
             // reflect the current state from StateProvider.
-            _menu.Opening += (s, e) => BuildMenu();
+            _menu.Opening += (s, e) => { BuildMenu(); e.Cancel = false; };
 
             // Icon extraction can throw; any failure falls back to the generic application icon.
             Icon tent = null;

@@ -40,12 +40,14 @@ namespace gy
         private void pd_BeginPrint(object sender, PrintEventArgs e)
         {
             _lie = new List<DataGridViewColumn>();
-            DataGridViewColumn c = _dgv.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
-            while (c != null)
+            foreach (DataGridViewColumn c in _dgv.Columns)
             {
-                _lie.Add(c);
-                c = _dgv.Columns.GetNextColumn(c, DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+                if (c.Visible)
+                {
+                    _lie.Add(c);
+                }
             }
+            _lie.Sort(delegate (DataGridViewColumn a, DataGridViewColumn b) { return a.DisplayIndex.CompareTo(b.DisplayIndex); });
             _hang = new List<DataGridViewRow>();
             foreach (DataGridViewRow r in _dgv.Rows)
             {

@@ -214,7 +214,6 @@ namespace lc
         private void jm_btn_Save_Click(object sender, EventArgs e)
         {
             fanhui();
-            this.Close();
         }
         private void jm_btn_Cancel_Click(object sender, EventArgs e)
         {

@@ -131,7 +131,7 @@ namespace lc
         private void IncomeFill()
         {
             this.jm_dgv_Income.Rows.Clear();
-            DataTable dt = new dal.income().IncomeFill("*", "order by incomedate desc,ID desc");
+            DataTable dt = new dal.income().IncomeFill("*", "where ID not in (select ID from VIEW_IncomeLHCX where kongzhi='2' or glID in (select glID from VIEW_IncomeLHCX where kongzhi='2' and glID<>'')) order by incomedate desc,ID desc");
             if (dt == null)
             {
                 return;

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
 using System.Windows.Forms;
 using gy;
 using JMControls;
@@ -181,6 +184,77 @@ namespace lc.Tests
             });
             Assert.Equal(new[] { "账户名称不允许为空!", "金额不允许为空！", "请输入金额！" }, Messages.GetRange(0, 3));
             Assert.Equal("0", Scalar("select count(*) from income"));
+        }
+
+        [Fact]
+        public void ContinuousEntry_ClearsThePickedAccount_SoTheNextSaveWithoutOneIsRefused()
+        {
+            NewAccount("1,000.00");
+            dal.DbHelper.Execute("insert into account(accountID,accounttype,accountname,kaihudate,chiyourenID,bizhongoneID,cunrunmoney,Vurrentbalance1) select '0002',accounttype,'银行卡',kaihudate,chiyourenID,bizhongoneID,500,500 from account");
+            Add(f =>
+            {
+                Fill(f, true, "餐饮", "0002", "100");
+                Get<CheckBox>(f, "jm_ckbox_LianXu").Checked = true;
+                Save(f);
+                Assert.Equal("", Get<ComboBox>(f, "jm_cbox_account").Text);
+                Fill(f, true, "餐饮", null, "30");
+                Save(f);
+            });
+            Assert.Equal("账户名称不允许为空!", Assert.Single(Messages));
+            Assert.Equal("0002", Scalar("select group_concat(account) from income"));
+        }
+
+        [Fact]
+        public void AssetForm_RefusedForAnEmptyCategory_StaysOpen()
+        {
+            OnDialog(f =>
+            {
+                Call(f, "jm_btn_Save_Click", null, EventArgs.Empty);
+                Assert.True(f.Visible);
+            });
+            new FrmIncomeAssets().ShowDialog();
+            Assert.Equal("资产类别不能为空！", Assert.Single(Messages));
+        }
+
+        [Fact]
+        public void RecordsOfAnAccountUnderHighControl_AreNotListed()
+        {
+            string acc = NewAccount("1,000.00");
+            dal.DbHelper.Execute("insert into account(accountID,accounttype,accountname,kaihudate,chiyourenID,bizhongoneID,cunrunmoney,Vurrentbalance1) select '0002',accounttype,'私房钱',kaihudate,chiyourenID,bizhongoneID,500,500 from account");
+            Add(f => { Fill(f, true, "餐饮", acc, "100"); Save(f); });
+            Add(f => { Fill(f, true, "餐饮", "0002", "30"); Save(f); });
+            dal.DbHelper.Execute("update account set kongzhi='2' where accountID='0002'");
+            Call(main, "IncomeFill");
+            DataGridView grid = Get<DataGridView>(main, "jm_dgv_Income");
+            Assert.Equal("钱包", Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Cells["Column4"].Value);
+        }
+
+        [Fact]
+        public void Print_DrawsTheHeaderAndEveryRowOfTheRecords()
+        {
+            string acc = NewAccount("1,000.00");
+            Add(f => { Fill(f, true, "餐饮", acc, "100"); Save(f); });
+            Add(f => { Fill(f, true, "餐饮", acc, "30"); Save(f); });
+            OnDialog(f =>
+            {
+                //由文档自己的打印事件画在位图上，数表格左边线内侧的横线：表头上下两条，每行再一条
+                PrintDocument pd = Assert.IsType<PrintPreviewDialog>(f).Document;
+                using (Bitmap bmp = new Bitmap(800, 600))
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    Call(pd, "OnBeginPrint", new PrintEventArgs());
+                    Call(pd, "OnPrintPage", new PrintPageEventArgs(g, new Rectangle(50, 50, 700, 500), new Rectangle(0, 0, 800, 600), null));
+                    int xian = 0;
+                    for (int y = 1; y < 600; y++)
+                    {
+                        if (bmp.GetPixel(51, y).R < 128 && bmp.GetPixel(51, y - 1).R >= 128)
+                            xian++;
+                    }
+                    Assert.Equal(4, xian);
+                }
+            });
+            Call(main, "Income_MenueClike", ClikeType.clike_Print, "", "", "");
         }
 
         //新增账户（账户页菜单 → FrmCashAdd）和支出类别“餐饮”，返回账户编号
