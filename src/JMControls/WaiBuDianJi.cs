@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace JMControls
 {
     /// <summary>
-    /// 弹出窗体显示期间，在窗体外按下鼠标即收起（没有窗口管理器时 Deactivate 不会触发）
+    /// 弹出窗体显示期间，在窗体外按下鼠标即收起（没有窗口管理器时 Deactivate 不会触发）；日期框的下拉日历不算窗体外
     /// </summary>
     internal class WaiBuDianJi : IMessageFilter
     {
@@ -44,7 +44,7 @@ namespace JMControls
             if (!yiJia || tanChu.IsDisposed || !tanChu.Visible)
                 return false;
             Control c = Control.FromChildHandle(m.HWnd);
-            if (c == null || c.FindForm() != tanChu)
+            if (c == null || (c.FindForm() != tanChu && !(c is MonthCalendar)))
                 tanChu.BeginInvoke(new MethodInvoker(delegate
                 {
                     if (!tanChu.IsDisposed && tanChu.Visible)

@@ -3,7 +3,6 @@
 // translates the Jet forms the given SQL uses (delete * from, #date# literals, format/len/year/month).
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Data;
 using System.Globalization;
 using System.IO;
@@ -29,24 +28,13 @@ namespace dal
         }
 
         /// <summary>
-        /// Database file. Default: appSettings "DbPath", else data\lc.db beside the exe.
+        /// Database file. Default: data\lc.db beside the exe.
         /// </summary>
         public static string DbPath
         {
             get
             {
-                if (string.IsNullOrEmpty(dbPath))
-                {
-                    string p = null;
-                    try { p = ConfigurationManager.AppSettings["DbPath"]; }
-                    catch { }
-                    if (string.IsNullOrEmpty(p))
-                    {
-                        p = Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), "lc.db");
-                    }
-                    dbPath = p;
-                }
-                return dbPath;
+                return string.IsNullOrEmpty(dbPath) ? Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"), "lc.db") : dbPath;
             }
             set { dbPath = value; }
         }
@@ -437,10 +425,6 @@ namespace dal
                 if (JieXi(args[0], out d))
                 {
                     return d.ToString(fmt, CultureInfo.InvariantCulture);
-                }
-                if (args[0] is double || args[0] is long)
-                {
-                    return Convert.ToDecimal(args[0], CultureInfo.InvariantCulture).ToString(fmt, CultureInfo.InvariantCulture);
                 }
                 return Convert.ToString(args[0], CultureInfo.InvariantCulture);
             }

@@ -23,7 +23,6 @@ namespace gy
         //要删除记录的查询（金额按文本读：列中可能存有 N2 文本如 '1,900.00'）
         private const string XuanZe = "select income.ID,income.incomedate,account.accountname,income.account,income.typeID,income.zqzwlb,cast(income.expensemoney as text) as expensemoney,cast(income.incomemoney as text) as incomemoney from income left join account on income.account=account.accountID where ";
 
-        private DRType _type;
         //要删除的 income 记录：ID、account、expensemoney、incomemoney
         private DataTable _jiLu;
 
@@ -32,7 +31,6 @@ namespace gy
         public Frm_TiShi(DataGridView dgv, DRType type)
         {
             InitializeComponent();
-            _type = type;
             _jiLu = JiLu(dgv);
             foreach (DataRow dr in _jiLu.Rows)
             {

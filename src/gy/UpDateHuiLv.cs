@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Globalization;
 using System.IO;
-using System.Net;
 using System.Text;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
@@ -13,27 +11,20 @@ namespace gy
     /// <summary>
     /// 更新汇率：读汇率源，写入各币种的 DataZDMX.mrz（1 单位该币种折合本位币的金额）。
     /// 汇率源为文本（UTF-8），每行“币种名称=汇率”，如“美元=6.3500”；空行和 # 开头的行忽略。
-    /// 源的位置：appSettings "HuiLvUrl"（本机文件路径或 http 地址），未设置时为程序目录下的 HuiLv.txt
+    /// 源的位置：程序目录下的 HuiLv.txt
     /// </summary>
     public static class UpDateHuiLv
     {
         private static string _huiLvUrl;
 
         /// <summary>
-        /// 汇率源（文件路径或 http/https 地址）
+        /// 汇率源文件，未设置时为程序目录下的 HuiLv.txt
         /// </summary>
         public static string HuiLvUrl
         {
             get
             {
-                if (string.IsNullOrEmpty(_huiLvUrl))
-                {
-                    string s = null;
-                    try { s = ConfigurationManager.AppSettings["HuiLvUrl"]; }
-                    catch (ConfigurationErrorsException) { }
-                    _huiLvUrl = string.IsNullOrEmpty(s) ? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HuiLv.txt") : s;
-                }
-                return _huiLvUrl;
+                return string.IsNullOrEmpty(_huiLvUrl) ? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HuiLv.txt") : _huiLvUrl;
             }
             set { _huiLvUrl = value; }
         }
@@ -46,7 +37,7 @@ namespace gy
             string text;
             try
             {
-                text = DuQu(HuiLvUrl);
+                text = File.ReadAllText(HuiLvUrl, Encoding.UTF8);
             }
             catch (Exception)
             {
@@ -76,21 +67,6 @@ namespace gy
                     new SqliteParameter("@mrz", kv.Value.ToString(CultureInfo.InvariantCulture)), new SqliteParameter("@name", kv.Key));
             }
             return n > 0;
-        }
-
-        private static string DuQu(string url)
-        {
-            if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
-            {
-                HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
-                req.Timeout = 10000;
-                using (WebResponse resp = req.GetResponse())
-                using (StreamReader sr = new StreamReader(resp.GetResponseStream(), Encoding.UTF8))
-                {
-                    return sr.ReadToEnd();
-                }
-            }
-            return File.ReadAllText(url, Encoding.UTF8);
         }
     }
 }

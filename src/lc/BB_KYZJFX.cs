@@ -1,10 +1,12 @@
-// 可用资金分析表: written for Frm_baobiao's fifth page (the file was missing); figures taken as BB_ZCFZ takes them.
 using System;
 using System.Data;
 using System.Windows.Forms;
 
 namespace lc
 {
+    /// <summary>
+    /// 可用资金分析表：现金账户和活期账户的资金，减去透支金额和债务，得出可用资金
+    /// </summary>
     public partial class BB_KYZJFX : gy.UCFather
     {
         public BB_KYZJFX()

@@ -1,4 +1,3 @@
-// 收入支出汇总表: written for Frm_baobiao's third page (the file was missing); toolbar and pickers as in BB_ZHMX.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -7,6 +6,9 @@ using System.Windows.Forms;
 
 namespace lc
 {
+    /// <summary>
+    /// 收入支出汇总表：按收/支类别汇总所选期间、所选账户的收入和支出
+    /// </summary>
     public partial class BB_SRZCZ : gy.UCFather
     {
         bool ckbl = false;

@@ -1,10 +1,12 @@
-// 账户汇总表: written for Frm_baobiao's first page (the file was missing); laid out like BB_ZCFZ.
 using System;
 using System.Data;
 using System.Windows.Forms;
 
 namespace lc
 {
+    /// <summary>
+    /// 账户汇总表：各账户按账户类别列出余额和本位币余额，并有小计与合计
+    /// </summary>
     public partial class BB_ZHHZ : gy.UCFather
     {
         public BB_ZHHZ()

@@ -1,10 +1,12 @@
-// 综合信息统计(经费统计表): written for Frm_baobiao's sixth page (the file was missing); laid out like BB_ZCFZ.
 using System;
 using System.Data;
 using System.Windows.Forms;
 
 namespace lc
 {
+    /// <summary>
+    /// 综合信息统计：账户、业务记录、债权债务和资产的数量与金额
+    /// </summary>
     public partial class BB_ZHXXTJ : gy.UCFather
     {
         public BB_ZHXXTJ()

@@ -15,10 +15,8 @@ namespace lc
         #region ---定义变量---
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label4;
-        private JMTextBox jm_txt_yuanmima;
         private JMTextBox jm_txt_mima;
         private JMTextBox jm_txt_queren;
         private JMButton jm_btn_OK;
@@ -34,10 +32,8 @@ namespace lc
         private void InitializeComponent()
         {
             this.label1 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
-            this.jm_txt_yuanmima = new JMControls.JMTextBox();
             this.jm_txt_mima = new JMControls.JMTextBox();
             this.jm_txt_queren = new JMControls.JMTextBox();
             this.jm_btn_OK = new JMControls.JMButton();
@@ -48,15 +44,13 @@ namespace lc
             // panel1
             // 
             this.panel1.Controls.Add(this.label1);
-            this.panel1.Controls.Add(this.label2);
-            this.panel1.Controls.Add(this.jm_txt_yuanmima);
             this.panel1.Controls.Add(this.label3);
             this.panel1.Controls.Add(this.jm_txt_mima);
             this.panel1.Controls.Add(this.label4);
             this.panel1.Controls.Add(this.jm_txt_queren);
             this.panel1.Controls.Add(this.jm_btn_OK);
             this.panel1.Controls.Add(this.jm_btn_Cancel);
-            this.panel1.Size = new System.Drawing.Size(336, 200);
+            this.panel1.Size = new System.Drawing.Size(336, 167);
             // 
             // label1
             // 
@@ -67,28 +61,10 @@ namespace lc
             this.label1.TabIndex = 0;
             this.label1.Text = "该账户已受控，请输入账户管理密码。";
             // 
-            // label2
-            // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(24, 59);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(53, 12);
-            this.label2.TabIndex = 1;
-            this.label2.Text = "原 密 码";
-            // 
-            // jm_txt_yuanmima
-            // 
-            this.jm_txt_yuanmima.Location = new System.Drawing.Point(96, 55);
-            this.jm_txt_yuanmima.MaxLength = 20;
-            this.jm_txt_yuanmima.Name = "jm_txt_yuanmima";
-            this.jm_txt_yuanmima.PasswordChar = '*';
-            this.jm_txt_yuanmima.Size = new System.Drawing.Size(200, 21);
-            this.jm_txt_yuanmima.TabIndex = 2;
-            // 
             // label3
             // 
             this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(24, 92);
+            this.label3.Location = new System.Drawing.Point(24, 59);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(53, 12);
             this.label3.TabIndex = 3;
@@ -96,7 +72,7 @@ namespace lc
             // 
             // jm_txt_mima
             // 
-            this.jm_txt_mima.Location = new System.Drawing.Point(96, 88);
+            this.jm_txt_mima.Location = new System.Drawing.Point(96, 55);
             this.jm_txt_mima.MaxLength = 20;
             this.jm_txt_mima.Name = "jm_txt_mima";
             this.jm_txt_mima.PasswordChar = '*';
@@ -106,7 +82,7 @@ namespace lc
             // label4
             // 
             this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(24, 125);
+            this.label4.Location = new System.Drawing.Point(24, 92);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(53, 12);
             this.label4.TabIndex = 5;
@@ -114,7 +90,7 @@ namespace lc
             // 
             // jm_txt_queren
             // 
-            this.jm_txt_queren.Location = new System.Drawing.Point(96, 121);
+            this.jm_txt_queren.Location = new System.Drawing.Point(96, 88);
             this.jm_txt_queren.MaxLength = 20;
             this.jm_txt_queren.Name = "jm_txt_queren";
             this.jm_txt_queren.PasswordChar = '*';
@@ -123,7 +99,7 @@ namespace lc
             // 
             // jm_btn_OK
             // 
-            this.jm_btn_OK.Location = new System.Drawing.Point(145, 160);
+            this.jm_btn_OK.Location = new System.Drawing.Point(145, 127);
             this.jm_btn_OK.Name = "jm_btn_OK";
             this.jm_btn_OK.Size = new System.Drawing.Size(70, 26);
             this.jm_btn_OK.TabIndex = 7;
@@ -133,7 +109,7 @@ namespace lc
             // 
             // jm_btn_Cancel
             // 
-            this.jm_btn_Cancel.Location = new System.Drawing.Point(226, 160);
+            this.jm_btn_Cancel.Location = new System.Drawing.Point(226, 127);
             this.jm_btn_Cancel.Name = "jm_btn_Cancel";
             this.jm_btn_Cancel.Size = new System.Drawing.Size(70, 26);
             this.jm_btn_Cancel.TabIndex = 8;
@@ -146,7 +122,7 @@ namespace lc
             this.AcceptButton = this.jm_btn_OK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(340, 260);
+            this.ClientSize = new System.Drawing.Size(340, 227);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FrmAccountGL";
@@ -161,7 +137,6 @@ namespace lc
         }
         #endregion
 
-        private bool YanZheng = true;   //true 验证密码，false 修改密码
         private string MiMa = "";       //已设置的密码（解密后），空为尚未设置
         private Encryptor jia = new Encryptor();
 
@@ -169,16 +144,15 @@ namespace lc
         /// <summary>
         /// 窗口初始化
         /// </summary>
-        /// <param name="_YZ">true 验证账户管理密码（未设置时先设置）；false 修改账户管理密码</param>
+        /// <param name="_YZ">true 验证账户管理密码（未设置时先设置）</param>
         public FrmAccountGL(bool _YZ)
         {
             InitializeComponent();
             _isSaveData = true;
-            YanZheng = _YZ;
         }
 
         /// <summary>
-        /// 读取密码，按模式显示输入框
+        /// 读取密码：未设置时设置密码（输入两次），已设置时验证密码
         /// </summary>
         private void FrmAccountGL_Load(object sender, EventArgs e)
         {
@@ -189,20 +163,11 @@ namespace lc
                 //首次使用，设置密码
                 label1.Text = "首次使用账户管理，请先设置账户管理密码。";
                 label3.Text = "新 密 码";
-                label2.Visible = false;
-                jm_txt_yuanmima.Visible = false;
-            }
-            else if (YanZheng)
-            {
-                label2.Visible = false;
-                jm_txt_yuanmima.Visible = false;
-                label4.Visible = false;
-                jm_txt_queren.Visible = false;
             }
             else
             {
-                label1.Text = "修改账户管理密码。";
-                label3.Text = "新 密 码";
+                label4.Visible = false;
+                jm_txt_queren.Visible = false;
             }
         }
         #endregion
@@ -210,7 +175,7 @@ namespace lc
         #region ---确定、取消---
         private void jm_btn_OK_Click(object sender, EventArgs e)
         {
-            if (MiMa != "" && YanZheng)
+            if (MiMa != "")
             {
                 if (jm_txt_mima.Text != MiMa)
                 {
@@ -221,12 +186,6 @@ namespace lc
                 }
                 this.DialogResult = DialogResult.Yes;
                 this.Close();
-                return;
-            }
-            if (MiMa != "" && jm_txt_yuanmima.Text != MiMa)
-            {
-                MessageBox.Show("原密码错误！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                jm_txt_yuanmima.Focus();
                 return;
             }
             if (jm_txt_mima.Text == "")

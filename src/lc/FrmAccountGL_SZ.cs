@@ -420,7 +420,7 @@ namespace lc
             {
                 if (_val1 == "true" && _val3 == "false")
                 {
-                    this.acc.AccountUpdate("update account set zhsyzt='1' where accountID='" + _val6 + "'");
+                    this.acc.AccountUpdate("update account set zhsyzt='1' where accountID='" + this.jm_dgv_AccountGL.SelectedRows[0].Cells["Column1"].Value.ToString() + "'");
                     if (_val4 == "直接注销")
                     {
                         this.acc.AccountUpdate(_val2[0]);

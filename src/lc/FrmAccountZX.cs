@@ -211,7 +211,10 @@ namespace lc
                 sql.Add("update account set Vurrentbalance1='0' where accountID='" + AccountID.Replace("'", "''") + "'");
                 FanHui = true;
                 this.Close();
-                MenueClike?.Invoke("true", sql, "true", "直接注销", "", AccountID, money);
+                if (MenueClike != null)
+                {
+                    MenueClike("true", sql, "true", "直接注销", "", AccountID, money);
+                }
                 return;
             }
             //余额为正记支出，为负记收入；记账页面不执行 SQL，经 ReturnSQLListValues 交回
@@ -222,7 +225,10 @@ namespace lc
             {
                 FanHui = true;
                 this.Close();
-                MenueClike?.Invoke("true", ZXsql, "true", ZXsz, ZXid, AccountID, money);
+                if (MenueClike != null)
+                {
+                    MenueClike("true", ZXsql, "true", ZXsz, ZXid, AccountID, money);
+                }
             }
         }
 
@@ -246,7 +252,10 @@ namespace lc
             if (!FanHui)
             {
                 FanHui = true;
-                MenueClike?.Invoke("false", new List<string>(), "false", "", "", AccountID, "");
+                if (MenueClike != null)
+                {
+                    MenueClike("false", new List<string>(), "false", "", "", AccountID, "");
+                }
             }
         }
         #endregion

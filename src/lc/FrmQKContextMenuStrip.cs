@@ -34,9 +34,6 @@ namespace lc
         /// </summary>
         public event ClikeEventHandel MenueClike;
 
-        //日期下拉日历打开时，菜单不因失去焦点而关闭
-        private bool RiLiXiaLa = false;
-
         public FrmQKContextMenuStrip()
         {
             //
@@ -45,18 +42,6 @@ namespace lc
             InitializeComponent();
             jm_dtp_start.Value = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
             jm_dtp_stop.Value = DateTime.Today;
-        }
-
-        /// <summary>
-        /// 失去焦点即关闭菜单
-        /// </summary>
-        protected override void OnDeactivate(EventArgs e)
-        {
-            base.OnDeactivate(e);
-            if (!RiLiXiaLa)
-            {
-                this.Close();
-            }
         }
 
         /// <summary>
@@ -117,16 +102,6 @@ namespace lc
                 this.Close();
                 MenueClike(gy.ClikeType.Date, jm_dtp_start.Value.ToString("yyyy-MM-dd"), jm_dtp_stop.Value.ToString("yyyy-MM-dd"), "");
             }
-        }
-
-        private void jm_dtp_DropDown(object sender, System.EventArgs e)
-        {
-            RiLiXiaLa = true;
-        }
-
-        private void jm_dtp_CloseUp(object sender, System.EventArgs e)
-        {
-            RiLiXiaLa = false;
         }
 
         #region Component Designer generated code
@@ -254,8 +229,6 @@ namespace lc
             this.jm_dtp_start.Name = "jm_dtp_start";
             this.jm_dtp_start.Size = new System.Drawing.Size(100, 21);
             this.jm_dtp_start.TabIndex = 2;
-            this.jm_dtp_start.DropDown += new System.EventHandler(this.jm_dtp_DropDown);
-            this.jm_dtp_start.CloseUp += new System.EventHandler(this.jm_dtp_CloseUp);
             // 
             // label2
             // 
@@ -274,8 +247,6 @@ namespace lc
             this.jm_dtp_stop.Name = "jm_dtp_stop";
             this.jm_dtp_stop.Size = new System.Drawing.Size(100, 21);
             this.jm_dtp_stop.TabIndex = 4;
-            this.jm_dtp_stop.DropDown += new System.EventHandler(this.jm_dtp_DropDown);
-            this.jm_dtp_stop.CloseUp += new System.EventHandler(this.jm_dtp_CloseUp);
             // 
             // jm_btn_Date
             // 

@@ -12,14 +12,13 @@ namespace lc
     {
         public bool ckbl;//判断全选框是否被勾选
         public string xzzhname;//选中的账户
-        private bool zhmxbl;//true 明细表：列出全部账户；false 只列出使用中的账户
 
         #region 窗口加载
 
         /// <summary>
         /// 构造函数
         /// </summary>
-        /// <param name="bl">布尔，true 为明细表（含已注销账户），false 只列使用中的账户</param>
+        /// <param name="bl">布尔，明细表（列出全部账户，含已注销账户）</param>
         /// <param name="txt">字符，原来选中的账户，用逗号分开</param>
         /// <param name="check">布尔，判断是否原来是全选状态</param>
         public Frm_BB_ZHXZ(bool bl, string txt, bool check)
@@ -27,7 +26,6 @@ namespace lc
             _isSaveData = true;
             InitializeComponent();
             xzzhname = "";
-            this.zhmxbl = bl;
             this.jmckzh_all.Checked = check;//原来是否打勾
             FillDGV();
             fillxzx(txt);
@@ -69,7 +67,7 @@ namespace lc
         {
             jm_dgv.Rows.Clear();
             dal.account zh = new dal.account();
-            DataTable dt = zh.BBAccountFill("distinct account.accountname as name", zhmxbl ? "" : "where account.zhsyzt='0'");
+            DataTable dt = zh.BBAccountFill("distinct account.accountname as name", "");
             if (dt == null || dt.Rows.Count == 0)
             {
                 return;

@@ -182,7 +182,7 @@ namespace lc
                     // In close-out mode the account, amount and direction are all fixed so the
                     // entry matches the account being closed.
                     jm_cbox_account.SelectedValue = AccountName; //账户默认选择注销账户
-                    AccounttypeID = acc.AccountZD("accounttype", "where accountID='" + SqlText(AccountName) + "'");
+                    AccounttypeID = dal.DbHelper.Scalar("select accounttype from account where accountID=@id", new Mono.Data.Sqlite.SqliteParameter("@id", AccountName));
                     jm_cbox_account.Enabled = false;
                     jm_otxt_money.ReadOnly = true; //金额只读
                     jm_ckbox_LianXu.Enabled = false; //连续记录不可编辑
