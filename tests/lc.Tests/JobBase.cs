@@ -41,9 +41,11 @@ namespace lc.Tests
             {
                 throw stepFailure;
             }
+            // every queued step must have met its dialog
+            Assert.True(steps.Count == 0, steps.Count + " dialog step(s) never ran");
         }
 
-        /// <summary>The next modal form that opens is handed to this step (then closed if still open).</summary>
+        /// <summary>The next modal form that opens is handed to this step (then closed if still open); a step left unrun fails the test.</summary>
         protected void OnDialog(Action<Form> step)
         {
             steps.Enqueue(step);
