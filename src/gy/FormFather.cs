@@ -116,7 +116,7 @@ namespace gy
                 return;
             }
             string[] ss = _ZHelpPaht.Split(new char[] { '#' }, 2);
-            string file = Path.Combine(Application.StartupPath, ss[0]);
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ss[0]);
             if (!File.Exists(file))
             {
                 MessageBox.Show("帮助文件不存在！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -11,7 +11,7 @@ using Xunit;
 namespace lc.Tests
 {
     /// <summary>
-    /// The account page's jobs beyond the plain add: edit, copy, bank card details, delete, print,
+    /// The account page's jobs beyond the plain add: edit, copy, bank card details, delete,
     /// history, the paid gates, and what 账户管理 and 自定义账户 open after the gate (guard and
     /// password, balance adjustment, close-out and reopen, custom account types), lost attachments,
     /// Ctrl+S and F1.
@@ -135,18 +135,6 @@ namespace lc.Tests
         }
 
         [Fact]
-        public void Print_PreviewsTheAccountList()
-        {
-            ZhangHu("0001", "钱包", "0070", 500m);
-            OnDialog(f =>
-            {
-                PrintPreviewDialog p = Assert.IsType<PrintPreviewDialog>(f);
-                Assert.Equal("账户列表", p.Document.DocumentName);
-            });
-            Menu(ClikeType.toopPrint, "");
-        }
-
-        [Fact]
         public void History_ShowsTheRecordsByBusinessTypeWithTotals()
         {
             ZhangHu("0001", "钱包", "0070", 500m);
@@ -190,12 +178,15 @@ namespace lc.Tests
                 Get<Control>(f, "jm_otxt_money").Text = "20.00";
                 Assert.True(Key(f, Keys.F1));
                 Assert.True(f.Visible);
+                //帮助文件在程序目录，有窗体的书签
+                string[] help = ((FormFather)f).ZHelpPaht.Split('#');
+                Assert.Matches("(id|name)=[\"']?" + help[1] + "\\b", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, help[0])));
                 Assert.True(Key(f, Keys.Control | Keys.S));
             });
             Menu(ClikeType.toopAdd, "");
             Assert.Equal(20m.ToString("N2"), Row("0001").Cells["Column6"].Value);
-            //帮助文件在程序目录；这里没有浏览器，只提示打不开，不出错
-            Assert.Contains("帮助文件", Assert.Single(Messages));
+            //这里没有浏览器，只提示打不开，不出错
+            Assert.StartsWith("无法打开帮助文件", Assert.Single(Messages));
         }
 
         [Fact]

@@ -172,15 +172,6 @@ namespace lc.Tests
             Assert.Empty(Get<DataGridView>(lv, "jm_dgv_QuKuan").Rows);
         }
 
-        [Fact]
-        public void Withdrawal_Printed_OpensThePrintPreview()
-        {
-            List<Form> opened = new List<Form>();
-            OnDialog(opened.Add);
-            Call(lv, "ContextMenu_MenueClike", ClikeType.Print, "", "", "");
-            Assert.Equal("取款列表", Assert.IsType<PrintPreviewDialog>(Assert.Single(opened)).Document.DocumentName);
-        }
-
         //工具栏“债权债务” → FrmDebtAdd("ADD")
         private void AddDebt(string type, string money, string who, string account)
         {

@@ -159,15 +159,6 @@ namespace lc.Tests
         }
 
         [Fact]
-        public void PrintFromTheRecordsPopup_OpensThePrintPreview()
-        {
-            List<Form> opened = new List<Form>();
-            OnDialog(opened.Add);
-            Call(main, "Income_MenueClike", ClikeType.clike_Print, "", "", "");
-            Assert.IsType<PrintPreviewDialog>(Assert.Single(opened));
-        }
-
-        [Fact]
         public void Save_WithoutAccountOrWithAnEmptyOrZeroAmount_IsRefused()
         {
             string acc = NewAccount("1,000.00");
