@@ -23,7 +23,7 @@ namespace JMControls
         private Panel pan_xiala;
         private ListBox lst_xiang;
         private Panel pan_di;
-        internal TextBox txt_xinZeng;
+        private TextBox txt_xinZeng;
         private Button btn_xinZeng;
         private JMXiaLa xiaLa;
 
@@ -244,7 +244,7 @@ namespace JMControls
         /// <summary>
         /// 新增按钮：触发 ClikeBootomButton；未取消则清空输入、选中新项并收起下拉
         /// </summary>
-        internal void TianJia()
+        private void TianJia()
         {
             string wenBen = txt_xinZeng.Text;
             WizardClickEventArgs e = new WizardClickEventArgs();

@@ -19,7 +19,7 @@ namespace JMControls
 
         private TextBox txt_shuzi;
         private Button btn_jisuan;
-        internal FrmJiSuanQi jiSuanQi = null;
+        private FrmJiSuanQi jiSuanQi = null;
         private bool _readOnly = false;
         private int _zMedian = 2;
         private Color _zBorderColor = Color.FromArgb(51, 161, 224);
@@ -191,7 +191,7 @@ namespace JMControls
         /// <summary>
         /// 计算器按钮：先问 BeforCalcClick，未取消才打开计算器
         /// </summary>
-        internal void DaKaiJiSuanQi()
+        private void DaKaiJiSuanQi()
         {
             if (_readOnly)
                 return;

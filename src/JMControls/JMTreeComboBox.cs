@@ -18,7 +18,7 @@ namespace JMControls
 
         private TextBox txt_wenben;
         private Button btn_xiala;
-        internal TreeView tv_shu;
+        private TreeView tv_shu;
         private JMXiaLa xiaLa;
         private TreeNode _selectedNode = null;
         private bool _allowSelectParentNode = false;
@@ -149,7 +149,7 @@ namespace JMControls
         /// <summary>
         /// 选中节点：父节点（不允许选时）只展开/收起；否则赋值、收起下拉并触发 AfterSelectedNode
         /// </summary>
-        internal void XuanZhong(TreeNode n)
+        private void XuanZhong(TreeNode n)
         {
             if (n == null)
                 return;

@@ -20,8 +20,8 @@ namespace gy
 
         private System.ComponentModel.IContainer components = null;
         private Label label1;
-        internal TextBox jm_txt_name;
-        internal DataGridView jm_dgv;
+        private TextBox jm_txt_name;
+        private DataGridView jm_dgv;
         private Button jm_btn_OK;
         private Button jm_btn_Add;
         private Button jm_btn_Cancel;
@@ -187,7 +187,7 @@ namespace gy
         /// <summary>
         /// 传回选中行并关闭
         /// </summary>
-        internal void XuanDing()
+        private void XuanDing()
         {
             if (jm_dgv.SelectedRows.Count < 1)
             {

@@ -159,7 +159,7 @@ namespace gy
         /// <summary>
         /// 删除列出的记录并还原账户余额（一个事务）
         /// </summary>
-        internal bool ShanChu()
+        private bool ShanChu()
         {
             //每个账户的余额：先读当前值，再按每条记录退回（支出加回，收入减去）
             Dictionary<string, decimal> yuE = new Dictionary<string, decimal>();

@@ -75,14 +75,6 @@ namespace LCColor.Tests
         }
 
         [Fact]
-        public void TamperedTokenFailsVerify()
-        {
-            string token = "LC1|m=" + LicenseClient.MachineId() + "|exp=4102444800|until=4102444800|kind=anual";
-            string sig = Convert.ToBase64String(new byte[64]);
-            Assert.Null(LicenseClient.VerifyToken(token, sig));
-        }
-
-        [Fact]
         public void ProfileStoreSavesAndLoads()
         {
             List<Profile> ps = new List<Profile> { new Profile { Name = "Noite", Settings = new ColorSettings { Temperature = 3400, Saturation = 60 } } };

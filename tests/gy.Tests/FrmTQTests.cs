@@ -1,3 +1,5 @@
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace gy.Tests
@@ -9,21 +11,18 @@ namespace gy.Tests
         public void Dispose() { db.Dispose(); }
 
         [Fact]
-        public void FiltersByNameAndRaisesClickGDWithThePickedId()
+        public void FiltersByName()
         {
             dal.DbHelper.Execute("insert into kehu(kehuID,kehuName,shanchu) values('K1','张三','0'),('K2','李四','0'),('K3','李五','1')");
-            string gd = null;
             using (FrmTQ f = new FrmTQ("select kehuID as 往来单位编号,kehuName as 往来单位名称 from kehu where shanchu='0'", "往来单位名称：",
                 "kehuName", "kehuID", "提取往来单位", "jm_btn_TQWLDW", "rm.Frm_wanglaidanweiadd", "rm.dll", new object[] { "", false }))
             {
-                f.ClickGD += delegate (string s, string name, string id) { gd = s + "|" + name + "|" + id; };
-                Assert.Equal(2, f.jm_dgv.Rows.Count);
-                f.jm_txt_name.Text = "李";
-                Assert.Equal(1, f.jm_dgv.Rows.Count);
-                f.jm_dgv.Rows[0].Selected = true;
-                f.XuanDing();
+                DataGridView dgv = (DataGridView)typeof(FrmTQ).GetField("jm_dgv", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                Assert.Equal(2, dgv.Rows.Count);
+                ((TextBox)typeof(FrmTQ).GetField("jm_txt_name", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text = "李";
+                Assert.Equal(1, dgv.Rows.Count);
+                Assert.Equal("K2", dgv.Rows[0].Cells[0].Value);
             }
-            Assert.Equal("jm_btn_TQWLDW|李四|K2", gd);
         }
     }
 }

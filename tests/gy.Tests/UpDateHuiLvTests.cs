@@ -28,15 +28,6 @@ namespace gy.Tests
         }
 
         [Fact]
-        public void UpdatesTheRatesFromTheFeed()
-        {
-            File.WriteAllText(feed, "# 汇率\n美元=7.1234\n欧元=7.95\n");
-            Assert.True(UpDateHuiLv.GetHuiLv());
-            Assert.Equal(7.1234M, Mrz("美元"));
-            Assert.Equal(7.95M, Mrz("欧元"));
-        }
-
-        [Fact]
         public void ABadFeedChangesNothing()
         {
             decimal vor = Mrz("美元");

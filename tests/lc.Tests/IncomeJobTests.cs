@@ -127,6 +127,23 @@ namespace lc.Tests
                 Call(jsfs, "TianJia");
                 Assert.Equal("网银转账", jsfs.Text);
                 Assert.Equal(Scalar("select mxID from DataZDMX where name='网银转账' and zdID=(select zdID from DataZD where zdname='结算方式')"), jsfs.SelectedValue);
+                //重名不新增，输入留着
+                Get<TextBox>(jsfs, "txt_xinZeng").Text = "网银转账";
+                Call(jsfs, "TianJia");
+                Assert.Equal("网银转账", Get<TextBox>(jsfs, "txt_xinZeng").Text);
+                Assert.Equal("1", Scalar("select count(*) from DataZDMX where name='网银转账'"));
+            });
+        }
+
+        [Fact]
+        public void AmountCalculator_StopsAtTheVipGate()
+        {
+            Add(f =>
+            {
+                JMTextNumCalc je = Get<JMTextNumCalc>(f, "jm_otxt_money");
+                OnDialog(d => Assert.IsType<Frm_viptishi>(d));
+                Call(je, "DaKaiJiSuanQi");
+                Assert.Null(Get<Form>(je, "jiSuanQi"));
             });
         }
 
@@ -145,10 +162,10 @@ namespace lc.Tests
         }
 
         [Fact]
-        public void DeleteFromTheRecordsPopup_RemovesTheRecordAndRestoresTheBalance()
+        public void DeleteDaiZhiFromTheRecordsPopup_RemovesItsClaimToo_AndRestoresTheBalanceOnce()
         {
             string acc = NewAccount("1,000.00");
-            Add(f => { Fill(f, true, "餐饮", acc, "100"); Save(f); });
+            Add(f => { Fill(f, true, null, acc, "100"); GouXuan(f, "jm_ckbox_daizhi"); Save(f); });
             Get<DataGridView>(main, "jm_dgv_Income").Rows[0].Selected = true;
             OnDialog(f => { Assert.IsType<Frm_TiShi>(f); Call(f, "jm_btn_OK_Click", null, EventArgs.Empty); });
             Call(main, "Income_MenueClike", ClikeType.clike_Delete, "", "", "");
