@@ -263,15 +263,14 @@ namespace lc.Tests
         [Fact]
         public void AdjustBalance_CreditCard_RefusesOnlyAmountsBeyondTheLimit()
         {
-            ZhangHu("0001", "信用卡", "0075", -100m);
-            dal.DbHelper.Execute("update account set Overdraftlinit1=5000 where accountID='0001'");
+            XinZhangHu(main, "信用卡", "信用卡", "100", "人民币", "5000");
             GuanLi(f => TiaoZheng(f, "-6000", "2024-05-01"));
             Assert.StartsWith("实际金额大于当前账户的透支限额", Messages[0]);
-            Assert.Equal("-100", Scalar("select Vurrentbalance1 from account"));
+            Assert.Equal("100", Scalar("select Vurrentbalance1 from account"));
             GuanLi(f => TiaoZheng(f, "-300", "2024-05-01"));
             Assert.Equal(1, Messages.Count);
             Assert.Equal("-300", Scalar("select Vurrentbalance1 from account"));
-            Assert.Equal("200", Scalar("select expensemoney from income where account='0001'"));
+            Assert.Equal("400", Scalar("select expensemoney from income where account='0001'"));
         }
 
         [Fact]
