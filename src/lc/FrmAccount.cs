@@ -16,11 +16,7 @@ namespace lc
         private System.ComponentModel.IContainer components = null;
         private string path = Application.StartupPath;
         /// <summary>
-        /// 自定义类别的字段文件，顺序同 FrmZDYAccount
-        /// </summary>
-        private string[] XML = { @"\DaiKuan.xml", @"\BaoXian.xml", @"\XiaoFei.xml", @"\ChuZhi.xml", @"\ZhengQuan.xml", @"\DianZiXuNi.xml", "\\VIP.xml" };
-        /// <summary>
-        /// 自定义类别 mxID 对应的字段文件
+        /// 自定义类别 mxID 对应的字段文件（FrmZDYAccount.XML，按自定义类别的顺序）
         /// </summary>
         private Dictionary<string, string> leiXml = new Dictionary<string, string>();
 
@@ -49,7 +45,7 @@ namespace lc
                 if (dt.Rows[i]["beizhuone"].ToString() == "True")
                 {
                     lb.ImportRow(dt.Rows[i]);
-                    leiXml[dt.Rows[i]["mxID"].ToString()] = XML[m];
+                    leiXml[dt.Rows[i]["mxID"].ToString()] = FrmZDYAccount.XML[m];
                 }
                 m++;
             }

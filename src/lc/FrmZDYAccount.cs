@@ -21,7 +21,7 @@ namespace lc
         /// Index order must match the row order of the custom categories in jm_dgv_AccountType,
         /// because a row index is used directly as an index into this array.
         /// </summary>
-        private string[] XML = { @"\DaiKuan.xml", @"\BaoXian.xml", @"\XiaoFei.xml", @"\ChuZhi.xml", @"\ZhengQuan.xml", @"\DianZiXuNi.xml", "\\VIP.xml" };
+        internal static string[] XML = { @"\DaiKuan.xml", @"\BaoXian.xml", @"\XiaoFei.xml", @"\ChuZhi.xml", @"\ZhengQuan.xml", @"\DianZiXuNi.xml", "\\VIP.xml" };
 
         private dal.DataZDMX zdmx;
         private dal.account acc;
