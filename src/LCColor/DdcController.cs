@@ -21,6 +21,12 @@ namespace LCColor
         /// </summary>
         private readonly Dictionary<DisplayTarget, uint> _pending = new Dictionary<DisplayTarget, uint>();
         private readonly AutoResetEvent _signal = new AutoResetEvent(false);
+        /// <summary>
+        /// Held around each write; RestoreSync bumps _generation under it, so a batch taken before
+        /// a restore stops instead of writing stale values over the restored ones.
+        /// </summary>
+        private readonly object _writeLock = new object();
+        private int _generation;
 
         public DdcController()
         {
@@ -79,11 +85,13 @@ namespace LCColor
                 // slow DDC/CI write.
                 Thread.Sleep(120);
                 List<KeyValuePair<DisplayTarget, uint>> jobs;
+                int generation;
                 Monitor.Enter(_lock);
                 try
                 {
                     jobs = new List<KeyValuePair<DisplayTarget, uint>>(_pending);
                     _pending.Clear();
+                    generation = _generation;
                 }
                 finally { Monitor.Exit(_lock); }
 
@@ -93,12 +101,15 @@ namespace LCColor
                     // SharpCurrent is updated only after a successful write, so a failed write is
                     // retried when the same value is queued again.
                     if (t.SharpCurrent == job.Value) continue;
+                    Monitor.Enter(_writeLock);
                     try
                     {
+                        if (generation != _generation) break;
                         if (Native.SetVCPFeature(t.DdcHandle, VCP_SHARPNESS, job.Value))
                             t.SharpCurrent = job.Value;
                     }
                     catch { }
+                    finally { Monitor.Exit(_writeLock); }
                 }
             }
         }
@@ -107,10 +118,14 @@ namespace LCColor
         public void RestoreSync(IEnumerable<DisplayTarget> targets)
         {
             Monitor.Enter(_lock);
-            // Pending writes are dropped first so the worker cannot overwrite the restored value
-            // with a stale one.
+            // Pending writes are dropped first, and a batch the worker already took is stopped
+            // after its current write, so the worker cannot overwrite the restored value with a
+            // stale one.
             try { _pending.Clear(); }
             finally { Monitor.Exit(_lock); }
+            Monitor.Enter(_writeLock);
+            try { _generation++; }
+            finally { Monitor.Exit(_writeLock); }
             foreach (DisplayTarget t in targets)
             {
                 if (!t.SharpSupported || t.SharpCurrent == t.SharpOriginal) continue;

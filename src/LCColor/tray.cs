@@ -13,6 +13,7 @@ namespace LCColor
     {
         private readonly NotifyIcon _icon;
         private readonly ContextMenuStrip _menu;
+        private Font _bold;
 
         public event Action OpenRequested;
         public event Action ToggleRequested;
@@ -71,9 +72,12 @@ namespace LCColor
 
         private void BuildMenu()
         {
-            // Old items are discarded before rebuilding, otherwise every opening would append a
-            // duplicate menu.
+            // Old items are discarded and disposed before rebuilding, otherwise every opening would
+            // append a duplicate menu.
+            var old = new ToolStripItem[_menu.Items.Count];
+            _menu.Items.CopyTo(old, 0);
             _menu.Items.Clear();
+            foreach (var item in old) item.Dispose();
             // With no provider the menu still builds, showing adjustments unchecked and no profile
             // submenu.
             var st = StateProvider != null ? StateProvider() : null;
@@ -83,7 +87,7 @@ namespace LCColor
             _menu.Items.Add(new ToolStripSeparator());
 
             var open = new ToolStripMenuItem("Abrir o LC", null, (s, e) => Raise(OpenRequested));
-            open.Font = new Font(_menu.Font, FontStyle.Bold);
+            open.Font = _bold ?? (_bold = new Font(_menu.Font, FontStyle.Bold));
             _menu.Items.Add(open);
 
             var toggle = new ToolStripMenuItem("Ajustes ativos", null, (s, e) => Raise(ToggleRequested))
@@ -135,6 +139,7 @@ namespace LCColor
             _icon.Visible = false;
             _icon.Dispose();
             _menu.Dispose();
+            if (_bold != null) _bold.Dispose();
         }
 
         /// <summary>

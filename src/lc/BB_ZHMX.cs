@@ -38,6 +38,7 @@ namespace lc
                 this.jmtxt_zh.Text = xzzh.xzzhname;
                 ckbl = xzzh.ckbl;
             }
+            xzzh.Dispose();
         }
 
         private void jmtxtbox_szlb_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -59,6 +60,7 @@ namespace lc
                 sxlb = szlb.sxlb;
                 sxbm = szlb.sxbm;
             }
+            szlb.Dispose();
         }
 
         private void jm_dgv_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -140,11 +142,11 @@ namespace lc
 
             dal.income zh = new dal.income();
             DataTable dt = zh.Income_BWB_Fill("accountname as zh,format(incomedate,'yyyy-MM-dd') as rq,DataZDMX_1.name as zhy,TypeName  as zy,SR as lrje,ZC as lcje", useing + " order by accountname,incomedate");
+            // The grid is cleared before the result is checked, so an empty result leaves no
+            // earlier report on screen.
+            this.jm_dgv.Rows.Clear();
             if (dt == null) return;
             if (dt.Rows.Count < 1) return;
-            // The grid is cleared only after the query returns rows, so an empty result leaves the
-            // previous report on screen.
-            this.jm_dgv.Rows.Clear();
             string zh1 = "";
             string rq = "";
             int k = 0;
@@ -293,6 +295,7 @@ namespace lc
                 // The loaded preset runs at once, with the same validation as the query button.
                 FillDGV();
             }
+            xzcxfa.Dispose();
         }
     }
 }

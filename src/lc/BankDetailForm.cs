@@ -234,9 +234,16 @@ namespace lc
             }
             else
             {//是新增
-                // New mode still applies any opener and holder passed to the constructor.
-                this.jm_combox_khr.SelectedValue = KHR;
-                this.jm_combox_cyr.SelectedValue = CYR;
+                // New mode still applies any opener and holder passed to the constructor; with none
+                // passed, the first entries stay selected.
+                if (KHR != "")
+                {
+                    this.jm_combox_khr.SelectedValue = KHR;
+                }
+                if (CYR != "")
+                {
+                    this.jm_combox_cyr.SelectedValue = CYR;
+                }
             }
         }
 

@@ -284,6 +284,7 @@ namespace lc
                         FrmAccountHidecs frmhide = new FrmAccountHidecs(this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column1"].EditedFormattedValue.ToString(), this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column3"].EditedFormattedValue.ToString());
                         frmhide.MenueClike += new FrmAccountHidecs.ClikeEventHandel(frmhide_MenueClike);
                         frmhide.ShowDialog();
+                        frmhide.Dispose();
                         this.Show();
                     }
                     else
@@ -297,6 +298,7 @@ namespace lc
                     if (this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column7"].EditedFormattedValue.ToString().ToLower() == "true")
                     {
                         SFCG = ""; //取消本次注销时只撤销本次已注销的账户
+                        SFXH = ""; //上次注销的取消不影响本次
                         string glid = this.acc.AccountZD("glID", "where accountID='" + this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column1"].EditedFormattedValue.ToString() + "'");
                         if ((this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column2"].EditedFormattedValue.ToString() == "信用卡") && (glid != ""))
                         {
@@ -331,6 +333,7 @@ namespace lc
                                                 FrmAccountZX frm = new FrmAccountZX(dt.Rows[i]["accountID"].ToString(), dt.Rows[i]["account.accountname"].ToString(), Convert.ToDecimal(dt.Rows[i]["Vurrentbalance1"].ToString()).ToString("N2"), ZDQZ, false, true);
                                                 frm.MenueClike += new FrmAccountZX.ClikeEventHandel(frmzx_MenueClike);
                                                 frm.ShowDialog();
+                                                frm.Dispose();
                                                 if (SFCG != "true")
                                                 {
                                                     this.Show();
@@ -364,6 +367,7 @@ namespace lc
                                 FrmAccountZX frm = new FrmAccountZX(this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column1"].EditedFormattedValue.ToString(), this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column3"].EditedFormattedValue.ToString(), this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column5"].EditedFormattedValue.ToString(), ZDQZ, flag,false);
                                 frm.MenueClike += new FrmAccountZX.ClikeEventHandel(frmzx_MenueClike);
                                 frm.ShowDialog();
+                                frm.Dispose();
                                 this.Show();
                             }
                         }
@@ -400,6 +404,7 @@ namespace lc
                         }
                         FrmAccountYETZ frm = new FrmAccountYETZ(this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column1"].EditedFormattedValue.ToString(), this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column3"].EditedFormattedValue.ToString(), this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column5"].EditedFormattedValue.ToString(), flag);
                         frm.ShowDialog();
+                        frm.Dispose();
                         this.Show();
                         AccountFill();
                     }

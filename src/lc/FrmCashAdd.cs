@@ -111,10 +111,6 @@ namespace lc
 
             acc = new account();
 
-            // decimal.Round with two places uses banker's rounding: 12.345 becomes 12.34 and
-            // 12.355 becomes 12.36.
-            decimal _decimal = Convert.ToDecimal(jm_otxt_money.Text); _decimal = decimal.Round(_decimal, 2);
-
             // Every account is loaded and names are compared exactly, so names that differ only in
             // case or spaces count as different.
             System.Data.DataTable account = acc.AccountFill("*", "");
@@ -160,6 +156,9 @@ namespace lc
                 jm_otxt_money.Text = "0.00";
                 return;
             }
+            // The amount is converted only after the checks above. decimal.Round with two places
+            // uses banker's rounding: 12.345 becomes 12.34 and 12.355 becomes 12.36.
+            decimal _decimal = Convert.ToDecimal(jm_otxt_money.Text); _decimal = decimal.Round(_decimal, 2);
             zdmx = new DataZDMX();
             // The account type stored is the mxID of the dictionary entry named 现金.
             string _cPzaccounttype = zdmx.GetName("DataZDMX.mxID", "where DataZDMX.name='" + "现金" + "'");
@@ -222,8 +221,6 @@ namespace lc
             acc = new account();
             ince = new income();
 
-            decimal _decimal = Convert.ToDecimal(jm_otxt_money.Text); _decimal = decimal.Round(_decimal, 2);
-
             // The account being edited is left out, so keeping its own name is not taken as a
             // duplicate.
             System.Data.DataTable account = acc.AccountFill("*", "where accountID<>'" + SqlText(jm_txt_AccountID.Text) + "'");
@@ -263,13 +260,14 @@ namespace lc
             {
                 jm_cbox_owner.SelectedIndex = 0;
             }
-            if (jm_otxt_money.Text == "0.00")
+            if (jm_otxt_money.Text == "" || jm_otxt_money.Text == "0.00")
             {
 
                 System.Windows.Forms.MessageBox.Show("请输入余额！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
 
             }
+            decimal _decimal = Convert.ToDecimal(jm_otxt_money.Text); _decimal = decimal.Round(_decimal, 2);
             //保存附件
             string fujian = "";
             for (int i = 0; i < jm_cbox_FuJian.Items.Count; i++)
@@ -291,7 +289,7 @@ namespace lc
                 // this session after them, while Tag holds source paths only for the new ones, so
                 // n skips the loaded names. Example: two loaded and one new give stn of length 3,
                 // iss of length 1 and n = 2, so the new file is copied as stn[2]. Empty entries
-                // left after removals are skipped without moving n.
+                // are skipped without moving n.
                 int n = stn.Length - iss.Length;
                 for (int i = 0; i < iss.Length; i++)
                 {
@@ -599,7 +597,7 @@ namespace lc
                             FileInfo[] fer = er.GetFiles(jm_txt_AccountID.Text + "*", SearchOption.TopDirectoryOnly);
                             for (int i = 0; i < fer.Length; i++)
                             {
-                                if (fujian == fer[i].ToString())
+                                if (fujian == fer[i].Name)
                                 {
                                     bianhao = (Convert.ToInt32(bianhao) + 1).ToString("00");
                                     fujian = jm_txt_AccountID.Text + bianhao + System.IO.Path.GetFileName(ofd.FileName);
@@ -655,17 +653,20 @@ namespace lc
 
                                 if (jm_cbox_FuJian.Tag != null)
                                 {
-                                    // Tag is rebuilt without the entry at the selected index,
-                                    // keeping the '#'-joined order.
+                                    // Tag is rebuilt without the removed item's path, keeping the
+                                    // '#'-joined order. Tag holds paths only for the files added
+                                    // last, so that path sits py places before the item's index; a
+                                    // loaded item has none.
                                     string[] iss = jm_cbox_FuJian.Tag.ToString().Split('#');
+                                    int py = jm_cbox_FuJian.Items.Count - iss.Length;
                                     jm_cbox_FuJian.Tag = null;
                                     string stc = "";
                                     for (int i = 0; i < iss.Length; i++)
                                     {
-                                        if (i != jm_cbox_FuJian.SelectedIndex)
+                                        if (i != jm_cbox_FuJian.SelectedIndex - py)
                                             stc = stc + iss[i] + "#";
                                     }
-                                    jm_cbox_FuJian.Tag = stc.TrimEnd('#');
+                                    jm_cbox_FuJian.Tag = stc == "" ? null : stc.TrimEnd('#');
                                 }
                                 jm_cbox_FuJian.Items.RemoveAt(jm_cbox_FuJian.SelectedIndex);
                             }

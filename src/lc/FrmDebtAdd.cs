@@ -973,6 +973,9 @@ namespace lc
                     jm_dtp_kuankuandate.Text = DateTime.Now.ToString("yyyy-MM-dd");
                     jm_ckbox_shifouhuankuan.Checked = false;
                     jm_txt_sm.Text = "";
+                    // The saved attachments are not copied again with the next entry.
+                    jm_cbox_FuJian.Items.Clear();
+                    jm_cbox_FuJian.Tag = null;
                     // A new ID is taken for the next entry, so the next insert and its attachment
                     // names do not reuse the ID just saved.
                     AutoID();
@@ -1910,8 +1913,7 @@ namespace lc
             // names that come before them. Example: the names are a, b and c, and Tag holds only
             // the path for c. Then fjwj has 3 entries, fjyuan has 1, and index starts at 2, so the
             // path is copied to Image under the name c. An empty segment is skipped without moving
-            // index. Removing the last remaining item leaves Tag as "", which gives such a
-            // segment.
+            // index.
             if (jm_cbox_FuJian.Tag != null)
             {
                 string tg = jm_cbox_FuJian.Tag.ToString();
@@ -2087,6 +2089,29 @@ namespace lc
                             jm_ckbox_shifouhuankuan.Checked = true;
                         }
                         jm_txt_sm.Text = dt.Rows[0]["beizhu"].ToString();
+                        // The saved attachments whose copy is still in Image are listed, so
+                        // DebtUpdate writes them back with any new ones. Missing names are passed
+                        // to FrmFuJian.
+                        if (dt.Rows[0]["beizhutwo"].ToString() != "")
+                        {
+                            System.Collections.Generic.List<string> lsfj = new System.Collections.Generic.List<string>();
+                            foreach (string fj in dt.Rows[0]["beizhutwo"].ToString().Split('#'))
+                            {
+                                if (System.IO.File.Exists(Application.StartupPath + "\\Image\\" + fj))
+                                {
+                                    jm_cbox_FuJian.Items.Add(fj);
+                                }
+                                else
+                                {
+                                    lsfj.Add(fj);
+                                }
+                            }
+                            if (lsfj.Count > 0)
+                            {
+                                FrmFuJian fjfrm = new FrmFuJian(lsfj, dt.Rows[0]["ID"].ToString());
+                                fjfrm.ShowDialog();
+                            }
+                        }
                         jm_ckbox_LianXu.Checked = false;
                     }
                 }
@@ -2303,7 +2328,7 @@ namespace lc
                         System.IO.FileInfo[] fi = di.GetFiles(textBox1.Text + "*", System.IO.SearchOption.TopDirectoryOnly);
                         for (int i = 0; i < fi.Length; i++)
                         {
-                            if (filename == fi[i].ToString())
+                            if (filename == fi[i].Name)
                             {
                                 // Setting i to -1 restarts the scan, so the raised number is
                                 // checked against every file again and not just the ones after the
@@ -2362,21 +2387,23 @@ namespace lc
                             {
                                 string tg = jm_cbox_FuJian.Tag.ToString();
                                 string[] yz = tg.Split('#');
+                                int py = jm_cbox_FuJian.Items.Count - yz.Length;
                                 jm_cbox_FuJian.Tag = null;
                                 string tg1 = "";
                                 #region 循环保存路径
-                                // The segment at the removed item's index is dropped. This only
-                                // works while Tag and Items stay in the same order.
+                                // Tag holds segments only for the items added last, so the removed
+                                // item's segment sits py places before its index; a loaded item
+                                // has none.
                                 for (int i = 0; i < yz.Length; i++)
                                 {
-                                    if (i != jm_cbox_FuJian.SelectedIndex)
+                                    if (i != jm_cbox_FuJian.SelectedIndex - py)
                                     {
                                         tg1 = tg1 + yz[i] + "#";
                                     }
                                 }
-                                // TrimEnd drops the trailing '#'. Removing the only item leaves ""
-                                // rather than null.
-                                jm_cbox_FuJian.Tag = tg1.TrimEnd('#');
+                                // TrimEnd drops the trailing '#'. Removing the last path leaves
+                                // null, so the next path starts Tag afresh.
+                                jm_cbox_FuJian.Tag = tg1 == "" ? null : tg1.TrimEnd('#');
                                 #endregion
                             }
                             // The item is removed only after Tag is rebuilt, because the rebuild

@@ -152,6 +152,8 @@ namespace lc
             }
             else
             {
+                // The replaced image is disposed, so its file is not kept open.
+                if (jm_pbox_Photos.Image != null) jm_pbox_Photos.Image.Dispose();
                 jm_pbox_Photos.Image = Image.FromFile(ofd.FileName);
                 // Only the file path is kept and returned to the caller, not the image data.
                 AssPhotos = ofd.FileName.ToString();
@@ -188,7 +190,7 @@ namespace lc
                 MessageBox.Show("请录入数量！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 jm_otxt_shuliang.Focus();
             }
-            else if (Convert.ToDecimal(jm_otxt_assetsmoney.Text) == 0)
+            else if (jm_otxt_assetsmoney.Text == "" || Convert.ToDecimal(jm_otxt_assetsmoney.Text) == 0)
             {
                 MessageBox.Show("请录入金额！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 jm_otxt_assetsmoney.Focus();
@@ -217,7 +219,8 @@ namespace lc
         }
         private void jm_btn_Cancel_Click(object sender, EventArgs e)
         {
-            // Yes runs the same checks as Save and returns the record only if every check passes.
+            // Yes runs the same checks as Save and returns the record only if every check passes;
+            // a failed check leaves the form open for correction.
             if (DialogResult.Yes == MessageBox.Show("是否生成资产记录！", "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
             {
                 fanhui();
@@ -231,8 +234,8 @@ namespace lc
                     // false.
                     MenueClike("", "", "", "", "", "", "", "", "", false);
                 }
+                this.Close();
             }
-            this.Close();
         }
         #endregion
         #region 数据添加鹅恩健

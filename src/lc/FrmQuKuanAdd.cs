@@ -348,6 +348,8 @@ namespace lc
                         jm_cbox_lCXM.Tag = null;
                         jm_cbox_handler.SelectedIndex = -1;
                         jm_txt_sm.Text = "";
+                        jm_cbox_FuJian.Items.Clear();
+                        jm_cbox_FuJian.Tag = null;
                         this.AutoID();
                         this.LSAutoID();
 
@@ -754,8 +756,7 @@ namespace lc
                     int ix = xinwenjian.Length - yubeifen.Length;
                     for (int i = 0; i < yubeifen.Length; i++)
                     {
-                        // Empty entries, such as the "" left when every new file has been removed,
-                        // are skipped and do not advance ix.
+                        // Empty entries are skipped and do not advance ix.
                         if (yubeifen[i] != "")
                         {
                             System.IO.File.Copy(yubeifen[i], Application.StartupPath + "\\Image\\" + xinwenjian[ix]);
@@ -1514,7 +1515,7 @@ namespace lc
                             FileInfo[] fi = di.GetFiles(textBox1.Text + "*", SearchOption.TopDirectoryOnly);
                             for (int i = 0; i < fi.Length; i++)
                             {
-                                if (zd == fi[i].ToString())
+                                if (zd == fi[i].Name)
                                 {
                                     bianhao = (Convert.ToInt32(bianhao) + 1).ToString("00");
                                     zd = textBox1.Text + bianhao + Path.GetFileName(ofd.FileName);
@@ -1560,19 +1561,21 @@ namespace lc
                                 }
                                 if (jm_cbox_FuJian.Tag != null)
                                 {
-                                    // Drops the Tag path at the same index as the removed item, so
-                                    // the remaining paths stay in step with Items.
+                                    // Tag holds paths only for the files added last, so the removed
+                                    // item's path sits py places before its index; a loaded item
+                                    // has none. The remaining paths stay in step with Items.
                                     string[] fuj = jm_cbox_FuJian.Tag.ToString().Split('#');
+                                    int py = jm_cbox_FuJian.Items.Count - fuj.Length;
                                     jm_cbox_FuJian.Tag = null;
                                     string writefuj = "";
                                     for (int i = 0; i < fuj.Length; i++)
                                     {
-                                        if (i != jm_cbox_FuJian.SelectedIndex)
+                                        if (i != jm_cbox_FuJian.SelectedIndex - py)
                                         {
                                             writefuj = writefuj + fuj[i] + "#";
                                         }
                                     }
-                                    jm_cbox_FuJian.Tag = writefuj.TrimEnd('#');
+                                    jm_cbox_FuJian.Tag = writefuj == "" ? null : writefuj.TrimEnd('#');
                                 }
                                 jm_cbox_FuJian.Items.RemoveAt(jm_cbox_FuJian.SelectedIndex);
                             }

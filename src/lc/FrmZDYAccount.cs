@@ -198,8 +198,8 @@ namespace lc
             {
                 // Only header cells are custom-painted: white fill and a blue bottom line; Handled
                 // stops the default header painting.
-                e.Graphics.FillRectangle(new SolidBrush(Color.White), e.CellBounds);
-                e.Graphics.DrawLine(new Pen(Color.FromArgb(255, 51, 168, 224)), new Point(e.CellBounds.Left, e.CellBounds.Bottom - 1), new Point(e.CellBounds.Right, e.CellBounds.Bottom - 1));
+                using (SolidBrush brush = new SolidBrush(Color.White)) e.Graphics.FillRectangle(brush, e.CellBounds);
+                using (Pen pen = new Pen(Color.FromArgb(255, 51, 168, 224))) e.Graphics.DrawLine(pen, new Point(e.CellBounds.Left, e.CellBounds.Bottom - 1), new Point(e.CellBounds.Right, e.CellBounds.Bottom - 1));
                 e.Paint(e.ClipBounds, DataGridViewPaintParts.Border | DataGridViewPaintParts.ContentBackground | DataGridViewPaintParts.ContentForeground | DataGridViewPaintParts.ErrorIcon | DataGridViewPaintParts.Focus | DataGridViewPaintParts.SelectionBackground);
                 e.Handled = true;
             }

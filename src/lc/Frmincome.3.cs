@@ -552,6 +552,8 @@ namespace lc
                                             jm_cbox_LCXM.Text = "";//流程项目
                                             jm_cbox_LCXM.Tag = null;//流程赋值为空
                                             jm_txt_beizhu.Text = "";//备注赋值为空
+                                            jm_cbox_FuJian.Items.Clear();//已保存的附件不再复制
+                                            jm_cbox_FuJian.Tag = null;
                                             jm_dtp_date.Focus();//加载焦点
                                             AssID = "";
                                             AssType = "";

@@ -54,7 +54,7 @@ namespace lc
 								FileInfo[] files = directoryInfo.GetFiles(this.jm_txt_ID.Text + "*", SearchOption.TopDirectoryOnly);
 								for (int i = 0; i < (int) files.Length; i++)
 								{
-									if (str == files[i].ToString())
+									if (str == files[i].Name)
 									{
 										// The counter is formatted with two digits, e.g. 1 → "01",
 										// 2 → "02".
@@ -113,22 +113,24 @@ namespace lc
 							if (this.jm_cbox_FuJian.Tag != null)
 							{
 								string[] strArrays = this.jm_cbox_FuJian.Tag.ToString().Split(new char[] {'#'});
+								int py = this.jm_cbox_FuJian.Items.Count - strArrays.Length;
 								this.jm_cbox_FuJian.Tag = "";
 								string str3 = "";
 								for (int k = 0; k < (int) strArrays.Length; k++)
 								{
 									// Tag holds the full source paths joined by '#', in the same
-									// order as the combo items. The entry at the selected index is
-									// dropped so both stay aligned.
-									if (k != this.jm_cbox_FuJian.SelectedIndex)
+									// order as the items added last; loaded items come first and
+									// have none. The removed item's path is dropped so both stay
+									// aligned.
+									if (k != this.jm_cbox_FuJian.SelectedIndex - py)
 									{
 										str3 = str3 + strArrays[k] + "#";
 									}
 								}
 
 								// The trailing '#' added by the loop is removed. Removing the last
-								// item leaves an empty Tag rather than null.
-								this.jm_cbox_FuJian.Tag = str3.TrimEnd(new char[] {'#'});
+								// path leaves Tag null, so the next path starts it afresh.
+								this.jm_cbox_FuJian.Tag = str3 == "" ? null : str3.TrimEnd(new char[] {'#'});
 							}
 
 							this.jm_cbox_FuJian.Items.RemoveAt(this.jm_cbox_FuJian.SelectedIndex);

@@ -247,6 +247,7 @@ namespace lc
                 }
                 Frm_TiShi FrmTiShi = new Frm_TiShi(jm_dgv_yz, DRType.自定义查询);
                 FrmTiShi.ShowDialog();
+                FrmTiShi.Dispose();
             }
         }
         #endregion
@@ -322,6 +323,7 @@ namespace lc
         {
             FrmQuKuanAdd fqkAdd = new FrmQuKuanAdd("ADD", "", false);
             fqkAdd.ShowDialog();
+            fqkAdd.Dispose();
             QuKuanFill(where);
         }
 
@@ -338,6 +340,7 @@ namespace lc
                 {
                     FrmQuKuanAdd fqkAdd = new FrmQuKuanAdd("Update", jm_dgv_QuKuan.SelectedRows[0].Cells["Column1"].Value.ToString(), SFYZ);
                     fqkAdd.ShowDialog();
+                    fqkAdd.Dispose();
                     QuKuanFill(where);
                 }
             }
@@ -456,6 +459,7 @@ namespace lc
                 case ClikeType.Add:
                     FrmQuKuanAdd fqkAdd = new FrmQuKuanAdd("ADD", "", false);
                     fqkAdd.ShowDialog();
+                    fqkAdd.Dispose();
                     QuKuanFill(where);
                     break;
                 case ClikeType.Update:
@@ -470,6 +474,7 @@ namespace lc
                         {
                             FrmQuKuanAdd fqkAdd1 = new FrmQuKuanAdd("Update", jm_dgv_QuKuan.SelectedRows[0].Cells["Column1"].Value.ToString(), SFYZ);
                             fqkAdd1.ShowDialog();
+                            fqkAdd1.Dispose();
                             QuKuanFill(where);
                         }
                     }

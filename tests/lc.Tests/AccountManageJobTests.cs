@@ -62,6 +62,9 @@ namespace lc.Tests
             OnDialog(f =>
             {
                 Get<Control>(f, "jm_txt_AccountName").Text = "零钱包";
+                Get<Control>(f, "jm_otxt_money").Text = "";
+                Call(f, "jm_btn_OK_Click", null, EventArgs.Empty);
+                Assert.Equal("请输入余额！", Assert.Single(Messages));
                 Get<Control>(f, "jm_otxt_money").Text = "650.00";
                 //点一下窗体不再重新载入（新编号、丢掉修改）
                 Call(f, "OnClick", EventArgs.Empty);
@@ -110,6 +113,10 @@ namespace lc.Tests
                 Call(f, "jm_btn_OK_Click", null, EventArgs.Empty);
                 Assert.Equal("账户名称已存在！", Messages[Messages.Count - 1]);
                 Get<Control>(f, "jm_txt_AccountName").Text = "钱包2";
+                Get<Control>(f, "jm_otxt_money").Text = "";
+                Call(f, "jm_btn_OK_Click", null, EventArgs.Empty);
+                Assert.Equal("请输入金额！", Messages[Messages.Count - 1]);
+                Get<Control>(f, "jm_otxt_money").Text = "500.00";
                 Call(f, "jm_btn_OK_Click", null, EventArgs.Empty);
             });
             Menu(ClikeType.toopCopy, "");

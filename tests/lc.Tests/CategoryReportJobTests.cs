@@ -132,6 +132,12 @@ namespace lc.Tests
                 Assert.Equal("300.00", dgv.Rows[qb + 3].Cells["lcje"].Value);
                 Assert.Equal("全部账户", dgv.Rows[dgv.Rows.Count - 3].Cells["zh"].Value);
                 Assert.Equal("368.00", dgv.Rows[dgv.Rows.Count - 1].Cells["lcje"].Value);
+
+                // a range with no records leaves no earlier report on screen
+                Get<DateTimePicker>(zhmx, "jm_dtTmPk_start").Value = new DateTime(2023, 1, 1);
+                Get<DateTimePicker>(zhmx, "jm_dtTmPk_stop").Value = new DateTime(2023, 1, 31);
+                Call(zhmx, "jm_btn_cx_Click", null, EventArgs.Empty);
+                Assert.Equal(0, dgv.Rows.Count);
             });
         }
 

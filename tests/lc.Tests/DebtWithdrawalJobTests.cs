@@ -40,6 +40,11 @@ namespace lc.Tests
             Assert.Equal("1,000.00", rec.Rows[1].Cells["Column6"].Value);
             Assert.Equal(Today(), rec.Rows[1].Cells["Column2"].Value);
 
+            //两个附件的副本都在 Image 里
+            string image = System.IO.Directory.CreateDirectory(Application.StartupPath + "/Image").FullName;
+            System.IO.File.WriteAllText(image + "/dbt01a.png", "");
+            System.IO.File.WriteAllText(image + "/dbt01b.png", "");
+            dal.DbHelper.Execute("update income set beizhutwo='dbt01a.png#dbt01b.png' where jkr='张三'");
             rec.Rows[1].Selected = true;
             OnDialog(f =>
             {
@@ -53,6 +58,7 @@ namespace lc.Tests
             Assert.Equal(1700m, Balance("0001"));
             Assert.Equal("1,200.00", rec.Rows[1].Cells["Column6"].Value);
             Assert.Equal("2", Scalar("select count(*) from income"));
+            Assert.Equal("dbt01a.png#dbt01b.png", Scalar("select beizhutwo from income where jkr='张三'"));
         }
 
         [Fact]

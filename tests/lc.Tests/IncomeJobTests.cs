@@ -213,15 +213,26 @@ namespace lc.Tests
         }
 
         [Fact]
-        public void AssetForm_RefusedForAnEmptyCategory_StaysOpen()
+        public void AssetForm_RefusedForAnEmptyCategoryOrAmount_StaysOpen()
         {
             OnDialog(f =>
             {
                 Call(f, "jm_btn_Save_Click", null, EventArgs.Empty);
                 Assert.True(f.Visible);
+                //取消时选“是”生成记录，检查不过也不关闭
+                Call(f, "jm_btn_Cancel_Click", null, EventArgs.Empty);
+                Assert.True(f.Visible);
+                Get<JMComboBoxAdd>(f, "jm_cbox_assetstype").Text = "车辆";
+                Get<Control>(f, "jm_txt_assetsname").Text = "自行车";
+                Get<JMComboBoxAdd>(f, "jm_cbox_laiyuan").Text = "购买";
+                Get<JMComboBoxAdd>(f, "jm_cbox_syzt").Text = "在用";
+                Get<Control>(f, "jm_otxt_shuliang").Text = "1";
+                Get<Control>(f, "jm_otxt_assetsmoney").Text = "";
+                Call(f, "jm_btn_Save_Click", null, EventArgs.Empty);
+                Assert.True(f.Visible);
             });
             new FrmIncomeAssets().ShowDialog();
-            Assert.Equal("资产类别不能为空！", Assert.Single(Messages));
+            Assert.Equal(new[] { "资产类别不能为空！", "是否生成资产记录！", "资产类别不能为空！", "请录入金额！" }, Messages);
         }
 
         [Fact]
