@@ -274,10 +274,11 @@ namespace lc.Tests
             GuanLi(f => TiaoZheng(f, "-6000", "2024-05-01"));
             Assert.StartsWith("实际金额大于当前账户的透支限额", Messages[0]);
             Assert.Equal("100", Scalar("select Vurrentbalance1 from account"));
-            GuanLi(f => TiaoZheng(f, "-300", "2024-05-01"));
+            //日期不改时记为今天
+            GuanLi(f => TiaoZheng(f, "-300", null));
             Assert.Equal(1, Messages.Count);
             Assert.Equal("-300", Scalar("select Vurrentbalance1 from account"));
-            Assert.Equal("400", Scalar("select expensemoney from income where account='0001'"));
+            Assert.Equal("400|" + DateTime.Now.ToString("yyyy-MM-dd"), Scalar("select expensemoney||'|'||incomedate from income where account='0001'"));
         }
 
         [Fact]
@@ -443,13 +444,16 @@ namespace lc.Tests
             Cell(f, 0, 5, null);
         }
 
-        //点“余额调整”，填真实金额和日期并保存
+        //点“余额调整”，填真实金额和日期（null 为不改）并保存
         private void TiaoZheng(Form f, string money, string date)
         {
             OnDialog(yt =>
             {
                 Assert.IsType<FrmAccountYETZ>(yt);
-                Get<Control>(yt, "jm_dtp_Date").Text = date;
+                if (date != null)
+                {
+                    Get<Control>(yt, "jm_dtp_Date").Text = date;
+                }
                 Get<Control>(yt, "jm_otxt_SJMoney").Text = money;
                 Call(yt, "jm_btn_OK_Click", null, EventArgs.Empty);
             });
