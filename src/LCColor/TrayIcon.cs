@@ -37,13 +37,13 @@ namespace LCColor
             _menu.Opening += (s, e) => { BuildMenu(); e.Cancel = false; };
 
             // Icon extraction can throw; any failure falls back to the generic application icon.
-            Icon tent = null;
-            try { tent = Icon.ExtractAssociatedIcon(Assembly.GetExecutingAssembly().Location); }
+            Icon exeIcon = null;
+            try { exeIcon = Icon.ExtractAssociatedIcon(Assembly.GetExecutingAssembly().Location); }
             catch { }
 
             _icon = new NotifyIcon
             {
-                Icon = tent ?? SystemIcons.Application,
+                Icon = exeIcon ?? SystemIcons.Application,
                 Text = "LC — cores da tela",
                 ContextMenuStrip = _menu,
                 Visible = true,
