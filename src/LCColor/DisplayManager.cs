@@ -152,7 +152,7 @@ namespace LCColor
                     src.header.id = paths[i].sourceInfo.id;
                     // Paths whose source name cannot be resolved are skipped, since the GDI name
                     // is the only key used to join with monitors.
-                    if (Native.DisplayConfigGetDeviceInfo(ref src) != 0 || string.IsNullOrEmpty(src.viewGdiDeviceName)) continue;
+                    if (Native.DisplayConfigGetDeviceInfo(ref src) != Native.ERROR_SUCCESS || string.IsNullOrEmpty(src.viewGdiDeviceName)) continue;
 
                     ConfigInfo ci = new ConfigInfo();
 
@@ -161,14 +161,14 @@ namespace LCColor
                     tgt.header.size = (uint)Marshal.SizeOf(typeof(Native.DISPLAYCONFIG_TARGET_DEVICE_NAME));
                     tgt.header.adapterId = paths[i].targetInfo.adapterId;
                     tgt.header.id = paths[i].targetInfo.id;
-                    if (Native.DisplayConfigGetDeviceInfo(ref tgt) == 0) ci.Friendly = tgt.monitorFriendlyDeviceName;
+                    if (Native.DisplayConfigGetDeviceInfo(ref tgt) == Native.ERROR_SUCCESS) ci.Friendly = tgt.monitorFriendlyDeviceName;
 
                     Native.DISPLAYCONFIG_GET_ADVANCED_COLOR_INFO adv = new Native.DISPLAYCONFIG_GET_ADVANCED_COLOR_INFO();
                     adv.header.type = Native.DISPLAYCONFIG_DEVICE_INFO_GET_ADVANCED_COLOR_INFO;
                     adv.header.size = (uint)Marshal.SizeOf(typeof(Native.DISPLAYCONFIG_GET_ADVANCED_COLOR_INFO));
                     adv.header.adapterId = paths[i].targetInfo.adapterId;
                     adv.header.id = paths[i].targetInfo.id;
-                    if (Native.DisplayConfigGetDeviceInfo(ref adv) == 0)
+                    if (Native.DisplayConfigGetDeviceInfo(ref adv) == Native.ERROR_SUCCESS)
                     {
                         // Bit 0 is advanced color supported, bit 1 is advanced color enabled in
                         // the returned value.
