@@ -66,9 +66,8 @@ internal sealed class SplashWindow : Window {
 		ShowActivated = false;
 		Topmost = true;
 
-		// 600 + 80 must stay equal to S + 2 × Pad, or the plate and halo will be clipped.
-		Width = 600 + 80;
-		Height = 600 + 80;
+		Width = S + 2 * Pad;
+		Height = S + 2 * Pad;
 		WindowStartupLocation = WindowStartupLocation.CenterScreen;
 		UseLayoutRounding = true;
 
@@ -486,7 +485,7 @@ internal sealed class SplashWindow : Window {
 				int i = (y * w + x) * 4;
 				double a = Ellipse(x, y, w, h, 0.5, 0.47, 0.43, 0.29, 0.25)
 					* Smooth(0.38, 0.78, Lum(src, i));
-				o[i] = o[i + 1] = o[i + 2] = (byte)255;
+				o[i] = o[i + 1] = o[i + 2] = 255;
 				o[i + 3] = (byte)(255 * a);
 			}
 		}
