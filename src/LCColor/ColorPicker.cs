@@ -25,7 +25,7 @@ namespace LCColor
         public event Action<Color> ColorChanged;
         public Color Color { get { return _color; } }
 
-        readonly Window W;
+        readonly Window _window;
         Grid _sv, _hue;
         Border _svHue, _swOld, _swNew, _hueMarker;
         Grid _svMarker;
@@ -34,7 +34,7 @@ namespace LCColor
         readonly Dictionary<string, TextBox> _tb = new Dictionary<string, TextBox>();
         bool _sync;
 
-        public ColorPicker(Window w) { W = w; }
+        public ColorPicker(Window w) { _window = w; }
 
         public FrameworkElement Build()
         {
@@ -107,7 +107,7 @@ namespace LCColor
             hexRow.Children.Add(sw);
 
             System.Windows.Controls.StackPanel hexCol = new System.Windows.Controls.StackPanel { Margin = new Thickness(12, 0, 0, 0) };
-            _hex = new TextBox { Style = (System.Windows.Style)W.FindResource("LcTextBox"),
+            _hex = new TextBox { Style = (System.Windows.Style)_window.FindResource("LcTextBox"),
                 FontFamily = new FontFamily("Consolas"), FontSize = 15,
                 Padding = new Thickness(10, 8, 10, 8), MaxLength = 7 };
             _hex.KeyDown += delegate(object s, KeyEventArgs e) { if (e.Key == Key.Return) { CommitHex(); e.Handled = true; } };
@@ -304,13 +304,13 @@ namespace LCColor
             else lb.SetResourceReference(TextBlock.ForegroundProperty, "Th.SubText");
             row.Children.Add(lb);
 
-            Slider sl = new Slider { Style = (System.Windows.Style)W.FindResource("LcSlider"),
+            Slider sl = new Slider { Style = (System.Windows.Style)_window.FindResource("LcSlider"),
                 Minimum = 0, Maximum = max, SmallChange = 1, LargeChange = 10,
                 VerticalAlignment = System.Windows.VerticalAlignment.Center, Margin = new Thickness(0, 0, 12, 0) };
             Grid.SetColumn(sl, 1);
             row.Children.Add(sl);
 
-            TextBox tb = new TextBox { Style = (System.Windows.Style)W.FindResource("LcTextBox"), FontSize = 12.5,
+            TextBox tb = new TextBox { Style = (System.Windows.Style)_window.FindResource("LcTextBox"), FontSize = 12.5,
                 Padding = new Thickness(8, 4, 8, 4), HorizontalContentAlignment = System.Windows.HorizontalAlignment.Center, MaxLength = 3 };
             Grid.SetColumn(tb, 2);
             row.Children.Add(tb);
