@@ -202,7 +202,7 @@ namespace lc
             this.jmButton1.TabIndex = 9;
             this.jmButton1.Text = "更新汇率";
             this.jmButton1.UseVisualStyleBackColor = true;
-            this.jmButton1.Click += new System.EventHandler(this.button1_Click);
+            this.jmButton1.Click += new System.EventHandler(this.jmButton1_Click);
             this.jmButton1.Leave += new System.EventHandler(this.jmButton1_Leave);
             // 
             // jm_txt_HuiLv
@@ -292,7 +292,7 @@ namespace lc
             }
             return jine;
         }
-        private void button1_Click(object sender, EventArgs e)
+        private void jmButton1_Click(object sender, EventArgs e)
         {
             if (UpDateHuiLv.GetHuiLv())
                 MessageBox.Show("更新成功!");

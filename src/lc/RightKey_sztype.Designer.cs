@@ -52,7 +52,7 @@ namespace lc
             this.jm_cms_tongji.Name = "jm_cms_tongji";
             this.jm_cms_tongji.Size = new System.Drawing.Size(57, 16);
             this.jm_cms_tongji.Text = "增加同级";
-            this.jm_cms_tongji.Click += new System.EventHandler(this.jm_cms_delete_Click);
+            this.jm_cms_tongji.Click += new System.EventHandler(this.jm_cms_Click);
             // 
             // jm_cms_ziji
             // 
@@ -64,7 +64,7 @@ namespace lc
             this.jm_cms_ziji.Name = "jm_cms_ziji";
             this.jm_cms_ziji.Size = new System.Drawing.Size(57, 16);
             this.jm_cms_ziji.Text = "增加子级";
-            this.jm_cms_ziji.Click += new System.EventHandler(this.jm_cms_delete_Click);
+            this.jm_cms_ziji.Click += new System.EventHandler(this.jm_cms_Click);
             // 
             // RightKey_sztype
             // 

@@ -18,7 +18,7 @@ namespace lc
             InitializeComponent();
         }
 
-        private void jm_cms_delete_Click(object sender, EventArgs e)
+        private void jm_cms_Click(object sender, EventArgs e)
         {
             // Without a listener, a click does nothing and the popup stays open.
             if (MenueClike != null)

@@ -194,7 +194,7 @@ namespace lc.Tests
             gy.UpDateHuiLv.HuiLvUrl = yuan;
             try
             {
-                Call(jsq, "button1_Click", null, EventArgs.Empty);
+                Call(jsq, "jmButton1_Click", null, EventArgs.Empty);
             }
             finally
             {
@@ -241,7 +241,7 @@ namespace lc.Tests
             TreeView tv = Get<TreeView>(f, "jm_tv_szlb");
             Call(f, "jm_tv_NodeMouseClick", tv, new TreeNodeMouseClickEventArgs(JieDian(f, tag), MouseButtons.Right, 1, 0, 0));
             RightKey_sztype rk = Application.OpenForms.OfType<RightKey_sztype>().Last();
-            Call(rk, "jm_cms_delete_Click", Get<ToolStripButton>(rk, anniu), EventArgs.Empty);
+            Call(rk, "jm_cms_Click", Get<ToolStripButton>(rk, anniu), EventArgs.Empty);
         }
 
         private static void BaoCun(Form f, string mingcheng)
