@@ -341,16 +341,16 @@ namespace lc
         /// "1" then "2" gives 0+1=1, then 1+2=3, and at 3 the handler returns at once. Other
         /// top-level IDs are never loaded here.
         /// </summary>
-        private int flag = 0;
+        private int yijiazai = 0;
         private void jm_tv_szlb_BeforeExpand(object sender, TreeViewCancelEventArgs e)
         {
-            if (flag == 3) return;
+            if (yijiazai == 3) return;
             if (e.Node.Tag.ToString() == "1" || e.Node.Tag.ToString() == "2")
             {
-                // With flag at 1 or 2, expanding the node already counted again returns here. The
+                // With yijiazai at 1 or 2, expanding the node already counted again returns here. The
                 // other node still passes and brings the sum to 3.
-                if (System.Convert.ToInt32(e.Node.Tag) == flag) return;
-                flag += System.Convert.ToInt32(e.Node.Tag);
+                if (System.Convert.ToInt32(e.Node.Tag) == yijiazai) return;
+                yijiazai += System.Convert.ToInt32(e.Node.Tag);
                
                 shouzhitype dal = new shouzhitype();
                 DataTable dt = dal.selectdtsz("*", "where typeID like'" + e.Node.Tag.ToString() + "%' and len(typeID)=" + (e.Node.Tag.ToString().Length + 2) + " and typeName not in('代支','代收','余额调整支出','盘亏支出','余额调整收入','盘盈收入')");
