@@ -9,7 +9,7 @@ namespace lc
     {
         private shouzhitype zctype;
         JMDataGridView JMdgv;
-        DataGridViewCellEventArgs ee;
+        DataGridViewCellEventArgs dgvE;
         // 声明一个事件（.NET 规范）
         public event ClikeEventHandel MenueClike;
 
@@ -24,7 +24,7 @@ namespace lc
         {
             InitializeComponent();
             JMdgv = _dgv;
-            ee = _e;
+            dgvE = _e;
             this._isSaveData = true;
         }
         private void shouzhi(string zhi)
@@ -67,7 +67,7 @@ namespace lc
                 {
                     // Leaf nodes need a Tag, sent back as the id. The dialog stays open when
                     // nothing subscribes.
-                    MenueClike(JMdgv, ee, e.Node.Tag.ToString(), e.Node.Text.ToString(), "");
+                    MenueClike(JMdgv, dgvE, e.Node.Tag.ToString(), e.Node.Text, "");
                     this.Close();
                 }
             }
