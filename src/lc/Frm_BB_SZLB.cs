@@ -274,10 +274,9 @@ namespace lc
             }
             else
             {
-                string tmptxt = txt;
                 // The saved list is comma-separated, the same format tiquxzx produces. Only rows
                 // whose name matches exactly are ticked.
-                string[] sza = tmptxt.Split(',');
+                string[] sza = txt.Split(',');
                 for (int i = 0; i < jm_dgv.Rows.Count; i++)
                 {
                     for (int j = 0; j < sza.Length; j++)
