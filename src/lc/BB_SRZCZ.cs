@@ -219,8 +219,8 @@ namespace lc
             xzcxfa.ShowDialog();
             if (xzcxfa.cxid != "")
             {
-                dal.BBSelectFA aa = new dal.BBSelectFA();
-                DataTable dt = aa.selectdtsz("where BSFid=" + xzcxfa.cxid);
+                dal.BBSelectFA bbsf = new dal.BBSelectFA();
+                DataTable dt = bbsf.selectdtsz("where BSFid=" + xzcxfa.cxid);
                 this.jm_dtTmPk_start.Value = Convert.ToDateTime(dt.Rows[0]["BSFstartdate"].ToString());
                 this.jm_dtTmPk_stop.Value = Convert.ToDateTime(dt.Rows[0]["BSFstopdate"].ToString());
                 this.jmtxt_zh.Text = dt.Rows[0]["BSFaccount"].ToString();

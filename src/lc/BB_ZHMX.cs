@@ -77,10 +77,10 @@ namespace lc
             {
                 if (this.jm_dgv.Rows[e.RowIndex].Cells["rq"].Value.ToString() != "")
                 {
-                    string aa = this.jm_dgv.Rows[e.RowIndex].Cells["rq"].Value.ToString();
+                    string rq = this.jm_dgv.Rows[e.RowIndex].Cells["rq"].Value.ToString();
                     // Both subtotal and running-total labels end in "计：" after the month text, so
                     // a match at index above 0 marks summary rows only.
-                    if (aa.IndexOf("计：") > 0)
+                    if (rq.IndexOf("计：") > 0)
                     {
                         e.CellStyle.BackColor = Color.LightSteelBlue;
                     }
@@ -108,7 +108,7 @@ namespace lc
             }
             // Dates are formatted as yyyy-MM-dd inside # delimiters, the date literal form this
             // query text uses.
-            string useing = " where incomedate>=#" + jm_dtTmPk_start.Value.ToString("yyyy-MM-dd") + "# and incomedate<=#" + jm_dtTmPk_stop.Value.ToString("yyyy-MM-dd") + "#";
+            string strwhere = " where incomedate>=#" + jm_dtTmPk_start.Value.ToString("yyyy-MM-dd") + "# and incomedate<=#" + jm_dtTmPk_stop.Value.ToString("yyyy-MM-dd") + "#";
             if (string.IsNullOrEmpty(this.jmtxt_zh.Text.Trim()))
             {
                 System.Windows.Forms.MessageBox.Show("账户不允许为空!");
@@ -122,7 +122,7 @@ namespace lc
                 zhz += "'" + zhm.Replace("'", "''") + "',";
             }
             zhz = zhz.TrimEnd(',');
-            useing += " and accountname in (" + zhz + ")";
+            strwhere += " and accountname in (" + zhz + ")";
 
             if (string.IsNullOrEmpty(this.jmtxtbox_szlb.Text.Trim()))
             {
@@ -137,11 +137,11 @@ namespace lc
             zhz = zhz.TrimEnd(',');
             // A chosen category matches either the type name or the DataZDMX_1 name, so the whole
             // condition is wrapped in parentheses to keep the OR inside the AND chain.
-            useing += " and (TypeName in (" + zhz + ")";
-            useing += " or DataZDMX_1.name in (" + zhz + "))";
+            strwhere += " and (TypeName in (" + zhz + ")";
+            strwhere += " or DataZDMX_1.name in (" + zhz + "))";
 
-            dal.income zh = new dal.income();
-            DataTable dt = zh.Income_BWB_Fill("accountname as zh,format(incomedate,'yyyy-MM-dd') as rq,DataZDMX_1.name as zhy,TypeName  as zy,SR as lrje,ZC as lcje", useing + " order by accountname,incomedate");
+            dal.income income = new dal.income();
+            DataTable dt = income.Income_BWB_Fill("accountname as zh,format(incomedate,'yyyy-MM-dd') as rq,DataZDMX_1.name as zhy,TypeName  as zy,SR as lrje,ZC as lcje", strwhere + " order by accountname,incomedate");
             // The grid is cleared before the result is checked, so an empty result leaves no
             // earlier report on screen.
             this.jm_dgv.Rows.Clear();
@@ -204,7 +204,7 @@ namespace lc
                     this.jm_dgv.Rows[i + k + 1].Cells["lcje"].Value = zcljhj.ToString("N2");
                     k += 2;
                     // This sets rq to the new month. The first row of each account instead sets it
-                    // at line 180, after rq was cleared.
+                    // in the rq == "" check below, after rq was cleared.
                     rq = Convert.ToDateTime(dt.Rows[i]["rq"]).ToString("yyyy-MM");
                 }
                 this.jm_dgv.Rows[i + k].Cells["rq"].Value = dt.Rows[i]["rq"];
@@ -251,7 +251,7 @@ namespace lc
             }
             // The all-accounts section is a second query with the same filter, grouped by month.
             // It does not reuse the per-account sums above.
-            DataTable dtr = zh.Income_BWB_Fill("format(incomedate,'yyyy-MM') as rq,sum(SR) as lrje,sum(ZC) as lcje", useing + " group by format(incomedate,'yyyy-MM') order by format(incomedate,'yyyy-MM')");
+            DataTable dtr = income.Income_BWB_Fill("format(incomedate,'yyyy-MM') as rq,sum(SR) as lrje,sum(ZC) as lcje", strwhere + " group by format(incomedate,'yyyy-MM') order by format(incomedate,'yyyy-MM')");
             if (dtr == null) return;
             if (dtr.Rows.Count < 1) return;
             // The section starts after every row written so far. Month i of this query takes rows
@@ -285,9 +285,9 @@ namespace lc
             xzcxfa.ShowDialog();
             if (xzcxfa.cxid != "")
             {
-                dal.BBSelectFA aa = new dal.BBSelectFA();
+                dal.BBSelectFA bbsf = new dal.BBSelectFA();
                 // This reads the preset by its id and expects at least one row.
-                DataTable dt = aa.selectdtsz("where BSFid=" + xzcxfa.cxid);
+                DataTable dt = bbsf.selectdtsz("where BSFid=" + xzcxfa.cxid);
                 this.jm_dtTmPk_start.Value = Convert.ToDateTime(dt.Rows[0]["BSFstartdate"].ToString());
                 this.jm_dtTmPk_stop.Value = Convert.ToDateTime(dt.Rows[0]["BSFstopdate"].ToString());
                 this.jmtxt_zh.Text = dt.Rows[0]["BSFaccount"].ToString();
