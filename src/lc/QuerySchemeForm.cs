@@ -9,7 +9,7 @@ namespace lc
 {
     public partial class QuerySchemeForm : gy.FormFather
     {
-        private string szmxbl;
+        private string bbname;
         public string cxid;
 
         public QuerySchemeForm(bool bl)
@@ -17,9 +17,9 @@ namespace lc
             this._isSaveData = true;
             InitializeComponent();
             this.cxid ="";
-            // szmxbl is stored as BBname with every scheme, so detail-report and summary-report
+            // bbname is stored as BBname with every scheme, so detail-report and summary-report
             // schemes are listed, checked for duplicate names and saved separately.
-            szmxbl = bl ? "明细表" : "收支表";
+            bbname = bl ? "明细表" : "收支表";
             if (!bl)
             {
                 // The summary report has no "全部" choice, so its category filter starts on income.
@@ -46,7 +46,7 @@ namespace lc
         {
             jmdgv_falb.Rows.Clear();
             dal.BBSelectFA bbsf = new dal.BBSelectFA();
-            DataTable dt = bbsf.selectdtsz("where BBname='"+szmxbl+"'");
+            DataTable dt = bbsf.selectdtsz("where BBname='"+bbname+"'");
             if (dt.Rows.Count == 0)
             {
                 return;
@@ -132,14 +132,14 @@ namespace lc
                 }
             }
             DataTable dt;
-            if (this.szmxbl == "明细表")
+            if (this.bbname == "明细表")
             {
                 // The detail report also lists these business types, taken from the '业务类型'
                 // dictionary and aliased to typeID and typeName so Merge appends them as rows of
                 // the same columns.
                 string strname = "'转账','存款','取款','债权','债务'";
-                dal.DataZDMX bl = new dal.DataZDMX();
-                dt = bl.selectdtzdmx("mxID as typeID,name as typeName", "where zdID=(Select zdID from DataZD where zdname='业务类型') and name in(" + strname + ")");
+                dal.DataZDMX zdmx = new dal.DataZDMX();
+                dt = zdmx.selectdtzdmx("mxID as typeID,name as typeName", "where zdID=(Select zdID from DataZD where zdname='业务类型') and name in(" + strname + ")");
 
                 dal.shouzhitype szlb = new dal.shouzhitype();
                 DataTable dt1 = szlb.selectdtsz("typeID,typeName", strwhere);
@@ -203,11 +203,11 @@ namespace lc
             dal.BBSelectFA bbsf = new dal.BBSelectFA();
             // Filters are saved as "szlb,bmsx" and the select-all states as bool text such as
             // "True,False"; the cell click handler splits both on the comma and parses them back.
-            bbsf.insertfa(jmtxt_BSFname.Text.Trim(), jmdttm_BSFstartdate.Value.ToString("yyyy-MM-dd"), jmdttm_BSFstopdate.Value.ToString("yyyy-MM-dd"), tiquxzx(), tiquxzxzh(), jmcombox_szlb.Text + "," + jmcombox_bmsx.Text, jmckszlb_all.Checked + "," + jmckzh_all.Checked, szmxbl);
+            bbsf.insertfa(jmtxt_BSFname.Text.Trim(), jmdttm_BSFstartdate.Value.ToString("yyyy-MM-dd"), jmdttm_BSFstopdate.Value.ToString("yyyy-MM-dd"), tiquxzx(), tiquxzxzh(), jmcombox_szlb.Text + "," + jmcombox_bmsx.Text, jmckszlb_all.Checked + "," + jmckzh_all.Checked, bbname);
             jmdgv_falb.Rows.Add();
 
             // The new id is found by name and BBname, which jchgx has just checked to be unique.
-            jmdgv_falb.Rows[jmdgv_falb.Rows.Count - 1].Cells["BSFid"].Value = bbsf.selectsz("BSFid","where BSFname='" + jmtxt_BSFname.Text.Trim().Replace("'", "''") + "' and BBname='"+szmxbl+"'");
+            jmdgv_falb.Rows[jmdgv_falb.Rows.Count - 1].Cells["BSFid"].Value = bbsf.selectsz("BSFid","where BSFname='" + jmtxt_BSFname.Text.Trim().Replace("'", "''") + "' and BBname='"+bbname+"'");
             jmdgv_falb.Rows[jmdgv_falb.Rows.Count - 1].Cells["BSFname"].Value = jmtxt_BSFname.Text.Trim();
         }
 
@@ -282,7 +282,7 @@ namespace lc
             }
             else if (txt == "新增")
             {
-                if (bbsf.selectsz("count(*)", "where BSFname='"+jmtxt_BSFname.Text.Trim().Replace("'", "''")+"' and BBname='"+szmxbl+"'") != "0")
+                if (bbsf.selectsz("count(*)", "where BSFname='"+jmtxt_BSFname.Text.Trim().Replace("'", "''")+"' and BBname='"+bbname+"'") != "0")
                 {
                     err = "方案名称重复！";
                 }
@@ -290,7 +290,7 @@ namespace lc
             else if (txt == "修改")
             {
                 // Excludes the scheme's own id, so an update may keep its current name.
-                if (bbsf.selectsz("count(*)", "where BSFname='" + jmtxt_BSFname.Text.Trim().Replace("'", "''") + "' and BBname='"+szmxbl+"' and BSFid<>" + jmdgv_falb.SelectedRows[0].Cells["BSFid"].Value.ToString()) != "0")
+                if (bbsf.selectsz("count(*)", "where BSFname='" + jmtxt_BSFname.Text.Trim().Replace("'", "''") + "' and BBname='"+bbname+"' and BSFid<>" + jmdgv_falb.SelectedRows[0].Cells["BSFid"].Value.ToString()) != "0")
                 {
                     err = "方案名称重复！";
                 }
