@@ -19,8 +19,7 @@ namespace JMControls
             suoShu = _suoShu;
             InitializeComponent();
             txt_suanshi.Text = (chuZhi ?? "").Replace(NumberFormatInfo.CurrentInfo.NumberGroupSeparator, "").Trim();
-            Point p = _suoShu.PointToScreen(new Point(0, _suoShu.Height));
-            this.Location = p;
+            this.Location = _suoShu.PointToScreen(new Point(0, _suoShu.Height));
         }
 
         private void InitializeComponent()
