@@ -30,10 +30,10 @@ namespace gy.Tests
         [Fact]
         public void ABadFeedChangesNothing()
         {
-            decimal vor = Mrz("美元");
+            decimal before = Mrz("美元");
             File.WriteAllText(feed, "美元=7.1\n欧元=abc\n");
             Assert.False(UpDateHuiLv.GetHuiLv());
-            Assert.Equal(vor, Mrz("美元"));
+            Assert.Equal(before, Mrz("美元"));
         }
     }
 }

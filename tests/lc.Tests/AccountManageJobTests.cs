@@ -479,9 +479,7 @@ namespace lc.Tests
         //窗体收到按键（FormFather.ProcessCmdKey）
         private static bool Key(Form f, Keys keys)
         {
-            Message m = new Message();
-            object[] args = { m, keys };
-            return (bool)f.GetType().GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, args);
+            return (bool)f.GetType().GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { new Message(), keys });
         }
 
         #endregion

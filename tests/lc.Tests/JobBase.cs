@@ -69,7 +69,6 @@ namespace lc.Tests
                 {
                     seen.Add(f);
                     Action<Form> step = steps.Count > 0 ? steps.Dequeue() : null;
-                    Form form = f;
                     // run outside Tick, so that dialogs the step opens are answered too
                     f.BeginInvoke(new MethodInvoker(delegate
                     {
@@ -77,7 +76,7 @@ namespace lc.Tests
                         {
                             if (step != null)
                             {
-                                step(form);
+                                step(f);
                             }
                         }
                         catch (Exception ex)
@@ -85,9 +84,9 @@ namespace lc.Tests
                             // a failed assert in a step fails the test once the dialog is closed
                             stepFailure = stepFailure ?? ex;
                         }
-                        if (!form.IsDisposed && form.Visible)
+                        if (!f.IsDisposed && f.Visible)
                         {
-                            form.Close();
+                            f.Close();
                         }
                     }));
                 }
