@@ -293,8 +293,8 @@ namespace dal
 
         #region Jet → SQLite
         private static readonly Regex deleteXing = new Regex(@"\bdelete\s+\*\s+from\b", RegexOptions.IgnoreCase);
-        // The one Jet text concatenation of the given SQL (the contact list of gy.FrmTQ).
         private static readonly Regex qianFenWei = new Regex(@"^'-?\d{1,3}(,\d{3})+(\.\d+)?'$");
+        // The one Jet text concatenation of the given SQL (the contact list of gy.FrmTQ).
         private static readonly Regex lianJie = new Regex(@"\blinkmanName\s*\+\s*ming\b", RegexOptions.IgnoreCase);
 
         /// <summary>
