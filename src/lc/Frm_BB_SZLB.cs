@@ -23,7 +23,7 @@ namespace lc
         /// 构造函数
         /// </summary>
         /// <param name="bl">布尔，如果为true则是业务类型表，如果为false则是收支类表</param>
-        /// <param name="txt">字符，要显示的收支或者业务类型集合，用分号分开</param>
+        /// <param name="txt">字符，要显示的收支或者业务类型集合，用逗号分开</param>
         /// <param name="check">布尔，判断是否原来是全选状态</param>
         /// <param name="lb">字符，收支或者业务世纪类别原来的显示</param>
         /// <param name="bm">字符，编码筛选原来的值</param>
