@@ -123,7 +123,7 @@ namespace lc
 
             for (int i = 0; i < account.Rows.Count; i++)
             {
-                if (jm_txt_AccountName.Text.ToString() == account.Rows[i]["account.accountname"].ToString())
+                if (jm_txt_AccountName.Text == account.Rows[i]["account.accountname"].ToString())
                 {
 
                     MessageBox.Show("账户名称已存在！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -131,7 +131,7 @@ namespace lc
                 }
             }
 
-            if (jm_cbox_owner.Text.ToString() == "")
+            if (jm_cbox_owner.Text == "")
             {
                 System.Windows.Forms.MessageBox.Show("所有者不允许为空！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -139,11 +139,11 @@ namespace lc
             // "更多…" is the entry that opens the family member form (see
             // jm_cbox_owner_DropDownClosed). If it is still shown, the first owner is taken
             // instead.
-            if (jm_cbox_owner.Text.ToString() == "更多…")
+            if (jm_cbox_owner.Text == "更多…")
             {
                 jm_cbox_owner.SelectedIndex = 0;
             }
-            if (jm_otxt_money.Text.ToString() == "")
+            if (jm_otxt_money.Text == "")
             {
                 System.Windows.Forms.MessageBox.Show("请输入金额！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 jm_otxt_money.Text = "0.00";
@@ -161,7 +161,7 @@ namespace lc
             decimal _decimal = Convert.ToDecimal(jm_otxt_money.Text); _decimal = decimal.Round(_decimal, 2);
             zdmx = new DataZDMX();
             // The account type stored is the mxID of the dictionary entry named 现金.
-            string _cPzaccounttype = zdmx.GetName("DataZDMX.mxID", "where DataZDMX.name='" + "现金" + "'");
+            string _accounttype = zdmx.GetName("DataZDMX.mxID", "where DataZDMX.name='" + "现金" + "'");
 
 
 
@@ -200,7 +200,7 @@ namespace lc
             // Both cunrunmoney and Vurrentbalance1 start at the rounded opening amount, and
             // Vurrentbalance2 starts at 0.00. beizhuone holds the '#'-joined attachment names.
             if (acc.AccountADD("insert into account(accountID,accounttype,accountname,kaihudate,chiyourenID,bizhongoneID,cunrunmoney,Vurrentbalance1,Vurrentbalance2,beizhu,beizhuone) values('" +
-                SqlText(jm_txt_AccountID.Text) + "','" + _cPzaccounttype + "','" + SqlText(jm_txt_AccountName.Text) + "','" + SqlText(jm_dtp_Date.Text) + "','" + jm_cbox_owner.SelectedValue.ToString() + "','" +
+                SqlText(jm_txt_AccountID.Text) + "','" + _accounttype + "','" + SqlText(jm_txt_AccountName.Text) + "','" + SqlText(jm_dtp_Date.Text) + "','" + jm_cbox_owner.SelectedValue.ToString() + "','" +
                 jm_cbox_bizhong.SelectedValue.ToString() + "','" + _decimal + "','" + _decimal + "',"+
                 "'0.00','" + SqlText(jm_txt_shuoming.Text) + "','" + SqlText(fujian) + "')") > 0)
             {
@@ -466,7 +466,7 @@ namespace lc
 
         private void jm_cbox_owner_DropDownClosed(object sender, EventArgs e)
         {
-            if (jm_cbox_owner.Text.ToString() == "更多…")
+            if (jm_cbox_owner.Text == "更多…")
             {
                 // Clearing the selection first keeps "更多…" from staying selected. The list is then
                 // refilled so members added in that form appear.
@@ -623,11 +623,11 @@ namespace lc
                             // joined with '#'.
                             if (jm_cbox_FuJian.Items.Count == 1)
                             {
-                                jm_cbox_FuJian.Tag = ofd.FileName.ToString();
+                                jm_cbox_FuJian.Tag = ofd.FileName;
                             }
                             else
                             {
-                                jm_cbox_FuJian.Tag = jm_cbox_FuJian.Tag == null ? ofd.FileName.ToString() : jm_cbox_FuJian.Tag + "#" + ofd.FileName.ToString();
+                                jm_cbox_FuJian.Tag = jm_cbox_FuJian.Tag == null ? ofd.FileName : jm_cbox_FuJian.Tag + "#" + ofd.FileName;
                             }
                         }
                     }
@@ -691,7 +691,7 @@ namespace lc
                 Bank_Name = _Name;
                 Bank_Pwd = _Pwd;
                 Bank_FKJG = _FKJG;
-                Bank_JGDZ = _JGDZ; ;
+                Bank_JGDZ = _JGDZ;
                 Bank_Phone = _Phone;
                 Bank_ZT = _ZT;
                 Bank_KHR = _KHR;
@@ -725,7 +725,7 @@ namespace lc
                         string[] st = jm_cbox_FuJian.Tag.ToString().Split('#');
                         for (int i = 0; i < st.Length; i++)
                         {
-                            if (st[i].ToString() != "")
+                            if (st[i] != "")
                             {
                                 string[] sts = st[i].Split('\\', '/');
                                 string _fujian = Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
@@ -756,7 +756,7 @@ namespace lc
                             for (int i = 0; i < st.Length; i++)
                             {
 
-                                if (st[i].ToString() != "")
+                                if (st[i] != "")
                                 {
                                     string[] sts = st[i].Split('\\', '/');
                                     string _fujian = Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
@@ -797,7 +797,7 @@ namespace lc
                         string[] st = jm_cbox_FuJian.Tag.ToString().Split('#');
                         for (int i = 0; i < st.Length; i++)
                         {
-                            if (st[i].ToString() != "")
+                            if (st[i] != "")
                             {
                                 string[] sts = st[i].Split('\\', '/');
                                 string _fujian = Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
@@ -820,7 +820,7 @@ namespace lc
                             for (int i = 0; i < st.Length; i++)
                             {
 
-                                if (st[i].ToString() != "")
+                                if (st[i] != "")
                                 {
                                     string[] sts = st[i].Split('\\', '/');
                                     string _fujian = Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
