@@ -278,21 +278,21 @@ namespace lc
                 // Each of the three combo boxes needs a selected value here, or
                 // SelectedValue.ToString() throws. The status goes back as its display text; the
                 // opener, holder and level go back as their ValueMember values.
-                clikeHandler(this.jm_txt_bianhao.Text.ToString(),
-                  this.jm_txt_khname.Text.ToString(),
-                  this.jm_txt_khpassword.Text.ToString(),
-                  this.jm_txt_fkjg.Text.ToString(),
-                  this.jm_txt_jgdz.Text.ToString(),
-                  this.jm_txt_fudh.Text.ToString(),
-                  this.jm_combox_zt.Text.ToString(),
+                clikeHandler(this.jm_txt_bianhao.Text,
+                  this.jm_txt_khname.Text,
+                  this.jm_txt_khpassword.Text,
+                  this.jm_txt_fkjg.Text,
+                  this.jm_txt_jgdz.Text,
+                  this.jm_txt_fudh.Text,
+                  this.jm_combox_zt.Text,
                   this.jm_combox_khr.SelectedValue.ToString(),
                   this.jm_combox_cyr.SelectedValue.ToString(),
-                  this.jm_txt_fkrq.Text.ToString(),
-                  this.jm_txt_zzrq.Text.ToString(),
+                  this.jm_txt_fkrq.Text,
+                  this.jm_txt_zzrq.Text,
                   this.TQTX,
                   this.DRTX,
                   this.jm_combox_khjb.SelectedValue.ToString(),
-                  this.jm_txt_khzdms.Text.ToString(),
+                  this.jm_txt_khzdms.Text,
                   true);
             }
         }
