@@ -55,16 +55,16 @@ namespace lc
         }
        
         /// <summary>
-        /// _Name is stored as the account id that Fill uses in both queries.
+        /// _AccountID is stored as the account id that Fill uses in both queries.
         /// </summary>
-        public FrmAccountHistoryRecord(String _Name)
+        public FrmAccountHistoryRecord(String _AccountID)
         {
             _isSaveData = true;
             InitializeComponent();
-            AccountID = _Name;
+            AccountID = _AccountID;
         }
       
-        private void Fill(String _Name)
+        private void Fill(String _AccountID)
         {
             ince = new dal.income();
             acc = new dal.account();
@@ -85,17 +85,17 @@ namespace lc
             {
                 if (dtb_tongji.Rows.Count > 0)
                 {
-                    // The currency name is looked up by the account's type name and prefixed to
-                    // every amount. For example, an amount of 1234.5 shows as the name, two
+                    // The currency code is looked up by the account's currency name and prefixed to
+                    // every amount. For example, an amount of 1234.5 shows as the code, two
                     // spaces, then "1,234.50" (N2 adds group separators and two decimals per the
                     // current culture).
-                    String _name = zdmx.GetName("DataZDMX.dqz", "where DataZDMX.name='" + dtb_tongji.Rows[0]["DataZDMX_1.name"].ToString().Replace("'", "''") + "'");
+                    String _qz = zdmx.GetName("DataZDMX.dqz", "where DataZDMX.name='" + dtb_tongji.Rows[0]["DataZDMX_1.name"].ToString().Replace("'", "''") + "'");
                     JMTreeGridNode nodeRoot = new JMTreeGridNode();
                     //更具账户的控制属性来判断该账户是否需要显示  0可显示  1不显示
                     if (dtb_tongji.Rows[0]["kongzhi"].ToString() == "0")
                     {
                         nodeRoot = jm_dgv_account.Nodes.Add(dtb_tongji.Rows[0]["account.accountname"].ToString(), "", "", "", "","","",
-                            _name+"  "+Convert.ToDecimal(dtb_tongji.Rows[0]["cunrunmoney"].ToString()).ToString("N2"));
+                            _qz+"  "+Convert.ToDecimal(dtb_tongji.Rows[0]["cunrunmoney"].ToString()).ToString("N2"));
                         // The current balance comes straight from the account row. It is not
                         // derived from the inflow and outflow totals, so the three footer values
                         // are not checked against each other.
@@ -155,8 +155,8 @@ namespace lc
                                     nodeRoot_shouru.Nodes.Add("", Convert.ToDateTime(dt.Rows[i]["incomedate"].ToString()).ToString("yyyy-MM-dd"),
                                         dt.Rows[i]["zzsj"].ToString(),
                                         dt.Rows[i]["accountname"].ToString(), dt.Rows[i]["TypeName"].ToString(),
-                                       _name + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
+                                       _qz + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
                                         "",
                                         dt.Rows[i]["DataZDMX_4.name"].ToString(),
                                         dt.Rows[i]["DataZDMX_1.name"].ToString(),
@@ -169,8 +169,8 @@ namespace lc
                                 {
                                     nodeRoot_zhichu.Nodes.Add("", Convert.ToDateTime(dt.Rows[i]["incomedate"].ToString()).ToString("yyyy-MM-dd"), dt.Rows[i]["zzsj"].ToString(),
                                         dt.Rows[i]["accountname"].ToString(), dt.Rows[i]["TypeName"].ToString(),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
                                         "", dt.Rows[i]["DataZDMX_4.name"].ToString(),
                                         dt.Rows[i]["DataZDMX_1.name"].ToString(),
                                         dt.Rows[i]["kehuName"].ToString(),
@@ -185,8 +185,8 @@ namespace lc
                                         dt.Rows[i]["zzsj"].ToString(),
                                         dt.Rows[i]["accountname"].ToString(),
                                         dt.Rows[i]["DataZDMX_1.name"].ToString(),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
                                         "", dt.Rows[i]["DataZDMX_4.name"].ToString(),
                                         dt.Rows[i]["DataZDMX_1.name"].ToString(),
                                         dt.Rows[i]["kehuName"].ToString(),
@@ -201,8 +201,8 @@ namespace lc
                                         dt.Rows[i]["zzsj"].ToString(),
                                         dt.Rows[i]["accountname"].ToString(),
                                         dt.Rows[i]["DataZDMX_1.name"].ToString(),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
                                         "", dt.Rows[i]["DataZDMX_4.name"].ToString(),
                                         dt.Rows[i]["DataZDMX_1.name"].ToString(),
                                         dt.Rows[i]["kehuName"].ToString(),
@@ -217,8 +217,8 @@ namespace lc
                                         dt.Rows[i]["zzsj"].ToString(),
                                         dt.Rows[i]["accountname"].ToString(),
                                         dt.Rows[i]["DataZDMX_1.name"].ToString(),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
                                         "", dt.Rows[i]["DataZDMX_4.name"].ToString(),
                                         dt.Rows[i]["DataZDMX_1.name"].ToString(),
                                         dt.Rows[i]["kehuName"].ToString(),
@@ -236,8 +236,8 @@ namespace lc
                                         dt.Rows[i]["zzsj"].ToString(),
                                         dt.Rows[i]["accountname"].ToString(),
                                         dt.Rows[i]["DataZDMX_2.name"].ToString(),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
                                         "", dt.Rows[i]["DataZDMX_4.name"].ToString(),
                                         dt.Rows[i]["DataZDMX_1.name"].ToString(),
                                         dt.Rows[i]["kehuName"].ToString(),
@@ -252,8 +252,8 @@ namespace lc
                                         dt.Rows[i]["zzsj"].ToString(),
                                         dt.Rows[i]["accountname"].ToString(),
                                         dt.Rows[i]["DataZDMX_2.name"].ToString(),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
                                         "", dt.Rows[i]["DataZDMX_4.name"].ToString(),
                                         dt.Rows[i]["DataZDMX_1.name"].ToString(),
                                         dt.Rows[i]["kehuName"].ToString(),
@@ -268,8 +268,8 @@ namespace lc
                                             dt.Rows[i]["zzsj"].ToString(),
                                         dt.Rows[i]["accountname"].ToString(),
                                         dt.Rows[i]["DataZDMX_1.name"].ToString(),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
                                         "", dt.Rows[i]["DataZDMX_4.name"].ToString(),
                                         dt.Rows[i]["DataZDMX_1.name"].ToString(),
                                         dt.Rows[i]["kehuName"].ToString(),
@@ -284,8 +284,8 @@ namespace lc
                                         dt.Rows[i]["zzsj"].ToString(),
                                         dt.Rows[i]["accountname"].ToString(),
                                         dt.Rows[i]["DataZDMX_1.name"].ToString(),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
-                                        _name + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["incomemoney"].ToString()).ToString("N2"),
+                                        _qz + "  " + Convert.ToDecimal(dt.Rows[i]["expensemoney"].ToString()).ToString("N2"),
                                         "", dt.Rows[i]["DataZDMX_4.name"].ToString(),
                                         dt.Rows[i]["DataZDMX_1.name"].ToString(),
                                         dt.Rows[i]["kehuName"].ToString(),
@@ -307,8 +307,8 @@ namespace lc
                     }
                     // The totals are written only after the loop, so they always cover every
                     // fetched row.
-                    jm_otxt_liuru.Text = Convert.ToDecimal(_guanliliulu).ToString("N2");
-                    jm_otxt_lichu.Text = Convert.ToDecimal(_guanlilichu).ToString("N2");
+                    jm_otxt_liuru.Text = _guanliliulu.ToString("N2");
+                    jm_otxt_lichu.Text = _guanlilichu.ToString("N2");
                 }
             }
         }
