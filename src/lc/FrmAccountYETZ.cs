@@ -114,13 +114,13 @@ namespace lc
                 return;
             }
 
-            string zhifubi = "";  //币种名称
+            string huilv = "";  //币种汇率
 
             string zhifubianhao = "";   //科目ID
             string SZID = "";
             string SZZY = "";
             string bz = dt.Rows[0]["bizhongoneID"].ToString();
-            zhifubi = zdmx.GetName("DataZDMX.mrz", "where DataZDMX.mxID='" + bz.Replace("'", "''") + "'");
+            huilv = zdmx.GetName("DataZDMX.mrz", "where DataZDMX.mxID='" + bz.Replace("'", "''") + "'");
             // An actual amount of exactly 0 is treated as not entered, and nothing is saved.
             if(Convert.ToDecimal(jm_otxt_SJMoney.Text.Trim())==0)
             {
@@ -177,15 +177,15 @@ namespace lc
                     // balance shown on the form. With a stored balance of 1000, a book balance of
                     // 1000 and an actual amount of 800, money is 200 and the stored balance
                     // becomes 800.
-                    decimal te3 = Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - money;
-                    list.Add("update account set Vurrentbalance1='" + te3 + "' where accountID='" + AccountID.Replace("'", "''") + "'");
+                    decimal yue = Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - money;
+                    list.Add("update account set Vurrentbalance1='" + yue + "' where accountID='" + AccountID.Replace("'", "''") + "'");
 
                     list.Add("insert into income(ID,glID,incomedate,account,typeID,incomemoney,expensemoney,jsfs," + 
                           "ywlx,wldw,linkman,handler,accounttypeID,taskID,lcjhxm,beizhu,bz,beizhuone) values('" +
                           IncomeID.Replace("'", "''") + "','','" + jm_dtp_Date.Text.Replace("'", "''") + "','" + AccountID.Replace("'", "''") + "','" + SZID.Replace("'", "''")
                         + "','0.00','" + money.ToString("N2") + "','','" + zhifubianhao.Replace("'", "''") + "','" + ""
                         + "','" + "" + "','" + "" + "','" + dt.Rows[0]["accounttype"].ToString().Replace("'", "''") + "','" + "" + "','','" + jm_txt_beizhu.Text.Replace("'", "''")
-                        + "','" + bz.Replace("'", "''") + "','" + zhifubi.Replace("'", "''") + "')");
+                        + "','" + bz.Replace("'", "''") + "','" + huilv.Replace("'", "''") + "')");
 
                     
 
@@ -218,8 +218,8 @@ namespace lc
                     }
 
 
-                    decimal te3 = Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + money;
-                    list.Add("update account set Vurrentbalance1='" + te3 + "' where accountID='" + AccountID.Replace("'", "''") + "'");
+                    decimal yue = Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + money;
+                    list.Add("update account set Vurrentbalance1='" + yue + "' where accountID='" + AccountID.Replace("'", "''") + "'");
 
                     list.Add("insert into income(ID,glID,incomedate,account,typeID,incomemoney,expensemoney,jsfs," + 
                         "ywlx,wldw,linkman,handler,accounttypeID,taskID,lcjhxm,beizhu,bz,beizhuone) values('"
@@ -227,7 +227,7 @@ namespace lc
                         + money.ToString("N2") + "','" + "0.00" + "','','" + zhifubianhao.Replace("'", "''") + "','"
                         + "" + "','" + "" + "','" + "" + "','" + dt.Rows[0]["accounttype"].ToString().Replace("'", "''")
                         + "','" + "" + "','" + "" + "','" + jm_txt_beizhu.Text.Replace("'", "''")
-                        + "','" + bz.Replace("'", "''") + "','" + zhifubi.Replace("'", "''") + "')");
+                        + "','" + bz.Replace("'", "''") + "','" + huilv.Replace("'", "''") + "')");
 
 
                     if (ince.IncomeAdd(list))
