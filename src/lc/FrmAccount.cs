@@ -122,15 +122,15 @@ namespace lc
             POverdraftlinit1.Visible = xinyong;
             PLinmitremind.Visible = xinyong;
             if (xml == "") return;
-            string s1 = "/" + xml.Split('\\')[1].Split('.')[0];
-            string _meizhi = XmlHelper.Read(path + xml, s1, "").TrimEnd(',');
+            string root = "/" + xml.Split('\\')[1].Split('.')[0];
+            string _meizhi = XmlHelper.Read(path + xml, root, "").TrimEnd(',');
             if (_meizhi == "") return;
             foreach (string v in _meizhi.Split(','))
             {
                 Control[] p = panel1.Controls.Find(v, false);
                 if (p.Length == 0) continue;
-                p[0].Controls[0].Text = XmlHelper.Read(path + xml, s1 + "/Panel[@Pname='" + v + "']/Label", "Ltxt");
-                p[0].Visible = XmlHelper.Read(path + xml, s1 + "/Panel[@Pname='" + v + "']/Visible", "VSB") == "True";
+                p[0].Controls[0].Text = XmlHelper.Read(path + xml, root + "/Panel[@Pname='" + v + "']/Label", "Ltxt");
+                p[0].Visible = XmlHelper.Read(path + xml, root + "/Panel[@Pname='" + v + "']/Visible", "VSB") == "True";
             }
         }
 

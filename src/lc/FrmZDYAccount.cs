@@ -16,7 +16,7 @@ namespace lc
         /// <summary>
         /// 贷款，保险，消费，储值，证劵，电子虚拟，VIP/  7
         /// </summary>
-        private int XMLCount = 0;
+        private int XMLIndex = 0;
         /// <summary>
         /// Index order must match the row order of the custom categories in jm_dgv_AccountType,
         /// because a row index is used directly as an index into this array.
@@ -62,7 +62,7 @@ namespace lc
             // always reads file XML[n].
             int n = 0;
             int m = 0;
-            bool w = false;
+            bool loaded = false;
             //填充时不进入编辑（Mono 加行即开始编辑，结束编辑时把空的编辑值写回类别名）
             jm_dgv_AccountType.EditMode = DataGridViewEditMode.EditProgrammatically;
             jm_dgv_AccountType.Rows.Clear();
@@ -78,17 +78,17 @@ namespace lc
                         if (dt.Rows[i]["beizhuone"].ToString() == "True")
                         {
                             // Only the first enabled category's field list is loaded on open, and
-                            // XMLCount remembers which file the right grid is editing.
-                            if (!w)
+                            // XMLIndex remembers which file the right grid is editing.
+                            if (!loaded)
                             {
-                                string s1 = XML[m];
+                                string root = XML[m];
                                 // Turns the file name into the XML root node, e.g. "\DaiKuan.xml"
                                 // becomes "DaiKuan", queried as "/DaiKuan".
-                                s1 = s1.Split('\\')[1];
-                                s1 = s1.Split('.')[0];
-                                ReadXml(path + XML[m], "/" + s1);
-                                XMLCount = m;
-                                w = true;
+                                root = root.Split('\\')[1];
+                                root = root.Split('.')[0];
+                                ReadXml(path + XML[m], "/" + root);
+                                XMLIndex = m;
+                                loaded = true;
                             }
                         }
                         jm_dgv_AccountType.Rows[n].Cells[2].Value = dt.Rows[i]["beizhuone"].ToString() == "True";
@@ -163,11 +163,11 @@ namespace lc
                 // EditedFormattedValue is read so a checkbox change not yet committed counts.
                 if (jm_dgv_AccountType.Rows[i].Cells[2].EditedFormattedValue.ToString() == "True")
                 {
-                    string s1 = XML[i];
-                    s1 = s1.Split('\\')[1];
-                    s1 = s1.Split('.')[0];
-                    ReadXml(path + XML[i], "/" + s1);
-                    XMLCount = i;
+                    string root = XML[i];
+                    root = root.Split('\\')[1];
+                    root = root.Split('.')[0];
+                    ReadXml(path + XML[i], "/" + root);
+                    XMLIndex = i;
                     isOK = true;
                     break;
                 }
@@ -192,7 +192,7 @@ namespace lc
         /// <summary>
         /// 自定义账户类别 
         /// </summary>
-        private void dataGridView1_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        private void jm_dgv_AccountType_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (e.RowIndex == -1)
             {
@@ -215,31 +215,31 @@ namespace lc
             // Single quotes are doubled so the name stays inside the SQL string literal.
             zdmx.updateZDMX("name='" + jm_dgv_AccountType.Rows[e.RowIndex].Cells[1].Value.ToString().Replace("'", "''") + "'", jm_dgv_AccountType.Rows[e.RowIndex].Cells[0].Value.ToString());
 
-            string s1 = XML[e.RowIndex];
-            s1 = s1.Split('\\')[1];
-            s1 = s1.Split('.')[0];
+            string root = XML[e.RowIndex];
+            root = root.Split('\\')[1];
+            root = root.Split('.')[0];
 
             // Default panel names, used when no field list is loaded.
-            string s11 = "Paccountname";
-            string s2 = "PVurrentbalance1";
+            string namePanel = "Paccountname";
+            string moneyPanel = "PVurrentbalance1";
             if (jm_dgv_XSLei.Rows.Count > 0)
             {
                 // Rows 2 and 4 of the field list hold the account-name and balance panels, so a
                 // loaded list must have at least five rows.
-                s11 = jm_dgv_XSLei.Rows[2].Cells[0].Tag.ToString();
-                s2 = jm_dgv_XSLei.Rows[4].Cells[0].Tag.ToString();
+                namePanel = jm_dgv_XSLei.Rows[2].Cells[0].Tag.ToString();
+                moneyPanel = jm_dgv_XSLei.Rows[4].Cells[0].Tag.ToString();
             }
-            XmlHelper.Update(path + XML[e.RowIndex], s1 + "/Panel[@Pname='" + s11 + "']/Label", "Ltxt", jm_dgv_AccountType.Rows[e.RowIndex].Cells[1].Value.ToString());
+            XmlHelper.Update(path + XML[e.RowIndex], root + "/Panel[@Pname='" + namePanel + "']/Label", "Ltxt", jm_dgv_AccountType.Rows[e.RowIndex].Cells[1].Value.ToString());
             // The balance label follows the category name, e.g. "VIP" gives "VIP金额".
-            XmlHelper.Update(path + XML[e.RowIndex], s1 + "/Panel[@Pname='" + s2 + "']/Label", "Ltxt", jm_dgv_AccountType.Rows[e.RowIndex].Cells[1].Value.ToString() + "金额");
+            XmlHelper.Update(path + XML[e.RowIndex], root + "/Panel[@Pname='" + moneyPanel + "']/Label", "Ltxt", jm_dgv_AccountType.Rows[e.RowIndex].Cells[1].Value.ToString() + "金额");
 
             if (jm_dgv_XSLei.Rows.Count > 0)
             {
-                string s12 = XML[XMLCount];
-                s12 = s12.Split('\\')[1];
-                s12 = s12.Split('.')[0];
+                string listRoot = XML[XMLIndex];
+                listRoot = listRoot.Split('\\')[1];
+                listRoot = listRoot.Split('.')[0];
                 // Reloads the list so renamed labels show at once.
-                ReadXml(path + XML[XMLCount], "/" + s12);
+                ReadXml(path + XML[XMLIndex], "/" + listRoot);
             }
         }
 
@@ -317,11 +317,11 @@ namespace lc
                 // right grid writes to.
                 if (jm_dgv_AccountType.Rows[e.RowIndex].Cells[2].EditedFormattedValue.ToString() == "True")
                 {
-                    string s1 = XML[e.RowIndex];
-                    s1 = s1.Split('\\')[1];
-                    s1 = s1.Split('.')[0];
-                    ReadXml(path + XML[e.RowIndex], "/" + s1);
-                    XMLCount = e.RowIndex;
+                    string root = XML[e.RowIndex];
+                    root = root.Split('\\')[1];
+                    root = root.Split('.')[0];
+                    ReadXml(path + XML[e.RowIndex], "/" + root);
+                    XMLIndex = e.RowIndex;
                 }
             }
         }
@@ -334,12 +334,12 @@ namespace lc
         private void jm_dgv_XSLei_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0) return;
-            string s1 = XML[XMLCount];
-            s1 = s1.Split('\\')[1];
-            s1 = s1.Split('.')[0];
-            // Writes the new label into the file chosen by XMLCount, found by the panel name in
+            string root = XML[XMLIndex];
+            root = root.Split('\\')[1];
+            root = root.Split('.')[0];
+            // Writes the new label into the file chosen by XMLIndex, found by the panel name in
             // Tag.
-            XmlHelper.Update(path + XML[XMLCount], s1 + "/Panel[@Pname='" + jm_dgv_XSLei.Rows[e.RowIndex].Cells[0].Tag.ToString() + "']/Label", "Ltxt", jm_dgv_XSLei.Rows[e.RowIndex].Cells[0].Value.ToString());
+            XmlHelper.Update(path + XML[XMLIndex], root + "/Panel[@Pname='" + jm_dgv_XSLei.Rows[e.RowIndex].Cells[0].Tag.ToString() + "']/Label", "Ltxt", jm_dgv_XSLei.Rows[e.RowIndex].Cells[0].Value.ToString());
         }
 
         /// <summary>
@@ -350,11 +350,11 @@ namespace lc
             if (e.RowIndex < 0) return;
             if (e.ColumnIndex == 2)
             {
-                string s1 = XML[XMLCount];
-                s1 = s1.Split('\\')[1];
-                s1 = s1.Split('.')[0];
+                string root = XML[XMLIndex];
+                root = root.Split('\\')[1];
+                root = root.Split('.')[0];
                 // Saves the field's visibility as "True" or "False".
-                XmlHelper.Update(path + XML[XMLCount], s1 + "/Panel[@Pname='" + jm_dgv_XSLei.Rows[e.RowIndex].Cells[0].Tag.ToString() + "']/Visible", "VSB", jm_dgv_XSLei.Rows[e.RowIndex].Cells[2].EditedFormattedValue.ToString());
+                XmlHelper.Update(path + XML[XMLIndex], root + "/Panel[@Pname='" + jm_dgv_XSLei.Rows[e.RowIndex].Cells[0].Tag.ToString() + "']/Visible", "VSB", jm_dgv_XSLei.Rows[e.RowIndex].Cells[2].EditedFormattedValue.ToString());
             }
         }
         #endregion
@@ -507,7 +507,7 @@ namespace lc
             this.jm_dgv_AccountType.TabIndex = 8;
             this.jm_dgv_AccountType.CellMouseUp += new DataGridViewCellMouseEventHandler(this.jm_dgv_AccountType_CellMouseUp);
             this.jm_dgv_AccountType.CellEndEdit += new DataGridViewCellEventHandler(this.jm_dgv_AccountType_CellEndEdit);
-            this.jm_dgv_AccountType.CellPainting += new DataGridViewCellPaintingEventHandler(this.dataGridView1_CellPainting);
+            this.jm_dgv_AccountType.CellPainting += new DataGridViewCellPaintingEventHandler(this.jm_dgv_AccountType_CellPainting);
             // 
             // Column1
             // 
