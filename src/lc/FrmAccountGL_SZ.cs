@@ -356,15 +356,15 @@ namespace lc
                             {
                                 Hang = e.RowIndex;
                                 string ZDQZ = "";
-                                bool flag = false;
+                                bool dingqi = false;
                                 this.zdmx = new dal.DataZDMX();
                                 ZDQZ = this.zdmx.GetName("DataZDMX.dqz", "where DataZDMX.mxID='" + this.acc.AccountZD("bizhongoneID", "where accountID='" + this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column1"].EditedFormattedValue.ToString() + "'") + "'");
                                 this.Hide();
                                 if ((this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column2"].EditedFormattedValue.ToString() == "银行卡定期") || (this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column2"].EditedFormattedValue.ToString() == "定期存折"))
                                 {
-                                    flag = true;
+                                    dingqi = true;
                                 }
-                                FrmAccountZX frm = new FrmAccountZX(this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column1"].EditedFormattedValue.ToString(), this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column3"].EditedFormattedValue.ToString(), this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column5"].EditedFormattedValue.ToString(), ZDQZ, flag,false);
+                                FrmAccountZX frm = new FrmAccountZX(this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column1"].EditedFormattedValue.ToString(), this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column3"].EditedFormattedValue.ToString(), this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column5"].EditedFormattedValue.ToString(), ZDQZ, dingqi,false);
                                 frm.MenueClike += new FrmAccountZX.ClikeEventHandel(frmzx_MenueClike);
                                 frm.ShowDialog();
                                 frm.Dispose();
@@ -375,10 +375,10 @@ namespace lc
                     else
                     {
                         this.acc = new dal.account();
-                        string edfsj = this.acc.AccountZD("glID", "where accountID='" + this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column1"].EditedFormattedValue.ToString() + "'");
-                        if (edfsj != "")
+                        string glid = this.acc.AccountZD("glID", "where accountID='" + this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column1"].EditedFormattedValue.ToString() + "'");
+                        if (glid != "")
                         {
-                            DataTable dtsj = this.acc.AccountFill("*", "where glID='" + edfsj + "'");
+                            DataTable dtsj = this.acc.AccountFill("*", "where glID='" + glid + "'");
                             for (int i = 0; i < dtsj.Rows.Count; i++)
                             {
                                 this.acc.AccountUpdate("update account set zhsyzt='0' where accountID='" + dtsj.Rows[i]["accountID"].ToString() + "'");
@@ -397,12 +397,12 @@ namespace lc
                     {
                         Hang = e.RowIndex;
                         this.Hide();
-                        bool flag = false;
+                        bool xyk = false;
                         if (this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column2"].EditedFormattedValue.ToString() == "信用卡")
                         {
-                            flag = true;
+                            xyk = true;
                         }
-                        FrmAccountYETZ frm = new FrmAccountYETZ(this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column1"].EditedFormattedValue.ToString(), this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column3"].EditedFormattedValue.ToString(), this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column5"].EditedFormattedValue.ToString(), flag);
+                        FrmAccountYETZ frm = new FrmAccountYETZ(this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column1"].EditedFormattedValue.ToString(), this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column3"].EditedFormattedValue.ToString(), this.jm_dgv_AccountGL.Rows[e.RowIndex].Cells["Column5"].EditedFormattedValue.ToString(), xyk);
                         frm.ShowDialog();
                         frm.Dispose();
                         this.Show();
@@ -417,32 +417,32 @@ namespace lc
         /// <summary>
         /// 账户注销
         /// </summary>
-        private void frmzx_MenueClike(string _val1, List<string> _val2, string _val3, string _val4, string _val5,string _val6,string _val7)
+        private void frmzx_MenueClike(string _ZhuXiao, List<string> _Sql, string _ZhiXing, string _FangShi, string _IncomeID,string _AccountID,string _Money)
         {
             acc = new dal.account();
             ince = new dal.income();
-            if (_val1 != "")
+            if (_ZhuXiao != "")
             {
-                if (_val1 == "true" && _val3 == "false")
+                if (_ZhuXiao == "true" && _ZhiXing == "false")
                 {
                     this.acc.AccountUpdate("update account set zhsyzt='1' where accountID='" + this.jm_dgv_AccountGL.SelectedRows[0].Cells["Column1"].Value.ToString() + "'");
-                    if (_val4 == "直接注销")
+                    if (_FangShi == "直接注销")
                     {
-                        this.acc.AccountUpdate(_val2[0]);
+                        this.acc.AccountUpdate(_Sql[0]);
                     }
                 }
                 else
                 {
-                    if (_val3 == "true")
+                    if (_ZhiXing == "true")
                     {
-                        if (_val2.Count > 0)
+                        if (_Sql.Count > 0)
                         {
-                            if (ince.IncomeAdd(_val2))
+                            if (ince.IncomeAdd(_Sql))
                             {
-                                AccountID = _val6;
-                                BH = _val5;
-                                LieBie = _val4;
-                                AccountMoney = _val7;
+                                AccountID = _AccountID;
+                                BH = _IncomeID;
+                                LieBie = _FangShi;
+                                AccountMoney = _Money;
                                 SFCG = "true";
                             }
                         }
@@ -505,19 +505,19 @@ namespace lc
                     }
                 }
                 this.jm_dgv_AccountGL.CancelEdit();
-                this.jm_dgv_AccountGL.Rows[Hang].Cells["Column7"].Value = _val1;
+                this.jm_dgv_AccountGL.Rows[Hang].Cells["Column7"].Value = _ZhuXiao;
             }
         }
 
         /// <summary>
         /// 账户隐藏和设置控制
         /// </summary>
-        void frmhide_MenueClike(string _val1, string _val2, string _val3)
+        void frmhide_MenueClike(string _ShouKong, string _AccountID, string _KongZhi)
         {
-            if (_val1 != "")
+            if (_ShouKong != "")
             {
                 this.jm_dgv_AccountGL.CancelEdit();
-                this.jm_dgv_AccountGL.Rows[Hang].Cells["Column6"].Value = _val1 == "true";
+                this.jm_dgv_AccountGL.Rows[Hang].Cells["Column6"].Value = _ShouKong == "true";
             }
         }
         #endregion

@@ -144,9 +144,9 @@ namespace lc
         #endregion
 
         /// <summary>
-        /// 菜单点击事件：_val1 账户是否受控（"true"/"false"），_val2 账户编号，_val3 kongzhi 值
+        /// 菜单点击事件：_ShouKong 账户是否受控（"true"/"false"），_AccountID 账户编号，_KongZhi kongzhi 值
         /// </summary>
-        public delegate void ClikeEventHandel(string _val1, string _val2, string _val3);
+        public delegate void ClikeEventHandel(string _ShouKong, string _AccountID, string _KongZhi);
         /// <summary>
         /// 菜单点击事件
         /// </summary>

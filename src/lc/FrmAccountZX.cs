@@ -156,10 +156,10 @@ namespace lc
         #endregion
 
         /// <summary>
-        /// 注销事件：_val1 注销勾选状态（"true"/"false"），_val2 要执行的 SQL，_val3 是否由主表单执行 SQL（"true"/"false"），
-        /// _val4 注销方式（"支出"/"收入"/"直接注销"），_val5 收支记录编号，_val6 账户编号，_val7 注销前的余额
+        /// 注销事件：_ZhuXiao 注销勾选状态（"true"/"false"），_Sql 要执行的 SQL，_ZhiXing 是否由主表单执行 SQL（"true"/"false"），
+        /// _FangShi 注销方式（"支出"/"收入"/"直接注销"），_IncomeID 收支记录编号，_AccountID 账户编号，_Money 注销前的余额
         /// </summary>
-        public delegate void ClikeEventHandel(string _val1, List<string> _val2, string _val3, string _val4, string _val5, string _val6, string _val7);
+        public delegate void ClikeEventHandel(string _ZhuXiao, List<string> _Sql, string _ZhiXing, string _FangShi, string _IncomeID, string _AccountID, string _Money);
         /// <summary>
         /// 注销事件
         /// </summary>
@@ -232,11 +232,11 @@ namespace lc
             }
         }
 
-        private void frm_ReturnSQLListValues(List<string> _val1, string _val2, string _val3)
+        private void frm_ReturnSQLListValues(List<string> _Sql, string _ID, string _SZ)
         {
-            ZXsql = _val1;
-            ZXid = _val2;
-            ZXsz = _val3;
+            ZXsql = _Sql;
+            ZXid = _ID;
+            ZXsz = _SZ;
         }
 
         private void jm_btn_Cancel_Click(object sender, EventArgs e)
