@@ -64,7 +64,7 @@ namespace lc
             base.Dispose(disposing);
         }
 
-        private void label1_Click(object sender, System.EventArgs e)
+        private void jm_tsbtn_Add_Click(object sender, System.EventArgs e)
         {
             // With no subscriber the click does nothing and the popup stays open. Otherwise it
             // closes before the owner acts on the choice. The three string values are always
@@ -76,7 +76,7 @@ namespace lc
             }
         }
 
-        private void label2_Click(object sender, System.EventArgs e)
+        private void jm_tsbtn_Update_Click(object sender, System.EventArgs e)
         {
             if (MenueClike != null)
             {
@@ -85,7 +85,7 @@ namespace lc
             }
         }
 
-        private void label3_Click(object sender, System.EventArgs e)
+        private void jm_tsbtn_Delete_Click(object sender, System.EventArgs e)
         {
             if (MenueClike != null)
             {
@@ -94,7 +94,7 @@ namespace lc
             }
         }
 
-        private void label5_Click(object sender, System.EventArgs e)
+        private void jm_tsbtn_Print_Click(object sender, System.EventArgs e)
         {
             if (MenueClike != null)
             {
@@ -151,7 +151,7 @@ namespace lc
             this.jm_tsbtn_Add.Size = new System.Drawing.Size(33, 16);
             this.jm_tsbtn_Add.Text = "增加";
             this.jm_tsbtn_Add.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.jm_tsbtn_Add.Click += new System.EventHandler(this.label1_Click);
+            this.jm_tsbtn_Add.Click += new System.EventHandler(this.jm_tsbtn_Add_Click);
             // 
             // jm_tsbtn_Update
             // 
@@ -166,7 +166,7 @@ namespace lc
             this.jm_tsbtn_Update.Text = "修改";
             this.jm_tsbtn_Update.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.jm_tsbtn_Update.ToolTipText = "修改";
-            this.jm_tsbtn_Update.Click += new System.EventHandler(this.label2_Click);
+            this.jm_tsbtn_Update.Click += new System.EventHandler(this.jm_tsbtn_Update_Click);
             // 
             // jm_tsbtn_Delete
             // 
@@ -181,7 +181,7 @@ namespace lc
             this.jm_tsbtn_Delete.Text = "删除";
             this.jm_tsbtn_Delete.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.jm_tsbtn_Delete.ToolTipText = "删除";
-            this.jm_tsbtn_Delete.Click += new System.EventHandler(this.label3_Click);
+            this.jm_tsbtn_Delete.Click += new System.EventHandler(this.jm_tsbtn_Delete_Click);
             // 
             // toolStripButton11
             // 
@@ -210,7 +210,7 @@ namespace lc
             this.jm_tsbtn_Print.Text = "打印";
             this.jm_tsbtn_Print.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.jm_tsbtn_Print.ToolTipText = "打印";
-            this.jm_tsbtn_Print.Click += new System.EventHandler(this.label5_Click);
+            this.jm_tsbtn_Print.Click += new System.EventHandler(this.jm_tsbtn_Print_Click);
             // 
             // FrmYSContextMenuStrip
             // 
