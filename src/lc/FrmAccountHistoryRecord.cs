@@ -64,7 +64,7 @@ namespace lc
             AccountID = _AccountID;
         }
       
-        private void Fill(String _AccountID)
+        private void Fill(String _ID)
         {
             ince = new dal.income();
             acc = new dal.account();
