@@ -106,9 +106,8 @@ namespace lc
                         else
                             inum = System.Convert.ToInt32(DateTime.Now.DayOfWeek) - 1;
 
-                        int a = inum;
-                        string sDay = DateTime.Now.AddDays(-a).ToString("yyyy-MM-dd");
-                        string sDay2 = DateTime.Now.AddDays(6 - a).ToString("yyyy-MM-dd");
+                        string sDay = DateTime.Now.AddDays(-inum).ToString("yyyy-MM-dd");
+                        string sDay2 = DateTime.Now.AddDays(6 - inum).ToString("yyyy-MM-dd");
                         where = " and incomedate between #" + sDay + "# and #" + sDay2 + "#";
                         jm_tsbtn_Zhou.ForeColor = Color.Red;
                         tool = jm_tsbtn_Zhou;
@@ -189,7 +188,7 @@ namespace lc
                             // Home currency mode multiplies the already rounded N2 string by
                             // beizhuone, then rounds again. With 100.00 and a factor of 6.5 the
                             // cell shows CNY 650.00.
-                            money = Convert.ToDecimal(Convert.ToDecimal(money) * Convert.ToDecimal(dt_QuKuan.Rows[rows]["beizhuone"].ToString())).ToString("N2");
+                            money = (Convert.ToDecimal(money) * Convert.ToDecimal(dt_QuKuan.Rows[rows]["beizhuone"].ToString())).ToString("N2");
                         }
                         jm_dgv_QuKuan.Rows[rows].Cells["Column6"].Value = Curre + "  " + money;
                         jm_dgv_QuKuan.Rows[rows].Cells["Column7"].Value = dt_QuKuan.Rows[rows]["zsname"].ToString();
@@ -259,8 +258,8 @@ namespace lc
             ince = new dal.income();
             // Reads the account of the selected record first; if that account has zhsyzt 1 the
             // edit is refused before the linked record is checked.
-            string glid = ince.selectsz("account", "where ID='" + jm_dgv_QuKuan.SelectedRows[0].Cells["Column1"].Value.ToString() + "'");
-            DataTable dt_acc = acc.AccountFill("*", "where accountID='" + glid + "'");
+            string accid = ince.selectsz("account", "where ID='" + jm_dgv_QuKuan.SelectedRows[0].Cells["Column1"].Value.ToString() + "'");
+            DataTable dt_acc = acc.AccountFill("*", "where accountID='" + accid + "'");
             if (dt_acc.Rows[0]["zhsyzt"].ToString() == "1")
             {
                 MessageBox.Show("该取款记录账户已注销，无法修改记录！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -270,9 +269,9 @@ namespace lc
             {
                 // The linked record is the other row sharing this glID, found by excluding the
                 // current ID.
-                string glidtwo = ince.selectsz("glID", "where ID='" + jm_dgv_QuKuan.SelectedRows[0].Cells["Column1"].Value.ToString() + "'");
-                string accoutn_glid = ince.selectsz("account", "where glID='" + glidtwo + "' and ID<>'" + jm_dgv_QuKuan.SelectedRows[0].Cells["Column1"].Value.ToString() + "'");
-                DataTable dt_acc_glid = acc.AccountFill("*", "where accountID='" + accoutn_glid + "'");
+                string glid = ince.selectsz("glID", "where ID='" + jm_dgv_QuKuan.SelectedRows[0].Cells["Column1"].Value.ToString() + "'");
+                string accid_glid = ince.selectsz("account", "where glID='" + glid + "' and ID<>'" + jm_dgv_QuKuan.SelectedRows[0].Cells["Column1"].Value.ToString() + "'");
+                DataTable dt_acc_glid = acc.AccountFill("*", "where accountID='" + accid_glid + "'");
                 if (dt_acc_glid.Rows[0]["zhsyzt"].ToString() == "1")
                 {
                     MessageBox.Show("该取款相关联记录账户已注销，无法修改记录！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -384,9 +383,8 @@ namespace lc
                     else
                         inum = System.Convert.ToInt32(DateTime.Now.DayOfWeek) - 1;
 
-                    int a = inum;
-                    string sDay = DateTime.Now.AddDays(-a).ToString("yyyy-MM-dd");
-                    string sDay2 = DateTime.Now.AddDays(6 - a).ToString("yyyy-MM-dd");
+                    string sDay = DateTime.Now.AddDays(-inum).ToString("yyyy-MM-dd");
+                    string sDay2 = DateTime.Now.AddDays(6 - inum).ToString("yyyy-MM-dd");
                     RiQi = "本周";
                     where = " and incomedate between #" + sDay + "# and #" + sDay2 + "#";
                     jm_tsbtn_Zhou.ForeColor = Color.Red;
