@@ -54,11 +54,11 @@ namespace lc
             // "201201050007" gives "201201050008".
             ince = new dal.income();
             textBox1.Text = ince.IncomeBianHao(Convert.ToDateTime(DateTime.Now.ToShortDateString()).ToString("yyyyMMdd"));
-            string aa;
-            string bb;
-            aa = textBox1.Text.Substring(0, 8).ToString();
-            bb = (Convert.ToInt32(textBox1.Text.Substring(8).ToString()) + 1).ToString("0000");
-            textBox2.Text = aa + bb;
+            string riqi;
+            string xuhao;
+            riqi = textBox1.Text.Substring(0, 8);
+            xuhao = (Convert.ToInt32(textBox1.Text.Substring(8)) + 1).ToString("0000");
+            textBox2.Text = riqi + xuhao;
         }
         /// <summary>
         /// LSID is the glID shared by the withdrawal row and the receiving row.
@@ -147,7 +147,6 @@ namespace lc
         //金额换算
         private decimal JinEHS(decimal _jine, string _bz1, string _bz2, string _QKHL, string _QXHL)
         {
-            decimal temVar = _jine;
             // A side of 人民币 is not converted, and the matching field QKHL or QXHL keeps its
             // previous value, which starts as "1".
             if (_bz1 != "人民币")
@@ -164,7 +163,7 @@ namespace lc
                 {
                     QKHL = _QKHL;
                 }
-                temVar *= Convert.ToDecimal(QKHL);
+                _jine *= Convert.ToDecimal(QKHL);
             }
             if (_bz2 != "人民币")
             {
@@ -177,9 +176,9 @@ namespace lc
                     QXHL = _QXHL;
                 }
                 // Decimal division by a rate of zero throws DivideByZeroException.
-                temVar /= Convert.ToDecimal(QXHL);
+                _jine /= Convert.ToDecimal(QXHL);
             }
-            return temVar;
+            return _jine;
         }
         private void QuKuanADD()
         {
@@ -282,11 +281,11 @@ namespace lc
                 decimal zjqxmoney = JinEHS(Convert.ToDecimal(jm_otxt_QKmoney.Text), dt1.Rows[0]["DataZDMX_1.name"].ToString(), dt2.Rows[0]["DataZDMX_1.name"].ToString(), "", "");
                 if (dt1.Rows[0]["DataZDMX_1.name"].ToString() != dt2.Rows[0]["DataZDMX_1.name"].ToString())
                 {
-                    if ((int)MessageBox.Show("取款账户“" + jm_cbox_QKaccount.Text + "”的币种为" + dt1.Rows[0]["DataZDMX_1.name"].ToString() +
+                    if (MessageBox.Show("取款账户“" + jm_cbox_QKaccount.Text + "”的币种为" + dt1.Rows[0]["DataZDMX_1.name"].ToString() +
                         "，资金去向账户“" + jm_cbox_ZJQuXiang.Text + "”的币种为" + dt2.Rows[0]["DataZDMX_1.name"].ToString() + "\n\n不同币种账户之间转账，需要进行金额换算。\n\n是否进行“" + dt1.Rows[0]["DataZDMX_1.name"].ToString() + "”换算“" + dt2.Rows[0]["DataZDMX_1.name"].ToString() +
                         "”\n\n首先“" + dt1.Rows[0]["DataZDMX_1.name"].ToString() + "”换算成“人民币”，然后把换算后的“人民币”换算成“" + dt2.Rows[0]["DataZDMX_1.name"].ToString() + "”，\n\n换算后的金额为“" +
                         zjqxmoney.ToString("N2") + dt2.Rows[0]["DataZDMX_1.name"].ToString() + "”,因外币币种汇率不同，所以换算后金额可能存在差异。"
-                        , "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == (int)System.Windows.Forms.DialogResult.No)
+                        , "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
                     {
                         return;
                     }
@@ -312,10 +311,9 @@ namespace lc
                     {
                         temfujian = temfujian + "#" + jm_cbox_FuJian.Items[i].ToString();
                     }
-                    string path = jm_cbox_FuJian.Tag.ToString();
                     // Files are copied before the records are written. File.Copy throws if the
                     // target name already exists, and that ends the save before IncomeAdd runs.
-                    System.IO.File.Copy(path.Split('#')[i], Application.StartupPath + "\\Image\\" + jm_cbox_FuJian.Items[i].ToString());
+                    System.IO.File.Copy(jm_cbox_FuJian.Tag.ToString().Split('#')[i], Application.StartupPath + "\\Image\\" + jm_cbox_FuJian.Items[i].ToString());
                 }
                 // Withdrawal row. beizhuone keeps the source rate used (QKHL), and QuKuanUpdate
                 // reads it back as bzqk. Both rows share glID = LSID, which is how Load finds the
@@ -484,7 +482,7 @@ namespace lc
                         if (dt22.Rows[0]["DataZDMX.name"].ToString() == "信用卡")
                         {
                             decimal yue = Convert.ToDecimal(dt22.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt22.Rows[0]["Vurrentbalance1"].ToString());
-                            if (yue < Convert.ToDecimal(QXcunfangmoney))
+                            if (yue < QXcunfangmoney)
                             {
                                 MessageBox.Show("资金去向账户余额不足！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
@@ -492,7 +490,7 @@ namespace lc
                         }
                         else
                         {
-                            if (Convert.ToDecimal(dt22.Rows[0]["Vurrentbalance1"].ToString()) < Convert.ToDecimal(QXcunfangmoney))
+                            if (Convert.ToDecimal(dt22.Rows[0]["Vurrentbalance1"].ToString()) < QXcunfangmoney)
                             {
                                 MessageBox.Show("资金去向账户余额不足！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
@@ -596,11 +594,11 @@ namespace lc
                         // Only the confirmation prompt uses this amount. It is converted with the
                         // rates stored on the two rows, not with the current default rates.
                         decimal changemoney = Convert.ToDecimal(jm_otxt_QKmoney.Text) * Convert.ToDecimal(bzqk) / Convert.ToDecimal(bzzj);
-                        if ((int)MessageBox.Show("取款账户“" + this.jm_cbox_QKaccount.Text + "”的币种为" + dt11.Rows[0]["DataZDMX_1.name"].ToString() +
+                        if (MessageBox.Show("取款账户“" + this.jm_cbox_QKaccount.Text + "”的币种为" + dt11.Rows[0]["DataZDMX_1.name"].ToString() +
                            "，资金去向账户“" + this.jm_cbox_ZJQuXiang.Text + "”的币种为" + dt22.Rows[0]["DataZDMX_1.name"].ToString() + "\n\n不同币种账户之间转账，需要进行金额换算。\n\n是否进行“" + dt11.Rows[0]["DataZDMX_1.name"].ToString() + "”换算“" + dt22.Rows[0]["DataZDMX_1.name"].ToString() +
                            "”\n\n首先“" + dt11.Rows[0]["DataZDMX_1.name"].ToString() + "”换算成“人民币”，然后把换算后的“人民币”换算成“" + dt22.Rows[0]["DataZDMX_1.name"].ToString() + "”，\n\n换算后的金额为“" +
                            changemoney.ToString("N2") + dt22.Rows[0]["DataZDMX_1.name"].ToString() + "”,因外币币种汇率不同，所以换算后金额可能存在差异。"
-                           , "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == (int)System.Windows.Forms.DialogResult.No)
+                           , "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
                         {
                             return;
                         }
@@ -639,11 +637,11 @@ namespace lc
                     decimal jine1 = JinEHS(Convert.ToDecimal(jm_otxt_QKmoney.Text), dt11.Rows[0]["DataZDMX_1.name"].ToString(), dt22.Rows[0]["DataZDMX_1.name"].ToString(), "", bzzj);
                     if (dt11.Rows[0]["DataZDMX_1.name"].ToString() != dt22.Rows[0]["DataZDMX_1.name"].ToString())
                     {
-                        if ((int)MessageBox.Show("取款账户“" + this.jm_cbox_QKaccount.Text + "”的币种为" + dt11.Rows[0]["DataZDMX_1.name"].ToString() +
+                        if (MessageBox.Show("取款账户“" + this.jm_cbox_QKaccount.Text + "”的币种为" + dt11.Rows[0]["DataZDMX_1.name"].ToString() +
                            "，资金去向账户“" + this.jm_cbox_ZJQuXiang.Text + "”的币种为" + dt22.Rows[0]["DataZDMX_1.name"].ToString() + "\n\n不同币种账户之间转账，需要进行金额换算。\n\n是否进行“" + dt11.Rows[0]["DataZDMX_1.name"].ToString() + "”换算“" + dt22.Rows[0]["DataZDMX_1.name"].ToString() +
                            "”\n\n首先“" + dt11.Rows[0]["DataZDMX_1.name"].ToString() + "”换算成“人民币”，然后把换算后的“人民币”换算成“" + dt22.Rows[0]["DataZDMX_1.name"].ToString() + "”，\n\n换算后的金额为“" +
                            jine1.ToString("N2") + dt22.Rows[0]["DataZDMX_1.name"].ToString() + "”,因外币币种汇率不同，所以换算后金额可能存在差异。"
-                           , "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == (int)System.Windows.Forms.DialogResult.No)
+                           , "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
                         {
                             return;
                         }
@@ -658,7 +656,7 @@ namespace lc
                     ls.Add("update account set Vurrentbalance1='" + cunnewqk + "' where accountID='" + dt111.Rows[0]["accountID"].ToString() + "'");
                     decimal qkmoney = Convert.ToDecimal(dt11.Rows[0]["Vurrentbalance1"].ToString()) - Convert.ToDecimal(jm_otxt_QKmoney.Text);
                     ls.Add("update account set Vurrentbalance1='" + qkmoney + "' where accountID='" + dt11.Rows[0]["accountID"].ToString() + "'");
-                    decimal cunzjqx = new decimal(0, 0, 0, false, 2);
+                    decimal cunzjqx = 0.00M;
                     // Both statements set the same destination balance to an absolute value. The
                     // second one starts from the first one's result, so the final balance is old
                     // balance − old deposit + new converted amount.
@@ -674,11 +672,11 @@ namespace lc
                     decimal jine1 = JinEHS(Convert.ToDecimal(jm_otxt_QKmoney.Text), dt11.Rows[0]["DataZDMX_1.name"].ToString(), dt22.Rows[0]["DataZDMX_1.name"].ToString(), bzqk, "");
                     if (dt11.Rows[0]["DataZDMX_1.name"].ToString() != dt22.Rows[0]["DataZDMX_1.name"].ToString())
                     {
-                        if ((int)MessageBox.Show("取款账户“" + this.jm_cbox_QKaccount.Text + "”的币种为" + dt11.Rows[0]["DataZDMX_1.name"].ToString() +
+                        if (MessageBox.Show("取款账户“" + this.jm_cbox_QKaccount.Text + "”的币种为" + dt11.Rows[0]["DataZDMX_1.name"].ToString() +
                            "，资金去向账户“" + this.jm_cbox_ZJQuXiang.Text + "”的币种为" + dt22.Rows[0]["DataZDMX_1.name"].ToString() + "\n\n不同币种账户之间转账，需要进行金额换算。\n\n是否进行“" + dt11.Rows[0]["DataZDMX_1.name"].ToString() + "”换算“" + dt22.Rows[0]["DataZDMX_1.name"].ToString() +
                            "”\n\n首先“" + dt11.Rows[0]["DataZDMX_1.name"].ToString() + "”换算成“人民币”，然后把换算后的“人民币”换算成“" + dt22.Rows[0]["DataZDMX_1.name"].ToString() + "”，\n\n换算后的金额为“" +
                            jine1.ToString("N2") + dt22.Rows[0]["DataZDMX_1.name"].ToString() + "”,因外币币种汇率不同，所以换算后金额可能存在差异。"
-                           , "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == (int)System.Windows.Forms.DialogResult.No)
+                           , "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
                         {
                             return;
                         }
@@ -690,7 +688,7 @@ namespace lc
                     ls.Add("update account set Vurrentbalance1='" + cunzjqx.ToString("N2") + "' where accountID='" + dt222.Rows[0]["accountID"].ToString() + "'");
                     decimal newzjqx = Convert.ToDecimal(dt22.Rows[0]["Vurrentbalance1"].ToString()) + Convert.ToDecimal(jine1.ToString("N2"));
                     ls.Add("update account set Vurrentbalance1='" + newzjqx.ToString("N2") + "' where accountID='" + dt22.Rows[0]["accountID"].ToString() + "'");
-                    decimal newqk = new decimal(0, 0, 0, false, 2);
+                    decimal newqk = 0.00M;
                     // The withdrawal account is unchanged here, so only the difference between the
                     // old and new amounts is applied, as in the first branch.
                     if (cunfanmoney > Convert.ToDecimal(jm_otxt_QKmoney.Text))
@@ -712,11 +710,11 @@ namespace lc
                     decimal jine1 = JinEHS(Convert.ToDecimal(jm_otxt_QKmoney.Text), dt11.Rows[0]["DataZDMX_1.name"].ToString(), dt22.Rows[0]["DataZDMX_1.name"].ToString(), "", "");
                     if (dt11.Rows[0]["DataZDMX_1.name"].ToString() != dt22.Rows[0]["DataZDMX_1.name"].ToString())
                     {
-                        if ((int)MessageBox.Show("取款账户“" + this.jm_cbox_QKaccount.Text + "”的币种为" + dt11.Rows[0]["DataZDMX_1.name"].ToString() +
+                        if (MessageBox.Show("取款账户“" + this.jm_cbox_QKaccount.Text + "”的币种为" + dt11.Rows[0]["DataZDMX_1.name"].ToString() +
                            "，资金去向账户“" + this.jm_cbox_ZJQuXiang.Text + "”的币种为" + dt22.Rows[0]["DataZDMX_1.name"].ToString() + "\n\n不同币种账户之间转账，需要进行金额换算。\n\n是否进行“" + dt11.Rows[0]["DataZDMX_1.name"].ToString() + "”换算“" + dt22.Rows[0]["DataZDMX_1.name"].ToString() +
                            "”\n\n首先“" + dt11.Rows[0]["DataZDMX_1.name"].ToString() + "”换算成“人民币”，然后把换算后的“人民币”换算成“" + dt22.Rows[0]["DataZDMX_1.name"].ToString() + "”，\n\n换算后的金额为“" +
                            jine1.ToString("N2") + dt22.Rows[0]["DataZDMX_1.name"].ToString() + "”,因外币币种汇率不同，所以换算后金额可能存在差异。"
-                           , "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == (int)System.Windows.Forms.DialogResult.No)
+                           , "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
                         {
                             return;
                         }
@@ -733,16 +731,16 @@ namespace lc
                     ls.Add("update account set Vurrentbalance1='" + zjqx.ToString("N2") + "' where accountID='" + dt22.Rows[0]["accountID"].ToString() + "'");
                 }
 
-                string bu = "";
+                string fujian = "";
                 for (int i = 0; i < jm_cbox_FuJian.Items.Count; i++)
                 {
                     if (i == 0)
                     {
-                        bu = jm_cbox_FuJian.Items[i].ToString();
+                        fujian = jm_cbox_FuJian.Items[i].ToString();
                     }
                     else
                     {
-                        bu = bu + "#" + jm_cbox_FuJian.Items[i].ToString();
+                        fujian = fujian + "#" + jm_cbox_FuJian.Items[i].ToString();
                     }
                 }
                 // In Update mode Tag holds source paths only for files added in this session,
@@ -752,7 +750,7 @@ namespace lc
                 if (jm_cbox_FuJian.Tag != null)
                 {
                     string[] yubeifen = jm_cbox_FuJian.Tag.ToString().Split('#');
-                    string[] xinwenjian = bu.Split('#');
+                    string[] xinwenjian = fujian.Split('#');
                     int ix = xinwenjian.Length - yubeifen.Length;
                     for (int i = 0; i < yubeifen.Length; i++)
                     {
@@ -766,7 +764,7 @@ namespace lc
                 }
                 // bwqk and bwzjqx are empty unless the matching account changed, so an unchanged
                 // account keeps its stored rate.
-                ls.Add("update income set incomedate='" + SqlText(jm_dtp_qukuandate.Text) + "',expensemoney='" + SqlText(jm_otxt_QKmoney.Text) + "',incomemoney='0.00',ywlx='" + SqlText(ywlxquxian) + "',lcjhxm='" + SqlText(lcid) + "',handler='" + SqlText(cfr) + "',beizhu='" + SqlText(this.jm_txt_sm.Text) + "'" + bwqk + ",bz='" + SqlText(bz) + "',beizhutwo='" + SqlText(bu) + "' where ID='" + SqlText(textBox1.Text) + "'");
+                ls.Add("update income set incomedate='" + SqlText(jm_dtp_qukuandate.Text) + "',expensemoney='" + SqlText(jm_otxt_QKmoney.Text) + "',incomemoney='0.00',ywlx='" + SqlText(ywlxquxian) + "',lcjhxm='" + SqlText(lcid) + "',handler='" + SqlText(cfr) + "',beizhu='" + SqlText(this.jm_txt_sm.Text) + "'" + bwqk + ",bz='" + SqlText(bz) + "',beizhutwo='" + SqlText(fujian) + "' where ID='" + SqlText(textBox1.Text) + "'");
                 // The receiving row's income amount is recalculated from the withdrawal amount
                 // using whatever rates JinEHS last left in QKHL and QXHL. For example, 100 × "6.5"
                 // / "1" gives 650.00. When both currencies are 人民币, both fields stay at their
@@ -796,62 +794,62 @@ namespace lc
                 acc = new dal.account();
                 // Continuous entry only applies when adding.
                 jm_ckbox_LianXu.Visible = false;
-                string tem = ince.selectsz("glID", "where ID='" + BianHao + "'");
+                string glid = ince.selectsz("glID", "where ID='" + BianHao + "'");
                 // BianHao may be either row's ID. Its glID finds both rows: the one with
                 // expensemoney > 0 is the withdrawal, and the one with incomemoney > 0 is the
                 // receiving row. If either is missing, the form returns here with only the
                 // defaults filled.
-                DataTable tempdt = ince.IncomeFill("*", "where glID='" + tem + "' and expensemoney>0");
-                DataTable tempdt1 = ince.IncomeFill("*", "where glID='" + tem + "' and incomemoney>0");
-                if (tempdt == null) return;
-                if (tempdt.Rows.Count < 1) return;
+                DataTable dtqk = ince.IncomeFill("*", "where glID='" + glid + "' and expensemoney>0");
+                DataTable dtzjqx = ince.IncomeFill("*", "where glID='" + glid + "' and incomemoney>0");
+                if (dtqk == null) return;
+                if (dtqk.Rows.Count < 1) return;
 
-                if (tempdt1 == null) return;
-                if (tempdt1.Rows.Count < 1) return;
-                textBox1.Text = tempdt.Rows[0]["ID"].ToString();
-                textBox2.Text = tempdt1.Rows[0]["ID"].ToString();
-                jm_dtp_qukuandate.Text = System.Convert.ToDateTime(tempdt.Rows[0]["incomedate"].ToString()).ToString("yyyy-MM-dd");
-                jm_txt_bankname.Text = acc.AccountZD("DataZDMX_3.name", "where accountID='" + tempdt.Rows[0]["account"].ToString() + "'");
-                jm_cbox_QKaccount.SelectedValue = tempdt.Rows[0]["account"].ToString();
+                if (dtzjqx == null) return;
+                if (dtzjqx.Rows.Count < 1) return;
+                textBox1.Text = dtqk.Rows[0]["ID"].ToString();
+                textBox2.Text = dtzjqx.Rows[0]["ID"].ToString();
+                jm_dtp_qukuandate.Text = System.Convert.ToDateTime(dtqk.Rows[0]["incomedate"].ToString()).ToString("yyyy-MM-dd");
+                jm_txt_bankname.Text = acc.AccountZD("DataZDMX_3.name", "where accountID='" + dtqk.Rows[0]["account"].ToString() + "'");
+                jm_cbox_QKaccount.SelectedValue = dtqk.Rows[0]["account"].ToString();
                 // QKcunfang, QXcunfang, cunfanmoney and QXcunfangmoney keep the original accounts
                 // and amounts. QuKuanUpdate compares against them and reverses them, so they must
                 // not change after loading.
-                QKcunfang = tempdt.Rows[0]["account"].ToString();
-                jm_cbox_ZJQuXiang.Text = tempdt1.Rows[0]["accountname"].ToString();
-                QXcunfang = tempdt1.Rows[0]["account"].ToString();
-                jm_otxt_QKmoney.Text = Convert.ToDecimal(tempdt.Rows[0]["expensemoney"].ToString()).ToString("N2");
-                cunfanmoney = Convert.ToDecimal(tempdt.Rows[0]["expensemoney"].ToString());
-                QXcunfangmoney = Convert.ToDecimal(tempdt1.Rows[0]["incomemoney"].ToString());
-                if (tempdt.Rows[0]["lcjhxm"].ToString() != "")
+                QKcunfang = dtqk.Rows[0]["account"].ToString();
+                jm_cbox_ZJQuXiang.Text = dtzjqx.Rows[0]["accountname"].ToString();
+                QXcunfang = dtzjqx.Rows[0]["account"].ToString();
+                jm_otxt_QKmoney.Text = Convert.ToDecimal(dtqk.Rows[0]["expensemoney"].ToString()).ToString("N2");
+                cunfanmoney = Convert.ToDecimal(dtqk.Rows[0]["expensemoney"].ToString());
+                QXcunfangmoney = Convert.ToDecimal(dtzjqx.Rows[0]["incomemoney"].ToString());
+                if (dtqk.Rows[0]["lcjhxm"].ToString() != "")
                 {
-                    jm_cbox_lCXM.Text = tempdt.Rows[0]["licainame"].ToString();
-                    jm_cbox_lCXM.Tag = tempdt.Rows[0]["lcjhxm"].ToString();
+                    jm_cbox_lCXM.Text = dtqk.Rows[0]["licainame"].ToString();
+                    jm_cbox_lCXM.Tag = dtqk.Rows[0]["lcjhxm"].ToString();
                 }
                 // Only attachments whose copy still exists in the Image folder are listed. Missing
                 // names are passed to FrmFuJian.
-                if (tempdt.Rows[0]["beizhutwo"].ToString() != "")
+                if (dtqk.Rows[0]["beizhutwo"].ToString() != "")
                 {
                     bool xjwj = false;
                     List<string> lsfj = new List<string>();
-                    for (int i = 0; i < tempdt.Rows[0]["beizhutwo"].ToString().Split('#').Length; i++)
+                    for (int i = 0; i < dtqk.Rows[0]["beizhutwo"].ToString().Split('#').Length; i++)
                     {
-                        if (!File.Exists(Application.StartupPath + "\\Image\\" + tempdt.Rows[0]["beizhutwo"].ToString().Split('#')[i]))
+                        if (!File.Exists(Application.StartupPath + "\\Image\\" + dtqk.Rows[0]["beizhutwo"].ToString().Split('#')[i]))
                         {
                             xjwj = true;
-                            lsfj.Add(tempdt.Rows[0]["beizhutwo"].ToString().Split('#')[i]);
+                            lsfj.Add(dtqk.Rows[0]["beizhutwo"].ToString().Split('#')[i]);
                         }
                         else
                         {
-                            jm_cbox_FuJian.Items.Add(tempdt.Rows[0]["beizhutwo"].ToString().Split('#')[i]);
+                            jm_cbox_FuJian.Items.Add(dtqk.Rows[0]["beizhutwo"].ToString().Split('#')[i]);
                         }
                     }
                     if (xjwj)
                     {
-                        FrmFuJian fj = new FrmFuJian(lsfj, tempdt.Rows[0]["ID"].ToString());
+                        FrmFuJian fj = new FrmFuJian(lsfj, dtqk.Rows[0]["ID"].ToString());
                         fj.ShowDialog();
                     }
                 }
-                jm_txt_sm.Text = tempdt.Rows[0]["beizhu"].ToString();
+                jm_txt_sm.Text = dtqk.Rows[0]["beizhu"].ToString();
                 jm_ckbox_LianXu.Checked = false;
             }
         }
@@ -1485,8 +1483,8 @@ namespace lc
             // are blocked when GetGuoQi("账户和收支的附件") is true.
             if (gy.CheckQX.GetGuoQi("账户和收支的附件"))
             {
-                gy.Frm_viptishi timer = new gy.Frm_viptishi();
-                timer.ShowDialog();
+                gy.Frm_viptishi fv = new gy.Frm_viptishi();
+                fv.ShowDialog();
             }
             else
             {
@@ -1540,11 +1538,11 @@ namespace lc
                             // last items in Update mode.
                             if (jm_cbox_FuJian.Items.Count == 1)
                             {
-                                jm_cbox_FuJian.Tag = ofd.FileName.ToString();
+                                jm_cbox_FuJian.Tag = ofd.FileName;
                             }
                             else
                             {
-                                jm_cbox_FuJian.Tag = jm_cbox_FuJian.Tag == null ? ofd.FileName.ToString() : jm_cbox_FuJian.Tag + "#" + ofd.FileName.ToString();
+                                jm_cbox_FuJian.Tag = jm_cbox_FuJian.Tag == null ? ofd.FileName : jm_cbox_FuJian.Tag + "#" + ofd.FileName;
                             }
                         }
                         break;
@@ -1611,8 +1609,8 @@ namespace lc
         {
             if (jm_cbox_FuJian.SelectedIndex > -1)
             {
-                string name = Path.GetExtension(jm_cbox_FuJian.Text);
-                string ext = name.ToLower();
+                string extension = Path.GetExtension(jm_cbox_FuJian.Text);
+                string ext = extension.ToLower();
                 // Word, text and Excel files open through the shell. Every other type is shown in
                 // FrmCKFuJian.
                 if (ext == ".doc" || ext == ".docx" || ext == ".txt" || ext == ".xls" || ext == ".xlsx")
@@ -1625,11 +1623,11 @@ namespace lc
                         string[] ss1 = jm_cbox_FuJian.Tag.ToString().Split('#');
                         for (int i = 0; i < ss1.Length; i++)
                         {
-                            if (ss1[i].ToString() != "")
+                            if (ss1[i] != "")
                             {
                                 string[] ss2 = ss1[i].Split('\\', '/');
                                 string withoutname = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
-                                if (withoutname.Substring(14) + name == ss2[ss2.Length - 1])
+                                if (withoutname.Substring(14) + extension == ss2[ss2.Length - 1])
                                 {
                                     // Failures from the shell open are ignored, and the form stays
                                     // as it is.
@@ -1655,11 +1653,11 @@ namespace lc
                             string[] ss1 = jm_cbox_FuJian.Tag.ToString().Split('#');
                             for (int i = 0; i < ss1.Length; i++)
                             {
-                                if (ss1[i].ToString() != "")
+                                if (ss1[i] != "")
                                 {
                                     string[] ss2 = ss1[i].Split('\\', '/');
                                     string withoutname = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
-                                    if (withoutname.Substring(14) + name == ss2[ss2.Length - 1])
+                                    if (withoutname.Substring(14) + extension == ss2[ss2.Length - 1])
                                     {
                                         try
                                         {
@@ -1692,11 +1690,11 @@ namespace lc
                         string[] ss1 = jm_cbox_FuJian.Tag.ToString().Split('#');
                         for (int i = 0; i < ss1.Length; i++)
                         {
-                            if (ss1[i].ToString() != "")
+                            if (ss1[i] != "")
                             {
                                 string[] ss2 = ss1[i].Split('\\', '/');
                                 string withoutname = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
-                                if (withoutname.Substring(14) + name == ss2[ss2.Length - 1])
+                                if (withoutname.Substring(14) + extension == ss2[ss2.Length - 1])
                                 {
                                     gy.FrmCKFuJian fj = new gy.FrmCKFuJian(ss1[i]);
                                     fj.ShowDialog();
@@ -1712,11 +1710,11 @@ namespace lc
                             string[] ss1 = jm_cbox_FuJian.Tag.ToString().Split('#');
                             for (int i = 0; i < ss1.Length; i++)
                             {
-                                if (ss1[i].ToString() != "")
+                                if (ss1[i] != "")
                                 {
                                     string[] ss2 = ss1[i].Split('\\', '/');
                                     string withoutname = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
-                                    if (withoutname.Substring(14) + name == ss2[ss2.Length - 1])
+                                    if (withoutname.Substring(14) + extension == ss2[ss2.Length - 1])
                                     {
                                         gy.FrmCKFuJian fj = new gy.FrmCKFuJian(ss1[i]);
                                         fj.ShowDialog();
