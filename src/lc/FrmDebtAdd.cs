@@ -1003,7 +1003,7 @@ namespace lc
             System.Collections.Generic.List<string> listsql = new System.Collections.Generic.List<string>();//SQL集合
             decimal debitmoney = 0.00M;//借出金额
             decimal creditmoney = 0.00M;//借入金额
-            string beizhuone = "";
+            string zqzwid = "";
             string hkwb = "0";
             string ghaccountbeizhuone = "";
             if (jm_dtp_fashengdate.Text == "")
@@ -1046,10 +1046,8 @@ namespace lc
             {
                 jm_cbox_handler.SelectedIndex = 0;
             }
-            // In this method zqzwid is the mxID of the chosen type and goes into zqzwlb. In
-            // DebtADD the same name holds the 债务 or 债权 mxID instead. The columns receive the same
-            // kinds of value in both methods; only the variable names are swapped.
-            string zqzwid = zdmx.GetName("DataZDMX.mxID", "where DataZDMX.name='" + SqlText(jm_cbox_debttype.Text) + "'");//储存债权债务类型
+            // As in DebtADD, zhaccounttypeID is the mxID of the chosen type and goes into zqzwlb.
+            string zhaccounttypeID = zdmx.GetName("DataZDMX.mxID", "where DataZDMX.name='" + SqlText(jm_cbox_debttype.Text) + "'");//储存债权债务类型
             string accounttypeID = acc.AccountZD("accounttype", "where accountID='" + jm_cbox_fashengaccount.SelectedValue.ToString() + "'");
             System.Data.DataTable dt = acc.AccountFill("*", "where accountID='" + jm_cbox_fashengaccount.SelectedValue.ToString() + "'");//发生账户
             // qcjk is the record's original account. It is only read in the branches where the
@@ -1885,15 +1883,15 @@ namespace lc
             {
                 hkwb = "1";
             }
-            // beizhuone here is the mxID of 债务 or 债权 and goes into ywlx. The account's mrz value
+            // zqzwid is the mxID of 债务 or 债权 and goes into ywlx. The account's mrz value
             // only reaches the beizhuone column through ghaccountbeizhuone below.
             if (jm_cbox_debttype.Text == "我向他人借款" || jm_cbox_debttype.Text == "我向他人还款")
             {
-                beizhuone = zdmx.GetName("DataZDMX.mxID", "where DataZDMX.name='债务'");
+                zqzwid = zdmx.GetName("DataZDMX.mxID", "where DataZDMX.name='债务'");
             }
             else if (jm_cbox_debttype.Text == "他人向我借款" || jm_cbox_debttype.Text == "他人向我还款")
             {
-                beizhuone = zdmx.GetName("DataZDMX.mxID", "where DataZDMX.name='债权'");
+                zqzwid = zdmx.GetName("DataZDMX.mxID", "where DataZDMX.name='债权'");
             }
             string fujian = "";
             for (int i = 0; i < jm_cbox_FuJian.Items.Count; i++)
@@ -1938,8 +1936,8 @@ namespace lc
             // One update covers the whole record. debitmoney and creditmoney were set by the
             // branch that matched the new type, so one of them stays 0, the same as for an
             // inserted record.
-            listsql.Add("update income set incomedate='" + SqlText(jm_dtp_fashengdate.Text) + "',zqzwlb='" + SqlText(zqzwid) + "',incomemoney='" + debitmoney + "',expensemoney='" + creditmoney + "'," +
-                "ywlx='" + SqlText(beizhuone) + "',jkr='" + SqlText(jm_txt_JKRen.Text) + "',account='" + SqlText(jm_cbox_fashengaccount.SelectedValue.ToString()) + "'," +
+            listsql.Add("update income set incomedate='" + SqlText(jm_dtp_fashengdate.Text) + "',zqzwlb='" + SqlText(zhaccounttypeID) + "',incomemoney='" + debitmoney + "',expensemoney='" + creditmoney + "'," +
+                "ywlx='" + SqlText(zqzwid) + "',jkr='" + SqlText(jm_txt_JKRen.Text) + "',account='" + SqlText(jm_cbox_fashengaccount.SelectedValue.ToString()) + "'," +
                 "bz='" + SqlText(jm_txt_bizhong.Tag.ToString()) + "',nlv='" + SqlText(jm_otxt_nianlilv.Text) + "',handler='" + SqlText(jm_cbox_handler.SelectedValue.ToString()) + "'," +
                 "yjhkrq='" + SqlText(jm_dtp_kuankuandate.Text) + "',hkwb='" + hkwb + "',beizhu='" + SqlText(jm_txt_sm.Text) + "'," +
                 "accounttypeID='" + SqlText(accounttypeID) + "',beizhutwo='"+ SqlText(fujian) + "',gzr='"+SqlText(jm_txt_gonghengren.Text)+"'"+ghaccountbeizhuone+" where ID='" + SqlText(textBox1.Text) + "'");
