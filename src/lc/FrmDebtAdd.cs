@@ -804,7 +804,7 @@ namespace lc
             {
                 if (dt.Rows.Count > 0)
                 {
-                    decimal s;
+                    decimal yue;
                     // Only the two types that lower the balance are checked here: 我向他人还款 and
                     // 他人向我借款. The other two only add money, so they are never refused for lack of
                     // funds.
@@ -815,8 +815,8 @@ namespace lc
                             // For a credit card the overdraft limit counts as available money.
                             // Example: limit 5000 and balance -1200 give 3800. A payment of 4000
                             // is refused and 3800 is accepted.
-                            s = Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString());
-                            if (s < Convert.ToDecimal(jm_otxt_JKMoney.Text))
+                            yue = Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString());
+                            if (yue < Convert.ToDecimal(jm_otxt_JKMoney.Text))
                             {
                                 MessageBox.Show("当前发生账户余额不足！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
@@ -835,8 +835,8 @@ namespace lc
                     {
                         if (dt.Rows[0]["DataZDMX.name"].ToString() == "信用卡")
                         {
-                            s = Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString());
-                            if (s < Convert.ToDecimal(jm_otxt_JKMoney.Text))
+                            yue = Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString());
+                            if (yue < Convert.ToDecimal(jm_otxt_JKMoney.Text))
                             {
                                 MessageBox.Show("当前发生账户余额不足！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
@@ -939,8 +939,7 @@ namespace lc
                 }
                 // Tag is only read inside the loop, so with no attachments a null Tag is never
                 // touched.
-                string tg = jm_cbox_FuJian.Tag.ToString();
-                System.IO.File.Copy(tg.Split('#')[i], Application.StartupPath + "\\Image\\" + jm_cbox_FuJian.Items[i].ToString());
+                System.IO.File.Copy(jm_cbox_FuJian.Tag.ToString().Split('#')[i], Application.StartupPath + "\\Image\\" + jm_cbox_FuJian.Items[i].ToString());
             }
             // Column order here must match the values list. Text values go through SqlText.
             // Amounts are written from decimals and the flag from hkwb.
@@ -1129,18 +1128,18 @@ namespace lc
                             debitmoney = Convert.ToDecimal(jm_otxt_JKMoney.Text);
                             if (Convert.ToDecimal(cunfangmoney) < Convert.ToDecimal(jm_otxt_JKMoney.Text))
                             {
-                                decimal nein = Convert.ToDecimal(jm_otxt_JKMoney.Text) - Convert.ToDecimal(cunfangmoney);
+                                decimal chazhi = Convert.ToDecimal(jm_otxt_JKMoney.Text) - Convert.ToDecimal(cunfangmoney);
                                 // Balances written by DebtUpdate are rounded to two decimals.
                                 // DebtADD writes the sum without rounding.
-                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + nein, 2);
+                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + chazhi, 2);
                                 listsql.Add("update account set Vurrentbalance1='" + shengyu + "' where accountID='" + dt.Rows[0]["accountID"].ToString() + "'");//账户加账户和当前业务的差值
                             }
                             else
                             {
-                                decimal nein = Convert.ToDecimal(cunfangmoney) - Convert.ToDecimal(jm_otxt_JKMoney.Text);
+                                decimal chazhi = Convert.ToDecimal(cunfangmoney) - Convert.ToDecimal(jm_otxt_JKMoney.Text);
                                 if (dt.Rows[0]["DataZDMX.name"].ToString() == "信用卡")
                                 {
-                                    if (Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < nein)
+                                    if (Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < chazhi)
                                     {
                                         MessageBox.Show("发生账户余额不足!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                                        
                                         return;
@@ -1148,13 +1147,13 @@ namespace lc
                                 }
                                 else
                                 {
-                                    if (Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < nein)
+                                    if (Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < chazhi)
                                     {
                                         MessageBox.Show("发生账户余额不足!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                                        
                                         return;
                                     }
                                 }
-                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - nein, 2);
+                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - chazhi, 2);
                                 listsql.Add("update account set Vurrentbalance1='" + shengyu + "' where accountID='" + dt.Rows[0]["accountID"].ToString() + "'");//账户减账户和当前业务的差值
                             }
                         }
@@ -1166,10 +1165,10 @@ namespace lc
                             // 500 to 200 returns 300 to the balance.
                             if (Convert.ToDecimal(cunfangmoney) < Convert.ToDecimal(jm_otxt_JKMoney.Text))
                             {
-                                decimal nein = Convert.ToDecimal(jm_otxt_JKMoney.Text) - Convert.ToDecimal(cunfangmoney);
+                                decimal chazhi = Convert.ToDecimal(jm_otxt_JKMoney.Text) - Convert.ToDecimal(cunfangmoney);
                                 if (dt.Rows[0]["DataZDMX.name"].ToString() == "信用卡")
                                 {
-                                    if (Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < nein)
+                                    if (Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < chazhi)
                                     {
                                         MessageBox.Show("发生账户余额不足!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                                        
                                         return;
@@ -1177,19 +1176,19 @@ namespace lc
                                 }
                                 else
                                 {
-                                    if (Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < nein)
+                                    if (Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < chazhi)
                                     {
                                         MessageBox.Show("发生账户余额不足!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                                        
                                         return;
                                     }
                                 }
-                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - nein, 2);
+                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - chazhi, 2);
                                 listsql.Add("update account set Vurrentbalance1='" + shengyu + "' where accountID='" + dt.Rows[0]["accountID"].ToString() + "'");//账户减账户和当前业务的差值
                             }
                             else
                             {
-                                decimal nein = Convert.ToDecimal(cunfangmoney) - Convert.ToDecimal(jm_otxt_JKMoney.Text);
-                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + nein, 2);
+                                decimal chazhi = Convert.ToDecimal(cunfangmoney) - Convert.ToDecimal(jm_otxt_JKMoney.Text);
+                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + chazhi, 2);
                                 listsql.Add("update account set Vurrentbalance1='" + shengyu + "' where accountID='" + dt.Rows[0]["accountID"].ToString() + "'");//账户加账户和当前业务的差值
                             }
                         }
@@ -1198,10 +1197,10 @@ namespace lc
                             creditmoney = Convert.ToDecimal(jm_otxt_JKMoney.Text);
                             if (Convert.ToDecimal(cunfangmoney) < Convert.ToDecimal(jm_otxt_JKMoney.Text))
                             {
-                                decimal nein = Convert.ToDecimal(jm_otxt_JKMoney.Text) - Convert.ToDecimal(cunfangmoney);
+                                decimal chazhi = Convert.ToDecimal(jm_otxt_JKMoney.Text) - Convert.ToDecimal(cunfangmoney);
                                 if (dt.Rows[0]["DataZDMX.name"].ToString() == "信用卡")
                                 {
-                                    if (Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < nein)
+                                    if (Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < chazhi)
                                     {
                                         MessageBox.Show("发生账户余额不足!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                                        
                                         return;
@@ -1209,19 +1208,19 @@ namespace lc
                                 }
                                 else
                                 {
-                                    if (Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < nein)
+                                    if (Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < chazhi)
                                     {
                                         MessageBox.Show("发生账户余额不足!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                                        
                                         return;
                                     }
                                 }
-                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - nein, 2);
+                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - chazhi, 2);
                                 listsql.Add("update account set Vurrentbalance1='" + shengyu + "' where accountID='" + dt.Rows[0]["accountID"].ToString() + "'");//账户减账户和当前业务的差值
                             }
                             else
                             {
-                                decimal nein = Convert.ToDecimal(cunfangmoney) - Convert.ToDecimal(jm_otxt_JKMoney.Text);
-                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + nein, 2);
+                                decimal chazhi = Convert.ToDecimal(cunfangmoney) - Convert.ToDecimal(jm_otxt_JKMoney.Text);
+                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + chazhi, 2);
                                 listsql.Add("update account set Vurrentbalance1='" + shengyu + "' where accountID='" + dt.Rows[0]["accountID"].ToString() + "'");//账户加账户和当前业务的差值
                             }
                         }
@@ -1230,16 +1229,16 @@ namespace lc
                             debitmoney = Convert.ToDecimal(jm_otxt_JKMoney.Text);
                             if (Convert.ToDecimal(cunfangmoney) < Convert.ToDecimal(jm_otxt_JKMoney.Text))
                             {
-                                decimal nein = Convert.ToDecimal(jm_otxt_JKMoney.Text) - Convert.ToDecimal(cunfangmoney);
-                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + nein, 2);
+                                decimal chazhi = Convert.ToDecimal(jm_otxt_JKMoney.Text) - Convert.ToDecimal(cunfangmoney);
+                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + chazhi, 2);
                                 listsql.Add("update account set Vurrentbalance1='" + shengyu + "' where accountID='" + dt.Rows[0]["accountID"].ToString() + "'");//账户加账户和当前业务的差值
                             }
                             else
                             {
-                                decimal nein = Convert.ToDecimal(cunfangmoney) - Convert.ToDecimal(jm_otxt_JKMoney.Text);
+                                decimal chazhi = Convert.ToDecimal(cunfangmoney) - Convert.ToDecimal(jm_otxt_JKMoney.Text);
                                 if (dt.Rows[0]["DataZDMX.name"].ToString() == "信用卡")
                                 {
-                                    if (Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < nein)
+                                    if (Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < chazhi)
                                     {
                                         MessageBox.Show("发生账户余额不足!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                                        
                                         return;
@@ -1247,13 +1246,13 @@ namespace lc
                                 }
                                 else
                                 {
-                                    if (Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < nein)
+                                    if (Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < chazhi)
                                     {
                                         MessageBox.Show("发生账户余额不足!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                                        
                                         return;
                                     }
                                 }
-                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - nein, 2);
+                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - chazhi, 2);
                                 listsql.Add("update account set Vurrentbalance1='" + shengyu + "' where accountID='" + dt.Rows[0]["accountID"].ToString() + "'");//账户减账户和当前业务的差值
                             }
                         }
@@ -1914,8 +1913,7 @@ namespace lc
             // index.
             if (jm_cbox_FuJian.Tag != null)
             {
-                string tg = jm_cbox_FuJian.Tag.ToString();
-                string[] fjyuan = tg.Split('#');
+                string[] fjyuan = jm_cbox_FuJian.Tag.ToString().Split('#');
                 string[] fjwj = fujian.Split('#');
                 int index = fjwj.Length - fjyuan.Length;
                 for (int i = 0; i < fjyuan.Length; i++)
@@ -1978,10 +1976,10 @@ namespace lc
                     System.Data.DataTable dt = ince.IncomeFill("*", "where ID='" + BianHao + "'");
                     if (dt.Rows[0]["glID"].ToString() != "")
                     {
-                        System.Data.DataTable x = ince.IncomeFill("*", "where glID='" + dt.Rows[0]["glID"].ToString() + "' and (DataZDMX_1.name='收入' or DataZDMX_1.name='支出')");
-                        if (x != null)
+                        System.Data.DataTable dtsz = ince.IncomeFill("*", "where glID='" + dt.Rows[0]["glID"].ToString() + "' and (DataZDMX_1.name='收入' or DataZDMX_1.name='支出')");
+                        if (dtsz != null)
                         {
-                            if (x.Rows.Count > 0)
+                            if (dtsz.Rows.Count > 0)
                             {
                                 jm_cbox_debttype.Enabled = false;
                                 jm_cbox_fashengaccount.Enabled = false;
@@ -2039,10 +2037,10 @@ namespace lc
                 System.Data.DataTable dt = ince.IncomeFill("*", "where ID='" + BianHao + "'");
                 if (dt.Rows[0]["glID"].ToString() != "")
                 {
-                    System.Data.DataTable x = ince.IncomeFill("*", "where glID='" + dt.Rows[0]["glID"].ToString() + "' and (DataZDMX_1.name='收入' or DataZDMX_1.name='支出')");
-                    if (x != null)
+                    System.Data.DataTable dtsz = ince.IncomeFill("*", "where glID='" + dt.Rows[0]["glID"].ToString() + "' and (DataZDMX_1.name='收入' or DataZDMX_1.name='支出')");
+                    if (dtsz != null)
                     {
-                        if (x.Rows.Count > 0)
+                        if (dtsz.Rows.Count > 0)
                         {
                             jm_cbox_debttype.Enabled = false;
                             jm_cbox_fashengaccount.Enabled = false;
@@ -2360,12 +2358,12 @@ namespace lc
                         // segment always belongs to Items[0].
                         if (jm_cbox_FuJian.Items.Count == 1)
                         {
-                            jm_cbox_FuJian.Tag = ofd.FileName.ToString();
+                            jm_cbox_FuJian.Tag = ofd.FileName;
                         }
                         else
                         {
                             // Appending keeps the Tag segments in the same order as Items.
-                            jm_cbox_FuJian.Tag = jm_cbox_FuJian.Tag == null ? ofd.FileName.ToString() : jm_cbox_FuJian.Tag + "#" + ofd.FileName.ToString();
+                            jm_cbox_FuJian.Tag = jm_cbox_FuJian.Tag == null ? ofd.FileName : jm_cbox_FuJian.Tag + "#" + ofd.FileName;
                         }
                     }
                     break;
@@ -2383,20 +2381,19 @@ namespace lc
                             }
                             if (jm_cbox_FuJian.Tag != null)
                             {
-                                string tg = jm_cbox_FuJian.Tag.ToString();
-                                string[] yz = tg.Split('#');
-                                int py = jm_cbox_FuJian.Items.Count - yz.Length;
+                                string[] fjyuan = jm_cbox_FuJian.Tag.ToString().Split('#');
+                                int py = jm_cbox_FuJian.Items.Count - fjyuan.Length;
                                 jm_cbox_FuJian.Tag = null;
                                 string tg1 = "";
                                 #region 循环保存路径
                                 // Tag holds segments only for the items added last, so the removed
                                 // item's segment sits py places before its index; a loaded item
                                 // has none.
-                                for (int i = 0; i < yz.Length; i++)
+                                for (int i = 0; i < fjyuan.Length; i++)
                                 {
                                     if (i != jm_cbox_FuJian.SelectedIndex - py)
                                     {
-                                        tg1 = tg1 + yz[i] + "#";
+                                        tg1 = tg1 + fjyuan[i] + "#";
                                     }
                                 }
                                 // TrimEnd drops the trailing '#'. Removing the last path leaves
@@ -2429,20 +2426,19 @@ namespace lc
                     // part of each path. Errors from Process.Start are ignored.
                     if (MoShi == "ADD")
                     {
-                        string tg = jm_cbox_FuJian.Tag.ToString();
-                        string[] yz = tg.Split('#');
+                        string[] fjyuan = jm_cbox_FuJian.Tag.ToString().Split('#');
                         #region 循环保存路径
-                        for (int i = 0; i < yz.Length; i++)
+                        for (int i = 0; i < fjyuan.Length; i++)
                         {
-                            if (yz[i].ToString() != "")
+                            if (fjyuan[i] != "")
                             {
-                                string[] aa = yz[i].Split('\\', '/');
-                                string bb = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
-                                if (bb.Substring(14) + jieguo == aa[aa.Length - 1])
+                                string[] lujingduan = fjyuan[i].Split('\\', '/');
+                                string fjmc = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
+                                if (fjmc.Substring(14) + jieguo == lujingduan[lujingduan.Length - 1])
                                 {
                                     try
                                     {
-                                        System.Diagnostics.Process.Start(yz[i]);
+                                        System.Diagnostics.Process.Start(fjyuan[i]);
                                     }
                                     catch
                                     {
@@ -2460,20 +2456,19 @@ namespace lc
                         // so the source path in Tag is used instead.
                         if (!System.IO.File.Exists(Application.StartupPath + "\\Image\\" + jm_cbox_FuJian.Text))
                         {
-                            string tg = jm_cbox_FuJian.Tag.ToString();
-                            string[] yz = tg.Split('#');
+                            string[] fjyuan = jm_cbox_FuJian.Tag.ToString().Split('#');
                             #region 循环保存路径
-                            for (int i = 0; i < yz.Length; i++)
+                            for (int i = 0; i < fjyuan.Length; i++)
                             {
-                                if (yz[i].ToString() != "")
+                                if (fjyuan[i] != "")
                                 {
-                                    string[] aa = yz[i].Split('\\', '/');
-                                    string bb = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
-                                    if (bb.Substring(14) + jieguo == aa[aa.Length - 1])
+                                    string[] lujingduan = fjyuan[i].Split('\\', '/');
+                                    string fjmc = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
+                                    if (fjmc.Substring(14) + jieguo == lujingduan[lujingduan.Length - 1])
                                     {
                                         try
                                         {
-                                            System.Diagnostics.Process.Start(yz[i]);
+                                            System.Diagnostics.Process.Start(fjyuan[i]);
                                         }
                                         catch
                                         {
@@ -2501,19 +2496,18 @@ namespace lc
                 {
                     if (MoShi == "ADD")
                     {
-                        string tg = jm_cbox_FuJian.Tag.ToString();
-                        string[] yz = tg.Split('#');
+                        string[] fjyuan = jm_cbox_FuJian.Tag.ToString().Split('#');
                         #region 循环保存路径
-                        for (int i = 0; i < yz.Length; i++)
+                        for (int i = 0; i < fjyuan.Length; i++)
                         {
-                            if (yz[i].ToString() != "")
+                            if (fjyuan[i] != "")
                             {
-                                string[] aa = yz[i].Split('\\', '/');
-                                string bb = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
-                                if (bb.Substring(14) + jieguo == aa[aa.Length - 1])
+                                string[] lujingduan = fjyuan[i].Split('\\', '/');
+                                string fjmc = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
+                                if (fjmc.Substring(14) + jieguo == lujingduan[lujingduan.Length - 1])
                                 {
-                                    FrmCKFuJian f11 = new FrmCKFuJian(yz[i]);
-                                    f11.ShowDialog();
+                                    FrmCKFuJian f = new FrmCKFuJian(fjyuan[i]);
+                                    f.ShowDialog();
                                     break;
                                 }
                             }
@@ -2524,18 +2518,17 @@ namespace lc
                     {
                         if (!System.IO.File.Exists(Application.StartupPath + "\\Image\\" + jm_cbox_FuJian.Text))
                         {
-                            string tg = jm_cbox_FuJian.Tag.ToString();
-                            string[] yz = tg.Split('#');
+                            string[] fjyuan = jm_cbox_FuJian.Tag.ToString().Split('#');
                             #region 循环保存路径
-                            for (int i = 0; i < yz.Length; i++)
+                            for (int i = 0; i < fjyuan.Length; i++)
                             {
-                                if (yz[i].ToString() != "")
+                                if (fjyuan[i] != "")
                                 {
-                                    string[] aa = yz[i].Split('\\', '/');
-                                    string bb = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
-                                    if (bb.Substring(14) + jieguo == aa[aa.Length - 1])
+                                    string[] lujingduan = fjyuan[i].Split('\\', '/');
+                                    string fjmc = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
+                                    if (fjmc.Substring(14) + jieguo == lujingduan[lujingduan.Length - 1])
                                     {
-                                        FrmCKFuJian f = new FrmCKFuJian(yz[i]);
+                                        FrmCKFuJian f = new FrmCKFuJian(fjyuan[i]);
                                         f.ShowDialog();
                                         break;
                                     }
