@@ -644,9 +644,9 @@ namespace lc
         /// </summary>
         private string BianHao = "";
         /// <summary>
-        /// bianhao is the glID shared by linked records. It is only set when GL is not empty.
+        /// glid is the glID shared by linked records. It is only set when GL is not empty.
         /// </summary>
-        private string bianhao = "";
+        private string glid = "";
         /// <summary>
         /// cunfangaccount, cunfangmoney and cunfangtype are the record's values as loaded in Update
         /// mode. DebtUpdate reverses them before applying the new values, so nothing else may
@@ -898,18 +898,18 @@ namespace lc
             }
             // Linking to the record passed in as BianHao. If that record already has a glID, the
             // new record reuses it, so every linked record shares one value. If not, the source
-            // record is stamped with bianhao, the value taken from IncomeAutoID in Load. This
+            // record is stamped with glid, the value taken from IncomeAutoID in Load. This
             // update is queued before the insert and passed in the same list.
             if (GL != "")
             {
                 string qryStr = ince.selectsz("glID", "where ID='" + BianHao + "'");
                 if (qryStr != "")
                 {
-                    bianhao = qryStr;
+                    glid = qryStr;
                 }
                 else
                 {
-                    listsql.Add("update income set glID='" + bianhao + "' where ID='" + BianHao + "'");
+                    listsql.Add("update income set glID='" + glid + "' where ID='" + BianHao + "'");
                 }
             }
             // zqzwid becomes the mxID of 债务 for the two types that start with 我, and of 债权 for the
@@ -944,7 +944,7 @@ namespace lc
             // Column order here must match the values list. Text values go through SqlText.
             // Amounts are written from decimals and the flag from hkwb.
             listsql.Add("insert into income(ID,glID,incomedate,zqzwlb,incomemoney,expensemoney,ywlx,jkr,account,bz,nlv,handler,yjhkrq,hkwb,beizhu,accounttypeID,gzr,beizhuone,beizhutwo) " +
-                "values('" + SqlText(textBox1.Text) + "','" + SqlText(bianhao) + "','" + SqlText(jm_dtp_fashengdate.Text) + "','" + SqlText(zhaccounttypeID) + "','" + debitmoney + "','" + creditmoney + "','" + SqlText(zqzwid) + "','" + SqlText(jm_txt_JKRen.Text) + "'," +
+                "values('" + SqlText(textBox1.Text) + "','" + SqlText(glid) + "','" + SqlText(jm_dtp_fashengdate.Text) + "','" + SqlText(zhaccounttypeID) + "','" + debitmoney + "','" + creditmoney + "','" + SqlText(zqzwid) + "','" + SqlText(jm_txt_JKRen.Text) + "'," +
                 "'" + SqlText(jm_cbox_fashengaccount.SelectedValue.ToString()) + "','" + SqlText(jm_txt_bizhong.Tag.ToString()) + "','" + SqlText(jm_otxt_nianlilv.Text) + "'," +
                 "'" + SqlText(jm_cbox_handler.SelectedValue.ToString()) + "','" + SqlText(jm_dtp_kuankuandate.Text) + "','" + hkwb + "','" + SqlText(jm_txt_sm.Text) + "','" + SqlText(accounttypeID) + "','" + SqlText(jm_txt_gonghengren.Text) + "'" +
                 ",'" + SqlText(beizhuone) + "','" + SqlText(fujian) + "')");
@@ -981,8 +981,8 @@ namespace lc
                     if (GL != "")
                     {
                         // A fresh value is taken in case the next save finds no glID on the source
-                        // record and uses bianhao.
-                        bianhao = ince.IncomeAutoID();
+                        // record and uses glid.
+                        glid = ince.IncomeAutoID();
                     }
                 }
             }
@@ -2025,7 +2025,7 @@ namespace lc
                     }
                     // glID offered to the new entry. DebtADD only uses it when the source record
                     // has no glID yet.
-                    bianhao = ince.IncomeAutoID();
+                    glid = ince.IncomeAutoID();
                 }
             }
             else if (MoShi == "Update")
