@@ -644,9 +644,9 @@ namespace lc
         /// </summary>
         private string BianHao = "";
         /// <summary>
-        /// bianhao is the glID shared by linked records. It is only set when GL is not empty.
+        /// glid is the glID shared by linked records. It is only set when GL is not empty.
         /// </summary>
-        private string bianhao = "";
+        private string glid = "";
         /// <summary>
         /// cunfangaccount, cunfangmoney and cunfangtype are the record's values as loaded in Update
         /// mode. DebtUpdate reverses them before applying the new values, so nothing else may
@@ -804,7 +804,7 @@ namespace lc
             {
                 if (dt.Rows.Count > 0)
                 {
-                    decimal s;
+                    decimal yue;
                     // Only the two types that lower the balance are checked here: 我向他人还款 and
                     // 他人向我借款. The other two only add money, so they are never refused for lack of
                     // funds.
@@ -815,8 +815,8 @@ namespace lc
                             // For a credit card the overdraft limit counts as available money.
                             // Example: limit 5000 and balance -1200 give 3800. A payment of 4000
                             // is refused and 3800 is accepted.
-                            s = Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString());
-                            if (s < Convert.ToDecimal(jm_otxt_JKMoney.Text))
+                            yue = Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString());
+                            if (yue < Convert.ToDecimal(jm_otxt_JKMoney.Text))
                             {
                                 MessageBox.Show("当前发生账户余额不足！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
@@ -835,8 +835,8 @@ namespace lc
                     {
                         if (dt.Rows[0]["DataZDMX.name"].ToString() == "信用卡")
                         {
-                            s = Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString());
-                            if (s < Convert.ToDecimal(jm_otxt_JKMoney.Text))
+                            yue = Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString());
+                            if (yue < Convert.ToDecimal(jm_otxt_JKMoney.Text))
                             {
                                 MessageBox.Show("当前发生账户余额不足！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
@@ -898,18 +898,18 @@ namespace lc
             }
             // Linking to the record passed in as BianHao. If that record already has a glID, the
             // new record reuses it, so every linked record shares one value. If not, the source
-            // record is stamped with bianhao, the value taken from IncomeAutoID in Load. This
+            // record is stamped with glid, the value taken from IncomeAutoID in Load. This
             // update is queued before the insert and passed in the same list.
             if (GL != "")
             {
                 string qryStr = ince.selectsz("glID", "where ID='" + BianHao + "'");
                 if (qryStr != "")
                 {
-                    bianhao = qryStr;
+                    glid = qryStr;
                 }
                 else
                 {
-                    listsql.Add("update income set glID='" + bianhao + "' where ID='" + BianHao + "'");
+                    listsql.Add("update income set glID='" + glid + "' where ID='" + BianHao + "'");
                 }
             }
             // zqzwid becomes the mxID of 债务 for the two types that start with 我, and of 债权 for the
@@ -939,13 +939,12 @@ namespace lc
                 }
                 // Tag is only read inside the loop, so with no attachments a null Tag is never
                 // touched.
-                string tg = jm_cbox_FuJian.Tag.ToString();
-                System.IO.File.Copy(tg.Split('#')[i], Application.StartupPath + "\\Image\\" + jm_cbox_FuJian.Items[i].ToString());
+                System.IO.File.Copy(jm_cbox_FuJian.Tag.ToString().Split('#')[i], Application.StartupPath + "\\Image\\" + jm_cbox_FuJian.Items[i].ToString());
             }
             // Column order here must match the values list. Text values go through SqlText.
             // Amounts are written from decimals and the flag from hkwb.
             listsql.Add("insert into income(ID,glID,incomedate,zqzwlb,incomemoney,expensemoney,ywlx,jkr,account,bz,nlv,handler,yjhkrq,hkwb,beizhu,accounttypeID,gzr,beizhuone,beizhutwo) " +
-                "values('" + SqlText(textBox1.Text) + "','" + SqlText(bianhao) + "','" + SqlText(jm_dtp_fashengdate.Text) + "','" + SqlText(zhaccounttypeID) + "','" + debitmoney + "','" + creditmoney + "','" + SqlText(zqzwid) + "','" + SqlText(jm_txt_JKRen.Text) + "'," +
+                "values('" + SqlText(textBox1.Text) + "','" + SqlText(glid) + "','" + SqlText(jm_dtp_fashengdate.Text) + "','" + SqlText(zhaccounttypeID) + "','" + debitmoney + "','" + creditmoney + "','" + SqlText(zqzwid) + "','" + SqlText(jm_txt_JKRen.Text) + "'," +
                 "'" + SqlText(jm_cbox_fashengaccount.SelectedValue.ToString()) + "','" + SqlText(jm_txt_bizhong.Tag.ToString()) + "','" + SqlText(jm_otxt_nianlilv.Text) + "'," +
                 "'" + SqlText(jm_cbox_handler.SelectedValue.ToString()) + "','" + SqlText(jm_dtp_kuankuandate.Text) + "','" + hkwb + "','" + SqlText(jm_txt_sm.Text) + "','" + SqlText(accounttypeID) + "','" + SqlText(jm_txt_gonghengren.Text) + "'" +
                 ",'" + SqlText(beizhuone) + "','" + SqlText(fujian) + "')");
@@ -982,8 +981,8 @@ namespace lc
                     if (GL != "")
                     {
                         // A fresh value is taken in case the next save finds no glID on the source
-                        // record and uses bianhao.
-                        bianhao = ince.IncomeAutoID();
+                        // record and uses glid.
+                        glid = ince.IncomeAutoID();
                     }
                 }
             }
@@ -1003,7 +1002,7 @@ namespace lc
             System.Collections.Generic.List<string> listsql = new System.Collections.Generic.List<string>();//SQL集合
             decimal debitmoney = 0.00M;//借出金额
             decimal creditmoney = 0.00M;//借入金额
-            string beizhuone = "";
+            string zqzwid = "";
             string hkwb = "0";
             string ghaccountbeizhuone = "";
             if (jm_dtp_fashengdate.Text == "")
@@ -1046,10 +1045,8 @@ namespace lc
             {
                 jm_cbox_handler.SelectedIndex = 0;
             }
-            // In this method zqzwid is the mxID of the chosen type and goes into zqzwlb. In
-            // DebtADD the same name holds the 债务 or 债权 mxID instead. The columns receive the same
-            // kinds of value in both methods; only the variable names are swapped.
-            string zqzwid = zdmx.GetName("DataZDMX.mxID", "where DataZDMX.name='" + SqlText(jm_cbox_debttype.Text) + "'");//储存债权债务类型
+            // As in DebtADD, zhaccounttypeID is the mxID of the chosen type and goes into zqzwlb.
+            string zhaccounttypeID = zdmx.GetName("DataZDMX.mxID", "where DataZDMX.name='" + SqlText(jm_cbox_debttype.Text) + "'");//储存债权债务类型
             string accounttypeID = acc.AccountZD("accounttype", "where accountID='" + jm_cbox_fashengaccount.SelectedValue.ToString() + "'");
             System.Data.DataTable dt = acc.AccountFill("*", "where accountID='" + jm_cbox_fashengaccount.SelectedValue.ToString() + "'");//发生账户
             // qcjk is the record's original account. It is only read in the branches where the
@@ -1131,18 +1128,18 @@ namespace lc
                             debitmoney = Convert.ToDecimal(jm_otxt_JKMoney.Text);
                             if (Convert.ToDecimal(cunfangmoney) < Convert.ToDecimal(jm_otxt_JKMoney.Text))
                             {
-                                decimal nein = Convert.ToDecimal(jm_otxt_JKMoney.Text) - Convert.ToDecimal(cunfangmoney);
+                                decimal chazhi = Convert.ToDecimal(jm_otxt_JKMoney.Text) - Convert.ToDecimal(cunfangmoney);
                                 // Balances written by DebtUpdate are rounded to two decimals.
                                 // DebtADD writes the sum without rounding.
-                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + nein, 2);
+                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + chazhi, 2);
                                 listsql.Add("update account set Vurrentbalance1='" + shengyu + "' where accountID='" + dt.Rows[0]["accountID"].ToString() + "'");//账户加账户和当前业务的差值
                             }
                             else
                             {
-                                decimal nein = Convert.ToDecimal(cunfangmoney) - Convert.ToDecimal(jm_otxt_JKMoney.Text);
+                                decimal chazhi = Convert.ToDecimal(cunfangmoney) - Convert.ToDecimal(jm_otxt_JKMoney.Text);
                                 if (dt.Rows[0]["DataZDMX.name"].ToString() == "信用卡")
                                 {
-                                    if (Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < nein)
+                                    if (Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < chazhi)
                                     {
                                         MessageBox.Show("发生账户余额不足!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                                        
                                         return;
@@ -1150,13 +1147,13 @@ namespace lc
                                 }
                                 else
                                 {
-                                    if (Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < nein)
+                                    if (Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < chazhi)
                                     {
                                         MessageBox.Show("发生账户余额不足!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                                        
                                         return;
                                     }
                                 }
-                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - nein, 2);
+                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - chazhi, 2);
                                 listsql.Add("update account set Vurrentbalance1='" + shengyu + "' where accountID='" + dt.Rows[0]["accountID"].ToString() + "'");//账户减账户和当前业务的差值
                             }
                         }
@@ -1168,10 +1165,10 @@ namespace lc
                             // 500 to 200 returns 300 to the balance.
                             if (Convert.ToDecimal(cunfangmoney) < Convert.ToDecimal(jm_otxt_JKMoney.Text))
                             {
-                                decimal nein = Convert.ToDecimal(jm_otxt_JKMoney.Text) - Convert.ToDecimal(cunfangmoney);
+                                decimal chazhi = Convert.ToDecimal(jm_otxt_JKMoney.Text) - Convert.ToDecimal(cunfangmoney);
                                 if (dt.Rows[0]["DataZDMX.name"].ToString() == "信用卡")
                                 {
-                                    if (Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < nein)
+                                    if (Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < chazhi)
                                     {
                                         MessageBox.Show("发生账户余额不足!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                                        
                                         return;
@@ -1179,19 +1176,19 @@ namespace lc
                                 }
                                 else
                                 {
-                                    if (Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < nein)
+                                    if (Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < chazhi)
                                     {
                                         MessageBox.Show("发生账户余额不足!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                                        
                                         return;
                                     }
                                 }
-                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - nein, 2);
+                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - chazhi, 2);
                                 listsql.Add("update account set Vurrentbalance1='" + shengyu + "' where accountID='" + dt.Rows[0]["accountID"].ToString() + "'");//账户减账户和当前业务的差值
                             }
                             else
                             {
-                                decimal nein = Convert.ToDecimal(cunfangmoney) - Convert.ToDecimal(jm_otxt_JKMoney.Text);
-                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + nein, 2);
+                                decimal chazhi = Convert.ToDecimal(cunfangmoney) - Convert.ToDecimal(jm_otxt_JKMoney.Text);
+                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + chazhi, 2);
                                 listsql.Add("update account set Vurrentbalance1='" + shengyu + "' where accountID='" + dt.Rows[0]["accountID"].ToString() + "'");//账户加账户和当前业务的差值
                             }
                         }
@@ -1200,10 +1197,10 @@ namespace lc
                             creditmoney = Convert.ToDecimal(jm_otxt_JKMoney.Text);
                             if (Convert.ToDecimal(cunfangmoney) < Convert.ToDecimal(jm_otxt_JKMoney.Text))
                             {
-                                decimal nein = Convert.ToDecimal(jm_otxt_JKMoney.Text) - Convert.ToDecimal(cunfangmoney);
+                                decimal chazhi = Convert.ToDecimal(jm_otxt_JKMoney.Text) - Convert.ToDecimal(cunfangmoney);
                                 if (dt.Rows[0]["DataZDMX.name"].ToString() == "信用卡")
                                 {
-                                    if (Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < nein)
+                                    if (Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < chazhi)
                                     {
                                         MessageBox.Show("发生账户余额不足!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                                        
                                         return;
@@ -1211,19 +1208,19 @@ namespace lc
                                 }
                                 else
                                 {
-                                    if (Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < nein)
+                                    if (Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < chazhi)
                                     {
                                         MessageBox.Show("发生账户余额不足!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                                        
                                         return;
                                     }
                                 }
-                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - nein, 2);
+                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - chazhi, 2);
                                 listsql.Add("update account set Vurrentbalance1='" + shengyu + "' where accountID='" + dt.Rows[0]["accountID"].ToString() + "'");//账户减账户和当前业务的差值
                             }
                             else
                             {
-                                decimal nein = Convert.ToDecimal(cunfangmoney) - Convert.ToDecimal(jm_otxt_JKMoney.Text);
-                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + nein, 2);
+                                decimal chazhi = Convert.ToDecimal(cunfangmoney) - Convert.ToDecimal(jm_otxt_JKMoney.Text);
+                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + chazhi, 2);
                                 listsql.Add("update account set Vurrentbalance1='" + shengyu + "' where accountID='" + dt.Rows[0]["accountID"].ToString() + "'");//账户加账户和当前业务的差值
                             }
                         }
@@ -1232,16 +1229,16 @@ namespace lc
                             debitmoney = Convert.ToDecimal(jm_otxt_JKMoney.Text);
                             if (Convert.ToDecimal(cunfangmoney) < Convert.ToDecimal(jm_otxt_JKMoney.Text))
                             {
-                                decimal nein = Convert.ToDecimal(jm_otxt_JKMoney.Text) - Convert.ToDecimal(cunfangmoney);
-                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + nein, 2);
+                                decimal chazhi = Convert.ToDecimal(jm_otxt_JKMoney.Text) - Convert.ToDecimal(cunfangmoney);
+                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) + chazhi, 2);
                                 listsql.Add("update account set Vurrentbalance1='" + shengyu + "' where accountID='" + dt.Rows[0]["accountID"].ToString() + "'");//账户加账户和当前业务的差值
                             }
                             else
                             {
-                                decimal nein = Convert.ToDecimal(cunfangmoney) - Convert.ToDecimal(jm_otxt_JKMoney.Text);
+                                decimal chazhi = Convert.ToDecimal(cunfangmoney) - Convert.ToDecimal(jm_otxt_JKMoney.Text);
                                 if (dt.Rows[0]["DataZDMX.name"].ToString() == "信用卡")
                                 {
-                                    if (Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < nein)
+                                    if (Convert.ToDecimal(dt.Rows[0]["Overdraftlinit1"].ToString()) + Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < chazhi)
                                     {
                                         MessageBox.Show("发生账户余额不足!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                                        
                                         return;
@@ -1249,13 +1246,13 @@ namespace lc
                                 }
                                 else
                                 {
-                                    if (Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < nein)
+                                    if (Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) < chazhi)
                                     {
                                         MessageBox.Show("发生账户余额不足!", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);                                        
                                         return;
                                     }
                                 }
-                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - nein, 2);
+                                decimal shengyu = Decimal.Round(Convert.ToDecimal(dt.Rows[0]["Vurrentbalance1"].ToString()) - chazhi, 2);
                                 listsql.Add("update account set Vurrentbalance1='" + shengyu + "' where accountID='" + dt.Rows[0]["accountID"].ToString() + "'");//账户减账户和当前业务的差值
                             }
                         }
@@ -1885,15 +1882,15 @@ namespace lc
             {
                 hkwb = "1";
             }
-            // beizhuone here is the mxID of 债务 or 债权 and goes into ywlx. The account's mrz value
+            // zqzwid is the mxID of 债务 or 债权 and goes into ywlx. The account's mrz value
             // only reaches the beizhuone column through ghaccountbeizhuone below.
             if (jm_cbox_debttype.Text == "我向他人借款" || jm_cbox_debttype.Text == "我向他人还款")
             {
-                beizhuone = zdmx.GetName("DataZDMX.mxID", "where DataZDMX.name='债务'");
+                zqzwid = zdmx.GetName("DataZDMX.mxID", "where DataZDMX.name='债务'");
             }
             else if (jm_cbox_debttype.Text == "他人向我借款" || jm_cbox_debttype.Text == "他人向我还款")
             {
-                beizhuone = zdmx.GetName("DataZDMX.mxID", "where DataZDMX.name='债权'");
+                zqzwid = zdmx.GetName("DataZDMX.mxID", "where DataZDMX.name='债权'");
             }
             string fujian = "";
             for (int i = 0; i < jm_cbox_FuJian.Items.Count; i++)
@@ -1916,8 +1913,7 @@ namespace lc
             // index.
             if (jm_cbox_FuJian.Tag != null)
             {
-                string tg = jm_cbox_FuJian.Tag.ToString();
-                string[] fjyuan = tg.Split('#');
+                string[] fjyuan = jm_cbox_FuJian.Tag.ToString().Split('#');
                 string[] fjwj = fujian.Split('#');
                 int index = fjwj.Length - fjyuan.Length;
                 for (int i = 0; i < fjyuan.Length; i++)
@@ -1938,8 +1934,8 @@ namespace lc
             // One update covers the whole record. debitmoney and creditmoney were set by the
             // branch that matched the new type, so one of them stays 0, the same as for an
             // inserted record.
-            listsql.Add("update income set incomedate='" + SqlText(jm_dtp_fashengdate.Text) + "',zqzwlb='" + SqlText(zqzwid) + "',incomemoney='" + debitmoney + "',expensemoney='" + creditmoney + "'," +
-                "ywlx='" + SqlText(beizhuone) + "',jkr='" + SqlText(jm_txt_JKRen.Text) + "',account='" + SqlText(jm_cbox_fashengaccount.SelectedValue.ToString()) + "'," +
+            listsql.Add("update income set incomedate='" + SqlText(jm_dtp_fashengdate.Text) + "',zqzwlb='" + SqlText(zhaccounttypeID) + "',incomemoney='" + debitmoney + "',expensemoney='" + creditmoney + "'," +
+                "ywlx='" + SqlText(zqzwid) + "',jkr='" + SqlText(jm_txt_JKRen.Text) + "',account='" + SqlText(jm_cbox_fashengaccount.SelectedValue.ToString()) + "'," +
                 "bz='" + SqlText(jm_txt_bizhong.Tag.ToString()) + "',nlv='" + SqlText(jm_otxt_nianlilv.Text) + "',handler='" + SqlText(jm_cbox_handler.SelectedValue.ToString()) + "'," +
                 "yjhkrq='" + SqlText(jm_dtp_kuankuandate.Text) + "',hkwb='" + hkwb + "',beizhu='" + SqlText(jm_txt_sm.Text) + "'," +
                 "accounttypeID='" + SqlText(accounttypeID) + "',beizhutwo='"+ SqlText(fujian) + "',gzr='"+SqlText(jm_txt_gonghengren.Text)+"'"+ghaccountbeizhuone+" where ID='" + SqlText(textBox1.Text) + "'");
@@ -1980,10 +1976,10 @@ namespace lc
                     System.Data.DataTable dt = ince.IncomeFill("*", "where ID='" + BianHao + "'");
                     if (dt.Rows[0]["glID"].ToString() != "")
                     {
-                        System.Data.DataTable x = ince.IncomeFill("*", "where glID='" + dt.Rows[0]["glID"].ToString() + "' and (DataZDMX_1.name='收入' or DataZDMX_1.name='支出')");
-                        if (x != null)
+                        System.Data.DataTable dtsz = ince.IncomeFill("*", "where glID='" + dt.Rows[0]["glID"].ToString() + "' and (DataZDMX_1.name='收入' or DataZDMX_1.name='支出')");
+                        if (dtsz != null)
                         {
-                            if (x.Rows.Count > 0)
+                            if (dtsz.Rows.Count > 0)
                             {
                                 jm_cbox_debttype.Enabled = false;
                                 jm_cbox_fashengaccount.Enabled = false;
@@ -2029,7 +2025,7 @@ namespace lc
                     }
                     // glID offered to the new entry. DebtADD only uses it when the source record
                     // has no glID yet.
-                    bianhao = ince.IncomeAutoID();
+                    glid = ince.IncomeAutoID();
                 }
             }
             else if (MoShi == "Update")
@@ -2041,10 +2037,10 @@ namespace lc
                 System.Data.DataTable dt = ince.IncomeFill("*", "where ID='" + BianHao + "'");
                 if (dt.Rows[0]["glID"].ToString() != "")
                 {
-                    System.Data.DataTable x = ince.IncomeFill("*", "where glID='" + dt.Rows[0]["glID"].ToString() + "' and (DataZDMX_1.name='收入' or DataZDMX_1.name='支出')");
-                    if (x != null)
+                    System.Data.DataTable dtsz = ince.IncomeFill("*", "where glID='" + dt.Rows[0]["glID"].ToString() + "' and (DataZDMX_1.name='收入' or DataZDMX_1.name='支出')");
+                    if (dtsz != null)
                     {
-                        if (x.Rows.Count > 0)
+                        if (dtsz.Rows.Count > 0)
                         {
                             jm_cbox_debttype.Enabled = false;
                             jm_cbox_fashengaccount.Enabled = false;
@@ -2362,12 +2358,12 @@ namespace lc
                         // segment always belongs to Items[0].
                         if (jm_cbox_FuJian.Items.Count == 1)
                         {
-                            jm_cbox_FuJian.Tag = ofd.FileName.ToString();
+                            jm_cbox_FuJian.Tag = ofd.FileName;
                         }
                         else
                         {
                             // Appending keeps the Tag segments in the same order as Items.
-                            jm_cbox_FuJian.Tag = jm_cbox_FuJian.Tag == null ? ofd.FileName.ToString() : jm_cbox_FuJian.Tag + "#" + ofd.FileName.ToString();
+                            jm_cbox_FuJian.Tag = jm_cbox_FuJian.Tag == null ? ofd.FileName : jm_cbox_FuJian.Tag + "#" + ofd.FileName;
                         }
                     }
                     break;
@@ -2385,20 +2381,19 @@ namespace lc
                             }
                             if (jm_cbox_FuJian.Tag != null)
                             {
-                                string tg = jm_cbox_FuJian.Tag.ToString();
-                                string[] yz = tg.Split('#');
-                                int py = jm_cbox_FuJian.Items.Count - yz.Length;
+                                string[] fjyuan = jm_cbox_FuJian.Tag.ToString().Split('#');
+                                int py = jm_cbox_FuJian.Items.Count - fjyuan.Length;
                                 jm_cbox_FuJian.Tag = null;
                                 string tg1 = "";
                                 #region 循环保存路径
                                 // Tag holds segments only for the items added last, so the removed
                                 // item's segment sits py places before its index; a loaded item
                                 // has none.
-                                for (int i = 0; i < yz.Length; i++)
+                                for (int i = 0; i < fjyuan.Length; i++)
                                 {
                                     if (i != jm_cbox_FuJian.SelectedIndex - py)
                                     {
-                                        tg1 = tg1 + yz[i] + "#";
+                                        tg1 = tg1 + fjyuan[i] + "#";
                                     }
                                 }
                                 // TrimEnd drops the trailing '#'. Removing the last path leaves
@@ -2431,20 +2426,19 @@ namespace lc
                     // part of each path. Errors from Process.Start are ignored.
                     if (MoShi == "ADD")
                     {
-                        string tg = jm_cbox_FuJian.Tag.ToString();
-                        string[] yz = tg.Split('#');
+                        string[] fjyuan = jm_cbox_FuJian.Tag.ToString().Split('#');
                         #region 循环保存路径
-                        for (int i = 0; i < yz.Length; i++)
+                        for (int i = 0; i < fjyuan.Length; i++)
                         {
-                            if (yz[i].ToString() != "")
+                            if (fjyuan[i] != "")
                             {
-                                string[] aa = yz[i].Split('\\', '/');
-                                string bb = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
-                                if (bb.Substring(14) + jieguo == aa[aa.Length - 1])
+                                string[] lujingduan = fjyuan[i].Split('\\', '/');
+                                string fjmc = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
+                                if (fjmc.Substring(14) + jieguo == lujingduan[lujingduan.Length - 1])
                                 {
                                     try
                                     {
-                                        System.Diagnostics.Process.Start(yz[i]);
+                                        System.Diagnostics.Process.Start(fjyuan[i]);
                                     }
                                     catch
                                     {
@@ -2462,20 +2456,19 @@ namespace lc
                         // so the source path in Tag is used instead.
                         if (!System.IO.File.Exists(Application.StartupPath + "\\Image\\" + jm_cbox_FuJian.Text))
                         {
-                            string tg = jm_cbox_FuJian.Tag.ToString();
-                            string[] yz = tg.Split('#');
+                            string[] fjyuan = jm_cbox_FuJian.Tag.ToString().Split('#');
                             #region 循环保存路径
-                            for (int i = 0; i < yz.Length; i++)
+                            for (int i = 0; i < fjyuan.Length; i++)
                             {
-                                if (yz[i].ToString() != "")
+                                if (fjyuan[i] != "")
                                 {
-                                    string[] aa = yz[i].Split('\\', '/');
-                                    string bb = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
-                                    if (bb.Substring(14) + jieguo == aa[aa.Length - 1])
+                                    string[] lujingduan = fjyuan[i].Split('\\', '/');
+                                    string fjmc = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
+                                    if (fjmc.Substring(14) + jieguo == lujingduan[lujingduan.Length - 1])
                                     {
                                         try
                                         {
-                                            System.Diagnostics.Process.Start(yz[i]);
+                                            System.Diagnostics.Process.Start(fjyuan[i]);
                                         }
                                         catch
                                         {
@@ -2503,19 +2496,18 @@ namespace lc
                 {
                     if (MoShi == "ADD")
                     {
-                        string tg = jm_cbox_FuJian.Tag.ToString();
-                        string[] yz = tg.Split('#');
+                        string[] fjyuan = jm_cbox_FuJian.Tag.ToString().Split('#');
                         #region 循环保存路径
-                        for (int i = 0; i < yz.Length; i++)
+                        for (int i = 0; i < fjyuan.Length; i++)
                         {
-                            if (yz[i].ToString() != "")
+                            if (fjyuan[i] != "")
                             {
-                                string[] aa = yz[i].Split('\\', '/');
-                                string bb = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
-                                if (bb.Substring(14) + jieguo == aa[aa.Length - 1])
+                                string[] lujingduan = fjyuan[i].Split('\\', '/');
+                                string fjmc = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
+                                if (fjmc.Substring(14) + jieguo == lujingduan[lujingduan.Length - 1])
                                 {
-                                    FrmCKFuJian f11 = new FrmCKFuJian(yz[i]);
-                                    f11.ShowDialog();
+                                    FrmCKFuJian f = new FrmCKFuJian(fjyuan[i]);
+                                    f.ShowDialog();
                                     break;
                                 }
                             }
@@ -2526,18 +2518,17 @@ namespace lc
                     {
                         if (!System.IO.File.Exists(Application.StartupPath + "\\Image\\" + jm_cbox_FuJian.Text))
                         {
-                            string tg = jm_cbox_FuJian.Tag.ToString();
-                            string[] yz = tg.Split('#');
+                            string[] fjyuan = jm_cbox_FuJian.Tag.ToString().Split('#');
                             #region 循环保存路径
-                            for (int i = 0; i < yz.Length; i++)
+                            for (int i = 0; i < fjyuan.Length; i++)
                             {
-                                if (yz[i].ToString() != "")
+                                if (fjyuan[i] != "")
                                 {
-                                    string[] aa = yz[i].Split('\\', '/');
-                                    string bb = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
-                                    if (bb.Substring(14) + jieguo == aa[aa.Length - 1])
+                                    string[] lujingduan = fjyuan[i].Split('\\', '/');
+                                    string fjmc = System.IO.Path.GetFileNameWithoutExtension(jm_cbox_FuJian.Text);
+                                    if (fjmc.Substring(14) + jieguo == lujingduan[lujingduan.Length - 1])
                                     {
-                                        FrmCKFuJian f = new FrmCKFuJian(yz[i]);
+                                        FrmCKFuJian f = new FrmCKFuJian(fjyuan[i]);
                                         f.ShowDialog();
                                         break;
                                     }
