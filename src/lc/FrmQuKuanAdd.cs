@@ -1483,8 +1483,8 @@ namespace lc
             // are blocked when GetGuoQi("账户和收支的附件") is true.
             if (gy.CheckQX.GetGuoQi("账户和收支的附件"))
             {
-                gy.Frm_viptishi fv = new gy.Frm_viptishi();
-                fv.ShowDialog();
+                gy.Frm_viptishi timer = new gy.Frm_viptishi();
+                timer.ShowDialog();
             }
             else
             {
