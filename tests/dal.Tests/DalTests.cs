@@ -33,7 +33,7 @@ namespace dal.Tests
             return new DataZDMX().GetName("DataZDMX.mxID", "where DataZDMX.name='" + name + "'");
         }
 
-        // As Frmincome.3 writes an income row: account, category, business type, currency.
+        // As Frmincome.IncomeAdd writes an income row: account, category, business type, currency.
         private static string Shouru(string id, string riqi, string money)
         {
             return "insert into income(ID,glID,incomedate,account,typeID,incomemoney,expensemoney,jsfs,ywlx,wldw,linkman,handler,accounttypeID,taskID,lcjhxm,beizhu,bz,beizhuone,beizhutwo) values('"
