@@ -11,20 +11,20 @@ namespace lc
     public partial class Frmincome : FormFather
     {
         /// <summary>
-        /// Adding and removing handlers are synchronized, so the backing delegate j is changed by
-        /// one thread at a time.
+        /// Adding and removing handlers are synchronized, so the backing delegate menueClike is
+        /// changed by one thread at a time.
         /// </summary>
         public event ClikeEventHandel MenueClike
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                j += value;
+                menueClike += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                j -= value;
+                menueClike -= value;
             }
         }
 
@@ -39,10 +39,10 @@ namespace lc
         /// <summary>
         /// 初始化代码.
         /// </summary>
-        /// <param name="a">编辑模式</param>
-        /// <param name="b">编辑ID</param>
+        /// <param name="_bianjimoshi">编辑模式</param>
+        /// <param name="_incomeID">编辑ID</param>
         /// <param name="_ZX">是否作废</param>
-        public Frmincome(string a, string b, bool _ZX, string _AccountName, string _Money, string _SZ ,bool _YZ,bool _SBZ)
+        public Frmincome(string _bianjimoshi, string _incomeID, bool _ZX, string _AccountName, string _Money, string _SZ ,bool _YZ,bool _SBZ)
         {
             //
             // Windows 窗体设计器支持所必需的
@@ -51,8 +51,8 @@ namespace lc
             InitializeComponent();
             // These values are only stored here. The controls are filled later, once the form
             // loads.
-            bianjimoshi = a;
-            incomeID = b;
+            bianjimoshi = _bianjimoshi;
+            incomeID = _incomeID;
             ZhuXiao = _ZX;
             AccountName = _AccountName;
             AccountMoney = _Money;

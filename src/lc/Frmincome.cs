@@ -27,7 +27,7 @@ namespace lc
 
         assets ass = new assets();
         public event ClikeEventHandel ReturnSQLListValues;
-        ClikeEventHandel j;
+        ClikeEventHandel menueClike;
 
         /// <summary>
         /// components stays null when the designer added none, so the check prevents a null
