@@ -63,7 +63,7 @@ namespace lc
                                     zdzb = new dal.DataZDMX();
                                     //参数赋值开始
                                     List<string> strlist = new List<string>();//用于存放要添加的sql语句列表
-                                    string n = "";//某种类型的总支出
+                                    string heji = "";//某种类型的总支出
                                     string accountType = jm_cbox_type.Tag.ToString().Substring(0, 1);//业务账户类别
                                     string incomemoney = "0.00";//收入金额
                                     string expensemoney = "0.00";//支出金额
@@ -126,180 +126,180 @@ namespace lc
                                                         {
                                                             if (accountType == "1")
                                                             {
-                                                                n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-01'");
+                                                                heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-01'");
                                                             }
                                                             else
                                                             {
-                                                                n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-01'");
+                                                                heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-01'");
                                                             }
                                                             if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                             {
-                                                                anyuetixing(Percentage, n, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["yiyuebudget"].ToString());
+                                                                anyuetixing(Percentage, heji, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["yiyuebudget"].ToString());
                                                             }
                                                         }
                                                         if (month == "2")
                                                         {
                                                             if (accountType == "1")
                                                             {
-                                                                n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-02'");
+                                                                heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-02'");
                                                             }
                                                             else
                                                             {
-                                                                n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-02'");
+                                                                heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-02'");
                                                             }
                                                             if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                             {
-                                                                anyuetixing(Percentage, n, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["eryuebudget"].ToString());
+                                                                anyuetixing(Percentage, heji, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["eryuebudget"].ToString());
                                                             }
                                                         }
                                                         if (month == "3")
                                                         {
                                                             if (accountType == "1")
                                                             {
-                                                                n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-03'");
+                                                                heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-03'");
                                                             }
                                                             else
                                                             {
-                                                                n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-03'");
+                                                                heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-03'");
                                                             }
                                                             if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                             {
-                                                                anyuetixing(Percentage, n, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["sanyuebudget"].ToString());
+                                                                anyuetixing(Percentage, heji, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["sanyuebudget"].ToString());
                                                             }
                                                         }
                                                         if (month == "4")
                                                         {
                                                             if (accountType == "1")
                                                             {
-                                                                n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-04'");
+                                                                heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-04'");
                                                             }
                                                             else
                                                             {
-                                                                n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-04'");
+                                                                heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-04'");
                                                             }
                                                             if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                             {
-                                                                anyuetixing(Percentage, n, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["siyuebudget"].ToString());
+                                                                anyuetixing(Percentage, heji, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["siyuebudget"].ToString());
                                                             }
                                                         }
                                                         if (month == "5")
                                                         {
                                                             if (accountType == "1")
                                                             {
-                                                                n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-05'");
+                                                                heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-05'");
                                                             }
                                                             else
                                                             {
-                                                                n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-05'");
+                                                                heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-05'");
                                                             }
                                                             if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                             {
-                                                                anyuetixing(Percentage, n, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["wuyuebudget"].ToString());
+                                                                anyuetixing(Percentage, heji, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["wuyuebudget"].ToString());
                                                             }
                                                         }
                                                         if (month == "6")
                                                         {
                                                             if (accountType == "1")
                                                             {
-                                                                n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-06'");
+                                                                heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-06'");
                                                             }
                                                             else
                                                             {
-                                                                n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-06'");
+                                                                heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-06'");
                                                             }
                                                             if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                             {
-                                                                anyuetixing(Percentage, n, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["liuyuebudget"].ToString());
+                                                                anyuetixing(Percentage, heji, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["liuyuebudget"].ToString());
                                                             }
                                                         }
                                                         if (month == "7")
                                                         {
                                                             if (accountType == "1")
                                                             {
-                                                                n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-07'");
+                                                                heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-07'");
                                                             }
                                                             else
                                                             {
-                                                                n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-07'");
+                                                                heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-07'");
                                                             }
                                                             if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                             {
-                                                                anyuetixing(Percentage, n, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["qiyuebudget"].ToString());
+                                                                anyuetixing(Percentage, heji, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["qiyuebudget"].ToString());
                                                             }
                                                         }
                                                         if (month == "8")
                                                         {
                                                             if (accountType == "1")
                                                             {
-                                                                n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-08'");
+                                                                heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-08'");
                                                             }
                                                             else
                                                             {
-                                                                n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-08'");
+                                                                heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-08'");
                                                             }
                                                             if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                             {
-                                                                anyuetixing(Percentage, n, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["bayuebudget"].ToString());
+                                                                anyuetixing(Percentage, heji, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["bayuebudget"].ToString());
                                                             }
                                                         }
                                                         if (month == "9")
                                                         {
                                                             if (accountType == "1")
                                                             {
-                                                                n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-09'");
+                                                                heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-09'");
                                                             }
                                                             else
                                                             {
-                                                                n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-09'");
+                                                                heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-09'");
                                                             }
                                                             if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                             {
-                                                                anyuetixing(Percentage, n, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["jiuyuebudget"].ToString());
+                                                                anyuetixing(Percentage, heji, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["jiuyuebudget"].ToString());
                                                             }
                                                         }
                                                         if (month == "10")
                                                         {
                                                             if (accountType == "1")
                                                             {
-                                                                n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-10'");
+                                                                heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-10'");
                                                             }
                                                             else
                                                             {
-                                                                n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-10'");
+                                                                heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-10'");
                                                             }
                                                             if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                             {
-                                                                anyuetixing(Percentage, n, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["shiyuebudget"].ToString());
+                                                                anyuetixing(Percentage, heji, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["shiyuebudget"].ToString());
                                                             }
                                                         }
                                                         if (month == "11")
                                                         {
                                                             if (accountType == "1")
                                                             {
-                                                                n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-11'");
+                                                                heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-11'");
                                                             }
                                                             else
                                                             {
-                                                                n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-11'");
+                                                                heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-11'");
                                                             }
                                                             if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                             {
-                                                                anyuetixing(Percentage, n, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["shiyiyuebudget"].ToString());
+                                                                anyuetixing(Percentage, heji, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["shiyiyuebudget"].ToString());
                                                             }
                                                         }
                                                         if (month == "12")
                                                         {
                                                             if (accountType == "1")
                                                             {
-                                                                n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-12'");
+                                                                heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-12'");
                                                             }
                                                             else
                                                             {
-                                                                n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-12'");
+                                                                heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-12'");
                                                             }
                                                             if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                             {
-                                                                anyuetixing(Percentage, n, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["shieryuebudget"].ToString());
+                                                                anyuetixing(Percentage, heji, "个人预算按月," + month + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["shieryuebudget"].ToString());
                                                             }
                                                         }
                                                     }
@@ -312,60 +312,60 @@ namespace lc
                                                             {
                                                                 if (accountType == "1")
                                                                 {
-                                                                    n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-01' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-03'");
+                                                                    heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-01' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-03'");
                                                                 }
                                                                 else
                                                                 {
-                                                                    n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-01' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-03'");
+                                                                    heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-01' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-03'");
                                                                 }
                                                                 if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                                 {
-                                                                    anyuetixing(Percentage, n, "个人预算按季,一季度" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["yijidubudget"].ToString());
+                                                                    anyuetixing(Percentage, heji, "个人预算按季,一季度" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["yijidubudget"].ToString());
                                                                 }
                                                             }
                                                             if (Convert.ToInt32(month) >= 4 && Convert.ToInt32(month) <= 6)
                                                             {
                                                                 if (accountType == "1")
                                                                 {
-                                                                    n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-04' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-06'");
+                                                                    heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-04' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-06'");
                                                                 }
                                                                 else
                                                                 {
-                                                                    n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-04' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-06'");
+                                                                    heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-04' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-06'");
                                                                 }
                                                                 if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                                 {
-                                                                    anyuetixing(Percentage, n, "个人预算按季,二季度" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["erjidubudget"].ToString());
+                                                                    anyuetixing(Percentage, heji, "个人预算按季,二季度" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["erjidubudget"].ToString());
                                                                 }
                                                             }
                                                             if (Convert.ToInt32(month) >= 7 && Convert.ToInt32(month) <= 9)
                                                             {
                                                                 if (accountType == "1")
                                                                 {
-                                                                    n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-07' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-09'");
+                                                                    heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-07' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-09'");
                                                                 }
                                                                 else
                                                                 {
-                                                                    n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-07' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-09'");
+                                                                    heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-07' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-09'");
                                                                 }
                                                                 if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                                 {
-                                                                    anyuetixing(Percentage, n, "个人预算按季,三季度" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["sanjidubudget"].ToString());
+                                                                    anyuetixing(Percentage, heji, "个人预算按季,三季度" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["sanjidubudget"].ToString());
                                                                 }
                                                             }
                                                             if (Convert.ToInt32(month) >= 10 && Convert.ToInt32(month) <= 12)
                                                             {
                                                                 if (accountType == "1")
                                                                 {
-                                                                    n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-10' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-12'");
+                                                                    heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-10' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-12'");
                                                                 }
                                                                 else
                                                                 {
-                                                                    n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-10' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-12'");
+                                                                    heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-10' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-12'");
                                                                 }
                                                                 if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                                 {
-                                                                    anyuetixing(Percentage, n, "个人预算按季,四季度" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["sijidubudget"].ToString());
+                                                                    anyuetixing(Percentage, heji, "个人预算按季,四季度" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["sijidubudget"].ToString());
                                                                 }
                                                             }
                                                         }
@@ -375,15 +375,15 @@ namespace lc
                                                                 decimal Percentage = Convert.ToDecimal(budmxt.Rows[i]["Percentage"].ToString());
                                                                 if (accountType == "1")
                                                                 {
-                                                                    n = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-01' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-12'");
+                                                                    heji = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-01' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-12'");
                                                                 }
                                                                 else
                                                                 {
-                                                                    n = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-01' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-12'");
+                                                                    heji = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-01' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-12'");
                                                                 }
                                                                 if (budmxt.Rows[i]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                                                 {
-                                                                    anyuetixing(Percentage, n, "个人预算按年,全年" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["nianbudget"].ToString());
+                                                                    anyuetixing(Percentage, heji, "个人预算按年,全年" + jm_cbox_type.Text.ToString(), budmxt.Rows[i]["nianbudget"].ToString());
                                                                 }
                                                             }
                                                 }
@@ -430,31 +430,29 @@ namespace lc
                                     string zqid = "";
                                     if (jm_cbox_type.Text == "代收")
                                     {
-                                        string ccc = zdzb.GetName("DataZDMX.mxID", "where DataZDMX.name='债务'");
+                                        string guanlianbz = zdzb.GetName("DataZDMX.mxID", "where DataZDMX.name='债务'");
                                         zqid = ince.IncomeAutoID();
-                                        string dddd = zdzb.GetName("DataZDMX.mxID", "where DataZDMX.name='我向他人借款'");
-                                        string dd = acc.AccountZD("accounttype", "where accountID='" + jm_cbox_account.SelectedValue.ToString() + "'");
+                                        string jiejianbz = zdzb.GetName("DataZDMX.mxID", "where DataZDMX.name='我向他人借款'");
+                                        string jijianc = acc.AccountZD("accounttype", "where accountID='" + jm_cbox_account.SelectedValue.ToString() + "'");
                                         //自动的单号每次加一的代码开始
-                                        string mm2 = jm_txt_ID.Text.Substring(0, 8).ToString();
-                                        string nn2 = (Convert.ToInt32(jm_txt_ID.Text.Substring(8).ToString()) + 1).ToString("0000");
-                                        nn2 = mm2 + nn2;
+                                        string datePart = jm_txt_ID.Text.Substring(0, 8).ToString();
+                                        string nextID = (Convert.ToInt32(jm_txt_ID.Text.Substring(8).ToString()) + 1).ToString("0000");
+                                        nextID = datePart + nextID;
                                         //自动的单号每次加一的代码结束
-                                        List<string> strlist2 = strlist;//用于存放要添加的sql语句列表
-                                        strlist2.Add("insert into income(ID,glID,incomedate,zqzwlb,incomemoney,expensemoney,ywlx,jkr,account,bz,nlv,handler,yjhkrq,hkwb,beizhu,accounttypeID,beizhuone,typeID) values('" + nn2 + "','" + zqid + "','" + jm_dtp_date.Text + "','" + dddd + "','" + incomemoney + "','" + expensemoney + "','" + ccc + "','" + jm_cbox_handler.Text.Replace("'", "''") + "','" + jm_cbox_account.SelectedValue.ToString() + "','" + lhid + "','0.00','" + handler + "','" + jm_dtp_date.Text + "','0','" + jm_txt_beizhu.Text.Replace("'", "''") + "','" + dd + "','" + accounttype + "','" + jm_cbox_type.Tag + "')");
+                                        strlist.Add("insert into income(ID,glID,incomedate,zqzwlb,incomemoney,expensemoney,ywlx,jkr,account,bz,nlv,handler,yjhkrq,hkwb,beizhu,accounttypeID,beizhuone,typeID) values('" + nextID + "','" + zqid + "','" + jm_dtp_date.Text + "','" + jiejianbz + "','" + incomemoney + "','" + expensemoney + "','" + guanlianbz + "','" + jm_cbox_handler.Text.Replace("'", "''") + "','" + jm_cbox_account.SelectedValue.ToString() + "','" + lhid + "','0.00','" + handler + "','" + jm_dtp_date.Text + "','0','" + jm_txt_beizhu.Text.Replace("'", "''") + "','" + jijianc + "','" + accounttype + "','" + jm_cbox_type.Tag + "')");
                                     }
                                     if (jm_cbox_type.Text == "代支")
                                     {
-                                        string ccc = zdzb.GetName("DataZDMX.mxID", "where DataZDMX.name='债权'");
+                                        string guanlianbz = zdzb.GetName("DataZDMX.mxID", "where DataZDMX.name='债权'");
                                         zqid = ince.IncomeAutoID();
-                                        string dddd = zdzb.GetName("DataZDMX.mxID", "where DataZDMX.name='他人向我借款'");
-                                        string dd = acc.AccountZD("accounttype", "where accountID='" + jm_cbox_account.SelectedValue.ToString() + "'");
+                                        string jiejianbz = zdzb.GetName("DataZDMX.mxID", "where DataZDMX.name='他人向我借款'");
+                                        string jijianc = acc.AccountZD("accounttype", "where accountID='" + jm_cbox_account.SelectedValue.ToString() + "'");
                                         //自动的单号每次加一的代码开始
-                                        string mm2 = jm_txt_ID.Text.Substring(0, 8).ToString();
-                                        string nn2 = (Convert.ToInt32(jm_txt_ID.Text.Substring(8).ToString()) + 1).ToString("0000");
-                                        nn2 = mm2 + nn2;
+                                        string datePart = jm_txt_ID.Text.Substring(0, 8).ToString();
+                                        string nextID = (Convert.ToInt32(jm_txt_ID.Text.Substring(8).ToString()) + 1).ToString("0000");
+                                        nextID = datePart + nextID;
                                         //自动的单号每次加一的代码结束
-                                        List<string> strlist2 = strlist;//用于存放要添加的sql语句列表
-                                        strlist2.Add("insert into income(ID,glID,incomedate,zqzwlb,incomemoney,expensemoney,ywlx,jkr,account,bz,nlv,handler,yjhkrq,hkwb,beizhu,accounttypeID,beizhuone,typeID) values('" + nn2 + "','" + zqid + "','" + jm_dtp_date.Text + "','" + dddd + "','" + incomemoney + "','" + expensemoney + "','" + ccc + "','" + jm_cbox_handler.Text.Replace("'", "''") + "','" + jm_cbox_account.SelectedValue.ToString() + "','" + lhid + "','0.00','" + handler + "','" + jm_dtp_date.Text + "','0','" + jm_txt_beizhu.Text.Replace("'", "''") + "','" + dd + "','" + accounttype + "','" + jm_cbox_type.Tag + "')");
+                                        strlist.Add("insert into income(ID,glID,incomedate,zqzwlb,incomemoney,expensemoney,ywlx,jkr,account,bz,nlv,handler,yjhkrq,hkwb,beizhu,accounttypeID,beizhuone,typeID) values('" + nextID + "','" + zqid + "','" + jm_dtp_date.Text + "','" + jiejianbz + "','" + incomemoney + "','" + expensemoney + "','" + guanlianbz + "','" + jm_cbox_handler.Text.Replace("'", "''") + "','" + jm_cbox_account.SelectedValue.ToString() + "','" + lhid + "','0.00','" + handler + "','" + jm_dtp_date.Text + "','0','" + jm_txt_beizhu.Text.Replace("'", "''") + "','" + jijianc + "','" + accounttype + "','" + jm_cbox_type.Tag + "')");
                                     }
                                     if (AssZhi && jm_cbox_type.Text == "资产")
                                     {
@@ -535,7 +533,7 @@ namespace lc
                                             jm_rbtn_shouru.Checked = true;//选中类别项
                                             jm_ckbox_daishou.Checked = false;//不选中代收
                                             jm_ckbox_daizhi.Checked = false;//不选中代支
-                                            jm_dtp_date.Text = Convert.ToDateTime(DateTime.Now.ToString()).ToString("yyyy-MM-dd");//赋值日期值
+                                            jm_dtp_date.Text = Convert.ToDateTime(DateTime.Now.ToString()).ToString("yyyy-MM-jijianc");//赋值日期值
                                             jm_cbox_type.Text = "";//显示类别
                                             jm_cbox_type.Tag = null;//赋类别值
                                             jm_otxt_money.Text = "0.00";//赋金额值
