@@ -20,8 +20,8 @@ namespace lc
 			// else happens.
 			if (CheckQX.GetGuoQi("账户和收支的附件"))
 			{
-				Frm_viptishi _frm_viptishi = new Frm_viptishi();
-				_frm_viptishi.ShowDialog();
+				Frm_viptishi frmTishi = new Frm_viptishi();
+				frmTishi.ShowDialog();
 				return;
 			}
 			// One handler serves both picture buttons; the control's Name selects add or remove.
@@ -45,21 +45,21 @@ namespace lc
 
 							if (this.ofd.ShowDialog() == DialogResult.OK)
 							{
-								string str = "";
-								string str2 = "01";
-								str = this.jm_txt_ID.Text + str2 + Path.GetFileName(this.ofd.FileName);
+								string itemName = "";
+								string counter = "01";
+								itemName = this.jm_txt_ID.Text + counter + Path.GetFileName(this.ofd.FileName);
 								DirectoryInfo directoryInfo = new DirectoryInfo(Application.StartupPath + "\\Image\\");
 								// Only files whose names start with this record's ID can clash
 								// with the new name.
 								FileInfo[] files = directoryInfo.GetFiles(this.jm_txt_ID.Text + "*", SearchOption.TopDirectoryOnly);
-								for (int i = 0; i < (int) files.Length; i++)
+								for (int i = 0; i < files.Length; i++)
 								{
-									if (str == files[i].Name)
+									if (itemName == files[i].Name)
 									{
 										// The counter is formatted with two digits, e.g. 1 → "01",
 										// 2 → "02".
-										str2 = (Convert.ToInt32(str2) + 1).ToString("00");
-										str = this.jm_txt_ID.Text + str2 + Path.GetFileName(this.ofd.FileName);
+										counter = (Convert.ToInt32(counter) + 1).ToString("00");
+										itemName = this.jm_txt_ID.Text + counter + Path.GetFileName(this.ofd.FileName);
 										// Restart the scan after bumping the counter, because the
 										// directory listing is not sorted. A file with a lower
 										// number may appear after the one that clashed, e.g. 01 →
@@ -81,8 +81,8 @@ namespace lc
 									}
 								}
 
-								this.jm_cbox_FuJian.Items.Add(str);
-								this.jm_cbox_FuJian.Text = str;
+								this.jm_cbox_FuJian.Items.Add(itemName);
+								this.jm_cbox_FuJian.Text = itemName;
 								// The first item replaces Tag outright, so no paths left over from
 								// an earlier list are kept.
 								if (this.jm_cbox_FuJian.Items.Count != 1)
@@ -112,11 +112,11 @@ namespace lc
 
 							if (this.jm_cbox_FuJian.Tag != null)
 							{
-								string[] strArrays = this.jm_cbox_FuJian.Tag.ToString().Split(new char[] {'#'});
-								int py = this.jm_cbox_FuJian.Items.Count - strArrays.Length;
+								string[] paths = this.jm_cbox_FuJian.Tag.ToString().Split(new char[] {'#'});
+								int py = this.jm_cbox_FuJian.Items.Count - paths.Length;
 								this.jm_cbox_FuJian.Tag = "";
-								string str3 = "";
-								for (int k = 0; k < (int) strArrays.Length; k++)
+								string newTag = "";
+								for (int k = 0; k < paths.Length; k++)
 								{
 									// Tag holds the full source paths joined by '#', in the same
 									// order as the items added last; loaded items come first and
@@ -124,13 +124,13 @@ namespace lc
 									// aligned.
 									if (k != this.jm_cbox_FuJian.SelectedIndex - py)
 									{
-										str3 = str3 + strArrays[k] + "#";
+										newTag = newTag + paths[k] + "#";
 									}
 								}
 
 								// The trailing '#' added by the loop is removed. Removing the last
 								// path leaves Tag null, so the next path starts it afresh.
-								this.jm_cbox_FuJian.Tag = str3 == "" ? null : str3.TrimEnd(new char[] {'#'});
+								this.jm_cbox_FuJian.Tag = newTag == "" ? null : newTag.TrimEnd(new char[] {'#'});
 							}
 
 							this.jm_cbox_FuJian.Items.RemoveAt(this.jm_cbox_FuJian.SelectedIndex);
@@ -149,35 +149,35 @@ namespace lc
 		{
 			if (this.jm_cbox_FuJian.SelectedIndex > -1)
 			{
-				string str = Path.GetExtension(this.jm_cbox_FuJian.Text);
-				string lowerExtension = str.ToLower();
+				string extension = Path.GetExtension(this.jm_cbox_FuJian.Text);
+				string lowerExtension = extension.ToLower();
 				if (lowerExtension == ".doc" || lowerExtension == ".docx" || lowerExtension == ".txt" || lowerExtension == ".xls" || lowerExtension == ".xlsx")
 				{
 					// In add modes files are not copied yet, so they can only be found through the
 					// source paths in Tag.
 					if (this.bianjimoshi == "IncomeADD" || this.bianjimoshi == "IncomeAssets")
 					{
-						string[] strArrays =
+						string[] paths =
 							this.jm_cbox_FuJian.Tag.ToString()
 								.Split(new char[] {'#'});
-						for (int i = 0; i < (int) strArrays.Length; i++)
+						for (int i = 0; i < paths.Length; i++)
 						{
-							if (strArrays[i].ToString() != "")
+							if (paths[i] != "")
 							{
-								string[] strArrays1 =
-									strArrays[i].Split(new char[] {'\\', '/'});
+								string[] parts =
+									paths[i].Split(new char[] {'\\', '/'});
 								string fileNameWithoutExtension =
 									Path.GetFileNameWithoutExtension(this.jm_cbox_FuJian.Text);
 								// Match by original file name: the item name without the
 								// 14-character prefix, plus its extension, against the last
 								// segment of each source path.
-								if (fileNameWithoutExtension.Substring(14) + str == strArrays1[(int) strArrays1.Length - 1])
+								if (fileNameWithoutExtension.Substring(14) + extension == parts[parts.Length - 1])
 								{
 									try
 									{
 										// Open with the program associated with the file type.
 										// Failures are ignored.
-										System.Diagnostics.Process.Start(strArrays[i]);
+										System.Diagnostics.Process.Start(paths[i]);
 									}
 									catch
 									{
@@ -194,21 +194,21 @@ namespace lc
 						// the path stored in Tag.
 						if (!File.Exists(Application.StartupPath + "\\Image\\" + this.jm_cbox_FuJian.Text))
 						{
-							string[] strArrays2 =
+							string[] paths =
 								this.jm_cbox_FuJian.Tag.ToString().Split(new char[] {'#'});
-							for (int j = 0; j < (int) strArrays2.Length; j++)
+							for (int j = 0; j < paths.Length; j++)
 							{
-								if (strArrays2[j].ToString() != "")
+								if (paths[j] != "")
 								{
-									string[] strArrays3 =
-										strArrays2[j].Split(new char[] {'\\', '/'});
-									string str2 =
+									string[] parts =
+										paths[j].Split(new char[] {'\\', '/'});
+									string fileNameWithoutExtension =
 										Path.GetFileNameWithoutExtension(this.jm_cbox_FuJian.Text);
-									if (str2.Substring(14) + str == strArrays3[(int) strArrays3.Length - 1])
+									if (fileNameWithoutExtension.Substring(14) + extension == parts[parts.Length - 1])
 									{
 										try
 										{
-											System.Diagnostics.Process.Start(strArrays2[j]);
+											System.Diagnostics.Process.Start(paths[j]);
 										}
 										catch
 										{
@@ -234,18 +234,18 @@ namespace lc
 				}
 				else if (this.bianjimoshi == "IncomeADD" || this.bianjimoshi == "IncomeAssets")
 				{
-					string[] strArrays4 = this.jm_cbox_FuJian.Tag.ToString().Split(new char[] {'#'});
-					for (int k = 0; k < (int) strArrays4.Length; k++)
+					string[] paths = this.jm_cbox_FuJian.Tag.ToString().Split(new char[] {'#'});
+					for (int k = 0; k < paths.Length; k++)
 					{
-						if (strArrays4[k].ToString() != "")
+						if (paths[k] != "")
 						{
-							string[] strArrays5 = strArrays4[k].Split(new char[] {'\\', '/'});
-							string fileNameWithoutExtension1 =
+							string[] parts = paths[k].Split(new char[] {'\\', '/'});
+							string fileNameWithoutExtension =
 								Path.GetFileNameWithoutExtension(this.jm_cbox_FuJian.Text);
-							if (fileNameWithoutExtension1.Substring(14) + str == strArrays5[(int) strArrays5.Length - 1])
+							if (fileNameWithoutExtension.Substring(14) + extension == parts[parts.Length - 1])
 							{
-								FrmCKFuJian _frmCKFuJian = new FrmCKFuJian(strArrays4[k]);
-								_frmCKFuJian.ShowDialog();
+								FrmCKFuJian frmCKFuJian = new FrmCKFuJian(paths[k]);
+								frmCKFuJian.ShowDialog();
 								break;
 							}
 						}
@@ -255,17 +255,17 @@ namespace lc
 				{
 					if (!File.Exists(Application.StartupPath + "\\Image\\" + this.jm_cbox_FuJian.Text))
 					{
-						string[] strArrays6 = this.jm_cbox_FuJian.Tag.ToString().Split(new char[] {'#'});
-						for (int l = 0; l < (int) strArrays6.Length; l++)
+						string[] paths = this.jm_cbox_FuJian.Tag.ToString().Split(new char[] {'#'});
+						for (int l = 0; l < paths.Length; l++)
 						{
-							if (strArrays6[l].ToString() != "")
+							if (paths[l] != "")
 							{
-								string[] strArrays7 = strArrays6[l].Split(new char[] {'\\', '/'});
-								string str3 = Path.GetFileNameWithoutExtension(this.jm_cbox_FuJian.Text);
-								if (str3.Substring(14) + str == strArrays7[(int) strArrays7.Length - 1])
+								string[] parts = paths[l].Split(new char[] {'\\', '/'});
+								string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(this.jm_cbox_FuJian.Text);
+								if (fileNameWithoutExtension.Substring(14) + extension == parts[parts.Length - 1])
 								{
-									FrmCKFuJian _frmCKFuJian1 = new FrmCKFuJian(strArrays6[l]);
-									_frmCKFuJian1.ShowDialog();
+									FrmCKFuJian frmCKFuJian = new FrmCKFuJian(paths[l]);
+									frmCKFuJian.ShowDialog();
 									break;
 								}
 							}
@@ -273,9 +273,9 @@ namespace lc
 					}
 					else
 					{
-						FrmCKFuJian _frmCKFuJian2 = new FrmCKFuJian(Application.StartupPath + "\\Image\\" +
+						FrmCKFuJian frmCKFuJian = new FrmCKFuJian(Application.StartupPath + "\\Image\\" +
 						                                            this.jm_cbox_FuJian.Text);
-						_frmCKFuJian2.ShowDialog();
+						frmCKFuJian.ShowDialog();
 					}
 				}
 			}
