@@ -197,14 +197,14 @@ namespace lc
                     for (int i = 0; i < budget.Rows.Count; i++)
                     {
                         bud = new budget();
-                        DataTable register = bud.ChaXunBudget("*", " where budgetID like '" + budget.Rows[i]["budgetID"].ToString() + "%'");
-                        for (int j = 0; j < register.Rows.Count; j++)
+                        DataTable budmxt = bud.ChaXunBudget("*", " where budgetID like '" + budget.Rows[i]["budgetID"].ToString() + "%'");
+                        for (int j = 0; j < budmxt.Rows.Count; j++)
                         {
-                            if (register.Rows[j]["budgetID"].ToString().Length > 4 && Convert.ToDecimal(register.Rows[j]["Percentage"].ToString()) > 0)
+                            if (budmxt.Rows[j]["budgetID"].ToString().Length > 4 && Convert.ToDecimal(budmxt.Rows[j]["Percentage"].ToString()) > 0)
                             {
-                                if (register.Rows[j]["budgettype"].ToString() == "按月")
+                                if (budmxt.Rows[j]["budgettype"].ToString() == "按月")
                                 {
-                                    decimal bag = Convert.ToDecimal(register.Rows[j]["Percentage"].ToString());
+                                    decimal Percentage = Convert.ToDecimal(budmxt.Rows[j]["Percentage"].ToString());
                                     if (nowstr == "1")//按月的一月份
                                     {
                                         if (jm_rbtn_zhichu.Checked)
@@ -215,9 +215,9 @@ namespace lc
                                         {
                                             hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-01'");
                                         }
-                                        if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                        if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                         {
-                                            anyuetixing(bag, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), register.Rows[j]["yiyuebudget"].ToString());
+                                            anyuetixing(Percentage, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["yiyuebudget"].ToString());
                                         }
 
                                     }
@@ -231,9 +231,9 @@ namespace lc
                                         {
                                             hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-02'");
                                         }
-                                        if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                        if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                         {
-                                            anyuetixing(bag, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), register.Rows[j]["eryuebudget"].ToString());
+                                            anyuetixing(Percentage, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["eryuebudget"].ToString());
                                         }
                                     }
                                     if (nowstr == "3")
@@ -246,9 +246,9 @@ namespace lc
                                         {
                                             hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-03'");
                                         }
-                                        if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                        if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                         {
-                                            anyuetixing(bag, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), register.Rows[j]["sanyuebudget"].ToString());
+                                            anyuetixing(Percentage, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["sanyuebudget"].ToString());
                                         }
                                     }
                                     if (nowstr == "4")
@@ -261,9 +261,9 @@ namespace lc
                                         {
                                             hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-04'");
                                         }
-                                        if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                        if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                         {
-                                            anyuetixing(bag, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), register.Rows[j]["siyuebudget"].ToString());
+                                            anyuetixing(Percentage, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["siyuebudget"].ToString());
                                         }
                                     }
                                     if (nowstr == "5")
@@ -276,9 +276,9 @@ namespace lc
                                         {
                                             hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-05'");
                                         }
-                                        if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                        if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                         {
-                                            anyuetixing(bag, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), register.Rows[j]["wuyuebudget"].ToString());
+                                            anyuetixing(Percentage, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["wuyuebudget"].ToString());
                                         }
                                     }
                                     if (nowstr == "6")
@@ -291,9 +291,9 @@ namespace lc
                                         {
                                             hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-06'");
                                         }
-                                        if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                        if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                         {
-                                            anyuetixing(bag, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), register.Rows[j]["liuyuebudget"].ToString());
+                                            anyuetixing(Percentage, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["liuyuebudget"].ToString());
                                         }
                                     }
                                     if (nowstr == "7")
@@ -306,9 +306,9 @@ namespace lc
                                         {
                                             hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-07'");
                                         }
-                                        if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                        if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                         {
-                                            anyuetixing(bag, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), register.Rows[j]["qiyuebudget"].ToString());
+                                            anyuetixing(Percentage, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["qiyuebudget"].ToString());
                                         }
                                     }
                                     if (nowstr == "8")
@@ -321,9 +321,9 @@ namespace lc
                                         {
                                             hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-08'");
                                         }
-                                        if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                        if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                         {
-                                            anyuetixing(bag, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), register.Rows[j]["bayuebudget"].ToString());
+                                            anyuetixing(Percentage, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["bayuebudget"].ToString());
                                         }
                                     }
                                     if (nowstr == "9")
@@ -336,9 +336,9 @@ namespace lc
                                         {
                                             hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-09'");
                                         }
-                                        if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                        if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                         {
-                                            anyuetixing(bag, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), register.Rows[j]["jiuyuebudget"].ToString());
+                                            anyuetixing(Percentage, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["jiuyuebudget"].ToString());
                                         }
                                     }
                                     if (nowstr == "10")
@@ -351,9 +351,9 @@ namespace lc
                                         {
                                             hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-10'");
                                         }
-                                        if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                        if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                         {
-                                            anyuetixing(bag, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), register.Rows[j]["shiyuebudget"].ToString());
+                                            anyuetixing(Percentage, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["shiyuebudget"].ToString());
                                         }
                                     }
                                     if (nowstr == "11")
@@ -366,9 +366,9 @@ namespace lc
                                         {
                                             hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-11'");
                                         }
-                                        if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                        if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                         {
-                                            anyuetixing(bag, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), register.Rows[j]["shiyiyuebudget"].ToString());
+                                            anyuetixing(Percentage, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["shiyiyuebudget"].ToString());
                                         }
                                     }
                                     if (nowstr == "12")
@@ -381,15 +381,15 @@ namespace lc
                                         {
                                             hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM')='" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-12'");
                                         }
-                                        if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                        if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                         {
-                                            anyuetixing(bag, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), register.Rows[j]["shieryuebudget"].ToString());
+                                            anyuetixing(Percentage, hejitwo, "个人预算按月," + nowstr + "月份" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["shieryuebudget"].ToString());
                                         }
                                     }
                                 }
-                                else if (register.Rows[j]["budgettype"].ToString() == "按季")
+                                else if (budmxt.Rows[j]["budgettype"].ToString() == "按季")
                                 {
-                                    decimal bag = Convert.ToDecimal(register.Rows[j]["Percentage"].ToString());
+                                    decimal Percentage = Convert.ToDecimal(budmxt.Rows[j]["Percentage"].ToString());
                                     if (Convert.ToInt32(nowstr) >= 1 && Convert.ToInt32(nowstr) <= 3)
                                     {
                                         if (jm_rbtn_zhichu.Checked)
@@ -400,9 +400,9 @@ namespace lc
                                         {
                                             hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-01' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-03'");
                                         }
-                                        if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                        if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                         {
-                                            anyuetixing(bag, hejitwo, "个人预算按季,一季度" + jm_cbox_type.Text.ToString(), register.Rows[j]["yijidubudget"].ToString());
+                                            anyuetixing(Percentage, hejitwo, "个人预算按季,一季度" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["yijidubudget"].ToString());
                                         }
                                     }
                                     if (Convert.ToInt32(nowstr) >= 4 && Convert.ToInt32(nowstr) <= 6)
@@ -415,9 +415,9 @@ namespace lc
                                         {
                                             hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-04' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-06'");
                                         }
-                                        if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                        if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                         {
-                                            anyuetixing(bag, hejitwo, "个人预算按季,二季度" + jm_cbox_type.Text.ToString(), register.Rows[j]["erjidubudget"].ToString());
+                                            anyuetixing(Percentage, hejitwo, "个人预算按季,二季度" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["erjidubudget"].ToString());
                                         }
                                     }
                                     if (Convert.ToInt32(nowstr) >= 7 && Convert.ToInt32(nowstr) <= 9)
@@ -430,9 +430,9 @@ namespace lc
                                         {
                                             hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-07' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-09'");
                                         }
-                                        if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                        if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                         {
-                                            anyuetixing(bag, hejitwo, "个人预算按季,三季度" + jm_cbox_type.Text.ToString(), register.Rows[j]["sanjidubudget"].ToString());
+                                            anyuetixing(Percentage, hejitwo, "个人预算按季,三季度" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["sanjidubudget"].ToString());
                                         }
                                     }
                                     if (Convert.ToInt32(nowstr) >= 10 && Convert.ToInt32(nowstr) <= 12)
@@ -445,15 +445,15 @@ namespace lc
                                         {
                                             hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-10' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-12'");
                                         }
-                                        if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                        if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                         {
-                                            anyuetixing(bag, hejitwo, "个人预算按季,四季度" + jm_cbox_type.Text.ToString(), register.Rows[j]["sijidubudget"].ToString());
+                                            anyuetixing(Percentage, hejitwo, "个人预算按季,四季度" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["sijidubudget"].ToString());
                                         }
                                     }
                                 }
-                                else if (register.Rows[j][3].ToString() == "按年")
+                                else if (budmxt.Rows[j][3].ToString() == "按年")
                                 {
-                                    decimal bag = Convert.ToDecimal(register.Rows[j]["Percentage"].ToString());
+                                    decimal Percentage = Convert.ToDecimal(budmxt.Rows[j]["Percentage"].ToString());
                                     if (jm_rbtn_zhichu.Checked)
                                     {
                                         hejitwo = ince.IncomeQiuHe("expensemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-01' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-12'");
@@ -462,9 +462,9 @@ namespace lc
                                     {
                                         hejitwo = ince.IncomeQiuHe("incomemoney", "where typeID='" + jm_cbox_type.Tag.ToString() + "' and format(incomedate,'yyyy-MM') between '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-01' and '" + jm_dtp_date.Text.Substring(0, 4).ToString() + "-12'");
                                     }
-                                    if (register.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
+                                    if (budmxt.Rows[j]["shouzhitype"].ToString() == jm_cbox_type.Tag.ToString())
                                     {
-                                        anyuetixing(bag, hejitwo, "个人预算按年,全年" + jm_cbox_type.Text.ToString(), register.Rows[j]["nianbudget"].ToString());
+                                        anyuetixing(Percentage, hejitwo, "个人预算按年,全年" + jm_cbox_type.Text.ToString(), budmxt.Rows[j]["nianbudget"].ToString());
                                     }
                                 }
                             }
@@ -907,15 +907,13 @@ namespace lc
                     string[] yfujiaa = jm_cbox_FuJian.Tag.ToString().Split('#');
                     string[] fujiaa = FPath.Split('#');
                     //判断个数
-                    int zhhkz = fujiaa.Length - yfujiaa.Length;
+                    int index = fujiaa.Length - yfujiaa.Length;
                     for (int j = 0; j < yfujiaa.Length; j++)
                     {
                         if (yfujiaa[j] != "")
                         {
-                            string aa = yfujiaa[j];
-                            string[] ghhuhg = aa.Split('\\');
-                            File.Copy(yfujiaa[j], Application.StartupPath + "\\Image\\" + fujiaa[zhhkz]);
-                            zhhkz++;
+                            File.Copy(yfujiaa[j], Application.StartupPath + "\\Image\\" + fujiaa[index]);
+                            index++;
                         }
                     }
                 }
