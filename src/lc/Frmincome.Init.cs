@@ -129,8 +129,7 @@ namespace lc
         {
             lctask = new dal.licaitaskDAL();
             jm_cbox_LCXM.Nodes.Clear();
-            DataTable db = new DataTable();
-            db = lctask.FillLCtask("");
+            DataTable db = lctask.FillLCtask("");
             for (int i = 0; i < db.Rows.Count; i++)
             {
                 #region 结点.
