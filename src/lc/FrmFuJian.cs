@@ -82,8 +82,8 @@ namespace lc
         private bool FJDelete()
         {
             ince = new dal.income();
-            List<string> HaveFJ = new List<string>();
-            List<string> lsi = new List<string>();
+            List<string> strlist = new List<string>();
+            List<string> FJlist = new List<string>();
             //根据ID查找当前表的附件（账户的附件在 account.beizhuone）
             bool zhanghu = dal.DbHelper.Scalar("select count(*) from account where accountID=@id", new SqliteParameter("@id", BianHao)) != "0";
             string FJ = zhanghu ? dal.DbHelper.Scalar("select beizhuone from account where accountID=@id", new SqliteParameter("@id", BianHao))
@@ -92,34 +92,34 @@ namespace lc
             // empty.
             foreach (string zi in FJ.Split('#'))
             {
-                lsi.Add(zi);
+                FJlist.Add(zi);
             }
             //比较继续查找到的附件和丢失的附件，移除丢失的附件
-            for (int i = 0; i < lsi.Count; i++)
+            for (int i = 0; i < FJlist.Count; i++)
             {
                 for (int j = 0; j < lis.Count; j++)
                 {
-                    if (lsi[i] == lis[j])
+                    if (FJlist[i] == lis[j])
                     {
                         // Removing shifts later entries down by one, so i is stepped back to
                         // recheck the entry that moved into this slot. The break stops comparing
                         // an entry that is already gone.
-                        lsi.Remove(lsi[i]);
+                        FJlist.Remove(FJlist[i]);
                         i--;
                         break;
                     }
                 }
             }
             string liurs = "";
-            for (int j = 0; j < lsi.Count; j++)
+            for (int j = 0; j < FJlist.Count; j++)
             {
                 if (j == 0)
                 {
-                    liurs = lsi[j];
+                    liurs = FJlist[j];
                 }
                 else
                 {
-                    liurs = liurs + "#" + lsi[j];
+                    liurs = liurs + "#" + FJlist[j];
                 }
             }
             if (liurs != "")
@@ -134,8 +134,8 @@ namespace lc
             {
                 return dal.DbHelper.Execute("update account set beizhuone=@fj where accountID=@id", new SqliteParameter("@fj", liurs), new SqliteParameter("@id", BianHao)) > 0;
             }
-            HaveFJ.Add("update income set beizhutwo='" + SqlText(liurs) + "' where ID='" + SqlText(BianHao) + "'");
-            if (ince.IncomeAdd(HaveFJ))
+            strlist.Add("update income set beizhutwo='" + SqlText(liurs) + "' where ID='" + SqlText(BianHao) + "'");
+            if (ince.IncomeAdd(strlist))
             {
                 return true;
             }
