@@ -299,8 +299,8 @@ namespace lc
             // instead.
             if (CheckQX.GetGuoQi("金额与数字的计算器"))
             {
-                Frm_viptishi frmTishi = new Frm_viptishi();
-                frmTishi.ShowDialog();
+                Frm_viptishi pvi = new Frm_viptishi();
+                pvi.ShowDialog();
                 e.Cancel = true;
                 return;
             }

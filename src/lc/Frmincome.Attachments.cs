@@ -20,8 +20,8 @@ namespace lc
 			// else happens.
 			if (CheckQX.GetGuoQi("账户和收支的附件"))
 			{
-				Frm_viptishi frmTishi = new Frm_viptishi();
-				frmTishi.ShowDialog();
+				Frm_viptishi _frm_viptishi = new Frm_viptishi();
+				_frm_viptishi.ShowDialog();
 				return;
 			}
 			// One handler serves both picture buttons; the control's Name selects add or remove.
