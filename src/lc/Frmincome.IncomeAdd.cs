@@ -533,7 +533,7 @@ namespace lc
                                             jm_rbtn_shouru.Checked = true;//选中类别项
                                             jm_ckbox_daishou.Checked = false;//不选中代收
                                             jm_ckbox_daizhi.Checked = false;//不选中代支
-                                            jm_dtp_date.Text = Convert.ToDateTime(DateTime.Now.ToString()).ToString("yyyy-MM-jijianc");//赋值日期值
+                                            jm_dtp_date.Text = Convert.ToDateTime(DateTime.Now.ToString()).ToString("yyyy-MM-dd");//赋值日期值
                                             jm_cbox_type.Text = "";//显示类别
                                             jm_cbox_type.Tag = null;//赋类别值
                                             jm_otxt_money.Text = "0.00";//赋金额值
