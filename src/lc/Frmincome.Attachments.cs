@@ -12,7 +12,7 @@ namespace lc
 {
 	public partial class Frmincome : FormFather
 	{
-		public delegate void ClikeEventHandel(List<string> _val1, string _val2, string _val3);
+		public delegate void ClikeEventHandel(List<string> _Sql, string _ID, string _SZ);
 
 		private void jm_btn_CKFuJian_Click(object sender, EventArgs e)
 		{
